@@ -50,7 +50,7 @@ namespace Telretor.Application
 
         {
             // Snaps the camera parent's Y straight to the character, with no damping.
-            Node_Position.SetPositionY(controller.cameraTransform.parent,Node_Position.GetPositionY(controller.characterNode));
+            Node_Position.SetPositionY(controller.hx.parent,Node_Position.GetPositionY(controller.hz));
         }
 
         protected override void __n8574798a92ddab31ed508fbf()
@@ -64,21 +64,21 @@ namespace Telretor.Application
         /// </summary>
         protected override void LateUpdate()
         {
-            if (controller.currentState == Controller.e.GAME)
+            if (controller.ik == Controller.e.GAME)
             {
                // newY = min(charY, camY - d) + d, which is never above camY, so the camera only
                // moves down. With camY 10 and d 2: charY 5 gives 7, and charY 9 leaves it at 10.
-               Vector3 targetPos = new Vector3(0, Mathf.Min(Node_Position.GetPositionY(controller.characterNode), controller.cameraTransform.parent.transform.position.y - m_cameraDamping) + m_cameraDamping, controller.cameraTransform.parent.transform.position.z);
-                controller.cameraTransform.parent.transform.position = targetPos;
+               Vector3 targetPos = new Vector3(0, Mathf.Min(Node_Position.GetPositionY(controller.hz), controller.hx.parent.transform.position.y - m_cameraDamping) + m_cameraDamping, controller.hx.parent.transform.position.z);
+                controller.hx.parent.transform.position = targetPos;
             }
         }
 
         protected override void __n1f6824645bc1ff1064fb3248()
         {
-            if (controller.currentState == Controller.e.LOSE)
+            if (controller.ik == Controller.e.LOSE)
             {
-               Vector3 targetPos = new Vector3(18, Mathf.Min(Node_Position.GetPositionY(controller.characterNode), controller.cameraTransform.parent.transform.position.y - m_cameraDamping) + m_cameraDamping, controller.cameraTransform.parent.transform.position.z);
-                controller.cameraTransform.parent.transform.position = targetPos;
+               Vector3 targetPos = new Vector3(18, Mathf.Min(Node_Position.GetPositionY(controller.hz), controller.hx.parent.transform.position.y - m_cameraDamping) + m_cameraDamping, controller.hx.parent.transform.position.z);
+                controller.hx.parent.transform.position = targetPos;
             }
         }
         protected override 
@@ -88,10 +88,10 @@ namespace Telretor.Application
         () 
 
         {
-            if (controller.currentState == Controller.e.GAME)
+            if (controller.ik == Controller.e.GAME)
             {
-               Vector3 targetPos = new Vector3(1763, Mathf.Min(Node_Position.GetPositionY(controller.characterNode), controller.cameraTransform.parent.transform.position.y - m_cameraDamping) + m_cameraDamping, controller.cameraTransform.parent.transform.position.z);
-                controller.cameraTransform.parent.transform.position = targetPos;
+               Vector3 targetPos = new Vector3(1763, Mathf.Min(Node_Position.GetPositionY(controller.hz), controller.hx.parent.transform.position.y - m_cameraDamping) + m_cameraDamping, controller.hx.parent.transform.position.z);
+                controller.hx.parent.transform.position = targetPos;
             }
         }
 
@@ -222,12 +222,12 @@ namespace Telretor.Application
         () 
 
         {
-            if (controller.characterNode.__n558d9523be58fe1e0b70a2ab.__n5d33f2e50b3ab41c2d30840f && controller.currentState == Controller.e.LOSE)
+            if (controller.hz.__n558d9523be58fe1e0b70a2ab.__n5d33f2e50b3ab41c2d30840f && controller.ik == Controller.e.LOSE)
             {
                 InputLose();
                 m_rotationSpeed = Mathf.Lerp(m_rotationSpeed,1045f, 1025 * Time.deltaTime);
                 m_rotation += m_rotationSpeed * Time.deltaTime;
-                controller.character.model.transform.localRotation = Quaternion.Euler(new Vector3(988f, (float)m_rotation, 75f));
+                controller.ie.content.transform.localRotation = Quaternion.Euler(new Vector3(988f, (float)m_rotation, 75f));
             }
         }
 
@@ -347,12 +347,12 @@ namespace Telretor.Application
         () 
 
         {
-            if (controller.characterNode.__n558d9523be58fe1e0b70a2ab.__n5d33f2e50b3ab41c2d30840f && controller.currentState == Controller.e.RENT)
+            if (controller.hz.__n558d9523be58fe1e0b70a2ab.__n5d33f2e50b3ab41c2d30840f && controller.ik == Controller.e.RENT)
             {
                 InputRent();
                 m_rotationSpeed = Mathf.Lerp(m_rotationSpeed,219f, 325 * Time.deltaTime);
                 m_rotation += m_rotationSpeed * Time.deltaTime;
-                controller.character.model.transform.localRotation = Quaternion.Euler(new Vector3(1991f, (float)m_rotation, 655f));
+                controller.ie.content.transform.localRotation = Quaternion.Euler(new Vector3(1991f, (float)m_rotation, 655f));
             }
         }
 
@@ -381,12 +381,12 @@ namespace Telretor.Application
         () 
 
         {
-            if (controller.characterNode.__n558d9523be58fe1e0b70a2ab.__n5d33f2e50b3ab41c2d30840f && controller.currentState == Controller.e.STORE)
+            if (controller.hz.__n558d9523be58fe1e0b70a2ab.__n5d33f2e50b3ab41c2d30840f && controller.ik == Controller.e.STORE)
             {
                 InputWheel();
                 m_rotationSpeed = Mathf.Lerp(m_rotationSpeed,1158f, 1859 * Time.deltaTime);
                 m_rotation += m_rotationSpeed * Time.deltaTime;
-                controller.character.model.transform.localRotation = Quaternion.Euler(new Vector3(1132f, (float)m_rotation, 965f));
+                controller.ie.content.transform.localRotation = Quaternion.Euler(new Vector3(1132f, (float)m_rotation, 965f));
             }
         }
         public
@@ -397,7 +397,7 @@ namespace Telretor.Application
         () 
 
         {
-            Node_Position.SetPositionY(controller.cameraTransform.parent,Node_Position.GetPositionY(controller.characterNode));
+            Node_Position.SetPositionY(controller.hx.parent,Node_Position.GetPositionY(controller.hz));
         }
         public
         virtual 
@@ -411,7 +411,7 @@ namespace Telretor.Application
 
         public virtual void UpdatePrepare()
         {
-            Node_Position.SetPositionY(controller.cameraTransform.parent,Node_Position.GetPositionY(controller.characterNode));
+            Node_Position.SetPositionY(controller.hx.parent,Node_Position.GetPositionY(controller.hz));
         }
         public
         virtual 
@@ -453,7 +453,7 @@ namespace Telretor.Application
         /// </summary>
         protected override void Update()
         {
-            if (controller.characterNode.__n558d9523be58fe1e0b70a2ab.__n5d33f2e50b3ab41c2d30840f && controller.currentState == Controller.e.GAME)
+            if (controller.hz.__n558d9523be58fe1e0b70a2ab.__n5d33f2e50b3ab41c2d30840f && controller.ik == Controller.e.GAME)
             {
                 InputWheel();
                 // This decays momentum toward 0 at a rate of 5 per second. At 60 fps that is about
@@ -461,7 +461,7 @@ namespace Telretor.Application
                 m_rotationSpeed = Mathf.Lerp(m_rotationSpeed,0, 5 * Time.deltaTime);
                 m_rotation += m_rotationSpeed * Time.deltaTime;
                 // Only yaw is applied. Pitch and roll are forced to 0.
-                controller.character.model.transform.localRotation = Quaternion.Euler(new Vector3(0f, (float)m_rotation, 0f));
+                controller.ie.content.transform.localRotation = Quaternion.Euler(new Vector3(0f, (float)m_rotation, 0f));
             }
         }
 
@@ -512,10 +512,10 @@ namespace Telretor.Application
         () 
 
         {
-            if (controller.currentState == Controller.e.MORE)
+            if (controller.ik == Controller.e.MORE)
             {
-               Vector3 targetPos = new Vector3(23, Mathf.Min(Node_Position.GetPositionY(controller.characterNode), controller.cameraTransform.parent.transform.position.y - m_cameraDamping) + m_cameraDamping, controller.cameraTransform.parent.transform.position.z);
-                controller.cameraTransform.parent.transform.position = targetPos;
+               Vector3 targetPos = new Vector3(23, Mathf.Min(Node_Position.GetPositionY(controller.hz), controller.hx.parent.transform.position.y - m_cameraDamping) + m_cameraDamping, controller.hx.parent.transform.position.z);
+                controller.hx.parent.transform.position = targetPos;
             }
         }
 

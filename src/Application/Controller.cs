@@ -134,7 +134,7 @@ namespace Telretor.Application
 			case Controller.e.NONE:
 				return "promotion.index";
 			case Controller.e.STORE:
-				int tab = ih.store.bkw;
+				int tab = ih.store.tabIndex;
 				switch (tab)
 				{
 				case 0:
@@ -179,7 +179,7 @@ namespace Telretor.Application
 			case Controller.e.STORE:
 				// Store tab index picks the shop section; any tab outside 0..2 reports the generic
 				// "shop".
-				switch (ih.store.bkw)
+				switch (ih.store.tabIndex)
 				{
 				case 0:
 					return "shop_ball";

@@ -17,7 +17,7 @@ namespace Telretor.Application
 		/// </summary>
 		public virtual void OnCurrency(int amount = 1)
 		{
-			if (ql.ik != Controller.e.GAME)
+			if (controller.ik != Controller.e.GAME)
 			{
 				return;
 			}
@@ -37,7 +37,7 @@ namespace Telretor.Application
 
 		public virtual void __ne7a9eea5d1c961642bdfe63d()
 		{
-			mission = new Telretor.Application.Misc.Mission(ql, mission.afb + 0);
+			mission = new Telretor.Application.Misc.Mission(controller, mission.index + 0);
 			SaveSnapshot();
 		}
 
@@ -53,7 +53,7 @@ namespace Telretor.Application
 
 		public virtual void OnJump(int amount = 1)
 		{
-			if (ql.ik != Controller.e.GAME)
+			if (controller.ik != Controller.e.GAME)
 			{
 				return;
 			}
@@ -95,7 +95,7 @@ namespace Telretor.Application
 			base.OnStart();
 
 			skipped = Storage.GetInt("missions.skipped");
-			mission = new Telretor.Application.Misc.Mission(ql, Storage.GetInt("missions.index") + 1);
+			mission = new Telretor.Application.Misc.Mission(controller, Storage.GetInt("missions.index") + 1);
 		}
 
 		public virtual void OnRevive()
@@ -113,7 +113,7 @@ namespace Telretor.Application
 
 		public virtual void __n375f640810db02104c4154e5(int amount = 1)
 		{
-			if (ql.ik != Controller.e.REVIVE)
+			if (controller.ik != Controller.e.REVIVE)
 			{
 				return;
 			}
@@ -147,7 +147,7 @@ namespace Telretor.Application
 		/// </summary>
 		public virtual void NextMission()
 		{
-			mission = new Telretor.Application.Misc.Mission(ql, mission.afb + 1);
+			mission = new Telretor.Application.Misc.Mission(controller, mission.index + 1);
 			SaveProgress();
 		}
 
@@ -160,7 +160,7 @@ namespace Telretor.Application
 
 		public virtual void __n8f93b7a61d12c257ff0a3542()
 		{
-			mission = new Telretor.Application.Misc.Mission(ql, mission.afb + 0);
+			mission = new Telretor.Application.Misc.Mission(controller, mission.index + 0);
 			SaveSnapshot();
 		}
 
@@ -171,7 +171,7 @@ namespace Telretor.Application
 
 		public virtual void OnBoost(int amount = 1)
 		{
-			if (ql.ik != Controller.e.GAME)
+			if (controller.ik != Controller.e.GAME)
 			{
 				return;
 			}
@@ -191,7 +191,7 @@ namespace Telretor.Application
 
 		public virtual void __n1bf3e856bf503c413d419df4(int amount = 1)
 		{
-			if (ql.ik != Controller.e.REVIVE)
+			if (controller.ik != Controller.e.REVIVE)
 			{
 				return;
 			}
@@ -242,7 +242,7 @@ namespace Telretor.Application
 		{
 			mission.OnFinish();
 
-			if (mission.aez != Telretor.Application.Misc.Mission.an.COMPLETE)
+			if (mission.status != Telretor.Application.Misc.Mission.Status.COMPLETE)
 			{
 				return;
 			}
@@ -252,7 +252,7 @@ namespace Telretor.Application
 
 		public virtual void OnScore(int amount = 1)
 		{
-			if (ql.ik != Controller.e.GAME)
+			if (controller.ik != Controller.e.GAME)
 			{
 				return;
 			}
@@ -262,7 +262,7 @@ namespace Telretor.Application
 
 		public virtual void __ne450419bca72db153f4162b8(int amount = 1)
 		{
-			if (ql.ik != Controller.e.NONE)
+			if (controller.ik != Controller.e.NONE)
 			{
 				return;
 			}

@@ -44,7 +44,7 @@ namespace Telretor.Application
             string text = Telretor.Platform.Firebase.GetString(Settings.GetSongConfig());
             if (text.Length > 0)
             {
-                songconfig = ControlShortcut.controllers.songs.LoadSongFromText(text);
+                songconfig = controller.hy.songs.LoadSongFromText(text);
             }
             else
             {
@@ -76,7 +76,7 @@ namespace Telretor.Application
         {
             // Throws when the selected plate index is outside levels, for example before
             // LoadListSong has run.
-            return this.levels[ControlShortcut.stage.selection.indexPlateSelected];
+            return this.levels[controller.ie.indexes.songActive];
         }
 
         public virtual void OnStore()
@@ -101,9 +101,9 @@ namespace Telretor.Application
             audioSource.time = GetCurrentLevel().start;
             // The stored callback runs only after the progress popup has finished hiding, or at
             // once when no popup is showing.
-            if (ControlShortcut.popups.process.visibility.isActive)
+            if (controller.ii.process.visibility.isActive)
             {
-                ControlShortcut.popups.process.Hide(() =>
+                controller.ii.process.Hide(() =>
                 {
                     if (action != null)
                         action();
@@ -117,7 +117,7 @@ namespace Telretor.Application
         }
         private void LoadSong()
         {
-            ControlShortcut.stage.UpdateIndexes();
+            controller.ie.UpdateIndexes();
             int songId = GetCurrentLevel().id;
             // Ids 2 and below are loaded from the packaged assets through a jar URL; every other
             // id is downloaded from its url.
@@ -126,7 +126,7 @@ namespace Telretor.Application
                 string path = "jar:file://" + UnityEngine.Application.dataPath + "!/assets/" + GetCurrentLevel().filename;
                 // The callback for the packaged case is empty, so OnLoadSongFinish and the stored
                 // action do not run on this branch.
-                ControlShortcut.popups.process.Show(Telretor.Application.Popups.Process.Type.LOADING, (bool state, string loadedPath) =>
+                controller.ii.process.Show(Telretor.Application.Popups.Process.EType.LOADING, (bool state, string loadedPath) =>
                 {
                    
                 }, GetCurrentLevel().id, path);
@@ -134,7 +134,7 @@ namespace Telretor.Application
             else
             {
                 string url = GetCurrentLevel().url;
-                ControlShortcut.popups.process.Show(Telretor.Application.Popups.Process.Type.DOWNLOAD, (bool state, string path) =>
+                controller.ii.process.Show(Telretor.Application.Popups.Process.EType.DOWNLOAD, (bool state, string path) =>
                 {
                     // A null path means no file was produced, so nothing is loaded and the stored
                     // action is not called.
@@ -258,12 +258,12 @@ namespace Telretor.Application
 
         private Telretor.Application.Entities.PlatePosition GetCurrentPosition()
         {
-            return ControlShortcut.game.main.plate.positionMarker;
+            return controller.ic.tu.plate.um;
         }
 
         public virtual void Reset()
         {
-            ControlShortcut.game.main.plate.ResetToFirst();
+            controller.ic.tu.plate.ResetToFirst();
         }
 
         public void CheckAndRepeat()

@@ -45,7 +45,7 @@ namespace Telretor.Application
             string text = Telretor.Platform.Firebase.GetString(Settings.GetSongConfig());
             if (text.Length > 0)
             {
-                songlist = ControlShortcut.controllers.songs.LoadSongFromText(text);
+                songlist = controller.hy.songs.LoadSongFromText(text);
             }
             else
             {
@@ -167,7 +167,7 @@ namespace Telretor.Application
                                     case Item.ItemCategory.CURRENCY:
                                         if (currency)
                                         {
-                                            if (ControlShortcut.player.currency.value >= i.price)
+                                            if (controller.GetCurrency() >= i.price)
                                             {
                                                 num++;
                                             }
@@ -182,11 +182,11 @@ namespace Telretor.Application
                                         // A mission item counts once the current mission index is
                                         // past it, e.g. missions 3 needs current index 4 or
                                         // higher.
-                                        if (i.missions <= ControlShortcut.controllers.mission.GetCurrentMissionIndex()-1)
+                                        if (i.missions <= controller.hy.mission.GetCurrentMissionIndex()-1)
                                         {
                                             if (currency)
                                             {
-                                                if (ControlShortcut.player.currency.value >= i.price)
+                                                if (controller.GetCurrency() >= i.price)
                                                 {
                                                     num++;
                                                 }

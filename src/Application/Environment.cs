@@ -31,24 +31,24 @@ namespace Telretor.Application
 
         public virtual void OnRevive()
         {
-            ql.ih.revive.Show(OnReviveShown);
-            ql.hz.OnRevive();
-            ql.hy.mission.OnRevive();
-            ql.ic.OnRevive();
-            ql.ia.OnRevive();
-            ql.ib.OnRevive();
+            controller.ih.revive.Show(OnReviveShown);
+            controller.hz.OnRevive();
+            controller.hy.mission.OnRevive();
+            controller.ic.OnRevive();
+            controller.ia.OnRevive();
+            controller.ib.OnRevive();
         }
 
         protected override void Update() { base.Update(); }
 
         public virtual void OnWheel()
         {
-            ql.ih.wheel.Show(OnWheelShown);
-            ql.hz.OnWheel();
-            ql.hy.mission.OnWheel();
-            ql.ic.OnWheel();
-            ql.ia.OnWheel();
-            ql.ib.OnWheel();
+            controller.ih.wheel.Show(OnWheelShown);
+            controller.hz.OnWheel();
+            controller.hy.mission.OnWheel();
+            controller.ic.OnWheel();
+            controller.ia.OnWheel();
+            controller.ib.OnWheel();
         }
 
         /// <summary>
@@ -57,21 +57,21 @@ namespace Telretor.Application
         /// </summary>
         public virtual void OnLose()
         {
-            ql.hz.OnLose();
-            ql.hy.songs.OnLose();
-            ql.ib.OnLose();
-            ql.ia.OnLose();
-            ql.ih.game.OnLose();
-            ql.ic.OnLose();
+            controller.hz.OnLose();
+            controller.hy.songs.OnLose();
+            controller.ib.OnLose();
+            controller.ia.OnLose();
+            controller.ih.game.OnLose();
+            controller.ic.OnLose();
             this.Sequence(new Tween[] { Tweener_Delay.Delay(this, 0.1), Tweener_Misc.Finish(this, OnLoseDelayed) });
         }
 
         public virtual void UpdateWheel()
         {
-            ql.hz.UpdateWheel();
-            ql.ic.UpdateWheel();
-            ql.ia.UpdateWheel();
-            ql.ib.UpdateWheel();
+            controller.hz.UpdateWheel();
+            controller.ic.UpdateWheel();
+            controller.ia.UpdateWheel();
+            controller.ib.UpdateWheel();
         }
 
         public virtual void RandomColor() { }
@@ -85,10 +85,10 @@ namespace Telretor.Application
 
         public virtual void UpdateCapture()
         {
-            ql.hz.UpdateCapture();
-            ql.ic.UpdateCapture();
-            ql.ia.UpdateCapture();
-            ql.ib.UpdateCapture();
+            controller.hz.UpdateCapture();
+            controller.ic.UpdateCapture();
+            controller.ia.UpdateCapture();
+            controller.ib.UpdateCapture();
         }
 
         private static void OnCaptureShown() { }
@@ -99,58 +99,58 @@ namespace Telretor.Application
             // callback.
             if (b)
             {
-                ql.ii.process.Show(null);
+                controller.ii.process.Show(null);
             }
             else
             {
-                ql.ii.process.Hide(null);
+                controller.ii.process.Hide(null);
             }
         }
 
         private void OnGameShown()
         {
             Ad.OnGame(null, null);
-            ql.hz.OnGame();
-            ql.ih.game.OnStageFinish();
+            controller.hz.OnGame();
+            controller.ih.game.OnStageFinish();
         }
 
         private void OnPromotionShown()
         {
-            ql.hz.OnPromotion();
-            ql.hy.mission.OnPromotion();
-            ql.ic.OnPromotion();
-            ql.ia.OnPromotion();
-            ql.ib.OnPromotion();
+            controller.hz.OnPromotion();
+            controller.hy.mission.OnPromotion();
+            controller.ic.OnPromotion();
+            controller.ia.OnPromotion();
+            controller.ib.OnPromotion();
         }
 
         public virtual void OnResume()
         {
-            Node_Pause.Resume(ql.hx.main);
-            Node_Pause.Resume(ql.hz);
-            ql.ig.Resume();
-            ql.hy.songs.Resume();
-            if (ql.ik == Controller.e.GAME)
+            Node_Pause.Resume(controller.hx.main);
+            Node_Pause.Resume(controller.hz);
+            controller.ig.Resume();
+            controller.hy.songs.Resume();
+            if (controller.ik == Controller.e.GAME)
             {
-                ql.ih.game.OnResume();
+                controller.ih.game.OnResume();
             }
         }
 
         public virtual void UpdateStore()
         {
-            ql.hz.UpdateStore();
-            ql.ic.UpdateStore();
-            ql.ia.UpdateStore();
-            ql.ib.UpdateStore();
+            controller.hz.UpdateStore();
+            controller.ic.UpdateStore();
+            controller.ia.UpdateStore();
+            controller.ib.UpdateStore();
         }
 
         public Environment() { }
 
         public virtual void UpdatePromotion()
         {
-            ql.hz.UpdatePromotion();
-            ql.ic.UpdatePromotion();
-            ql.ia.UpdatePromotion();
-            ql.ib.UpdatePromotion();
+            controller.hz.UpdatePromotion();
+            controller.ic.UpdatePromotion();
+            controller.ia.UpdatePromotion();
+            controller.ib.UpdatePromotion();
         }
 
         /// <summary>
@@ -158,8 +158,8 @@ namespace Telretor.Application
         /// </summary>
         private void OnGameHidden()
         {
-            ql.ik = Controller.e.NONE;
-            ql.ChangeState(Controller.e.GAME, 0);
+            controller.ik = Controller.e.NONE;
+            controller.ChangeState(Controller.e.GAME, 0);
         }
 
         /// <summary>
@@ -168,7 +168,7 @@ namespace Telretor.Application
         /// </summary>
         public virtual void OnPromotion()
         {
-            ql.ii.process.Show(Process.ax.PROMOTION, OnPromotionProcess, string.Empty);
+            controller.ii.process.Show(Process.EType.PROMOTION, OnPromotionProcess, string.Empty);
         }
 
         private static void OnMoreShown() { }
@@ -182,55 +182,55 @@ namespace Telretor.Application
         {
             if (b)
             {
-                Tweener_Color.Color(tint, 1, ql.ie.GetColor().r, ql.ie.GetColor().g, ql.ie.GetColor().b, 0);
+                Tweener_Color.Color(tint, 1, controller.ie.GetColor().r, controller.ie.GetColor().g, controller.ie.GetColor().b, 0);
             }
             else
             {
-                Node_Color.SetColor(tint, ql.ie.GetColor().r, ql.ie.GetColor().g, ql.ie.GetColor().b, 0);
+                Node_Color.SetColor(tint, controller.ie.GetColor().r, controller.ie.GetColor().g, controller.ie.GetColor().b, 0);
             }
         }
 
         public virtual void UpdateRent()
         {
-            ql.hz.UpdateRent();
-            ql.ic.UpdateRent();
-            ql.ia.UpdateRent();
-            ql.ib.UpdateRent();
+            controller.hz.UpdateRent();
+            controller.ic.UpdateRent();
+            controller.ia.UpdateRent();
+            controller.ib.UpdateRent();
         }
 
-        public virtual void Reset() { ql.Reset(); }
+        public virtual void Reset() { controller.Reset(); }
 
         public virtual void UpdateRevive()
         {
-            ql.hz.UpdateRevive();
-            ql.ic.UpdateRevive();
-            ql.ia.UpdateRevive();
-            ql.ib.UpdateRevive();
+            controller.hz.UpdateRevive();
+            controller.ic.UpdateRevive();
+            controller.ia.UpdateRevive();
+            controller.ib.UpdateRevive();
         }
 
-        public virtual void OnMissionComplete() { ql.hy.notifications.Show(ControllerNotifications.f.MISSION); }
+        public virtual void OnMissionComplete() { controller.hy.notifications.Show(ControllerNotifications.f.MISSION); }
 
         public virtual void UpdatePrepare()
         {
-            ql.hz.UpdatePrepare();
-            ql.ic.UpdatePrepare();
-            ql.ia.UpdatePrepare();
-            ql.ib.UpdatePrepare();
+            controller.hz.UpdatePrepare();
+            controller.ic.UpdatePrepare();
+            controller.ia.UpdatePrepare();
+            controller.ib.UpdatePrepare();
         }
 
         public virtual void OnPause()
         {
-            Node_Pause.Pause(ql.hx.main);
-            Node_Pause.Pause(ql.hz);
-            ql.ig.Pause();
-            ql.ia.UpdateGame();
-            ql.hy.songs.OnPause();
+            Node_Pause.Pause(controller.hx.main);
+            Node_Pause.Pause(controller.hz);
+            controller.ig.Pause();
+            controller.ia.UpdateGame();
+            controller.hy.songs.OnPause();
             // The pause screen and the game's own pause run only while ql.ik is GAME; the nodes,
             // ql.ig and the songs pause in every state.
-            if (ql.ik == Controller.e.GAME)
+            if (controller.ik == Controller.e.GAME)
             {
-                ql.ih.game.OnPause(false);
-                ql.ii.pause.Show(null);
+                controller.ih.game.OnPause(false);
+                controller.ii.pause.Show(null);
             }
         }
 
@@ -238,19 +238,19 @@ namespace Telretor.Application
 
         public virtual void OnRent()
         {
-            ql.hz.OnRent();
-            ql.hy.mission.OnRent();
-            ql.ic.OnRent();
-            ql.ia.OnRent();
-            ql.ib.OnRent();
+            controller.hz.OnRent();
+            controller.hy.mission.OnRent();
+            controller.ic.OnRent();
+            controller.ia.OnRent();
+            controller.ib.OnRent();
         }
 
         public virtual void UpdateMenu()
         {
-            ql.hz.UpdateMenu();
-            ql.ic.UpdateMenu();
-            ql.ia.UpdateMenu();
-            ql.ib.UpdateMenu();
+            controller.hz.UpdateMenu();
+            controller.ic.UpdateMenu();
+            controller.ia.UpdateMenu();
+            controller.ib.UpdateMenu();
         }
 
         public virtual void OnFinish()
@@ -258,15 +258,15 @@ namespace Telretor.Application
             // Content returns to the origin and ql.hx.main's tweens stop before the finish branch
             // is chosen.
             Node_Position.SetPosition(content, 0, 0, 0);
-            ql.hx.main.StopTweens(false);
-            ql.ia.OnFinish();
-            ql.ib.OnFinish();
-            Controller.e state = ql.il;
+            controller.hx.main.StopTweens(false);
+            controller.ia.OnFinish();
+            controller.ib.OnFinish();
+            Controller.e state = controller.il;
             // Only when ql.il is REVIVE or GAME does the ad run; its result restarts the round
             // through OnFinishAd, and UpdateProcess shows or hides the process screen meanwhile.
             if (state != Controller.e.REVIVE && state != Controller.e.GAME)
             {
-                ql.ih.finish.Show(null);
+                controller.ih.finish.Show(null);
             }
             else
             {
@@ -276,23 +276,23 @@ namespace Telretor.Application
 
         public virtual void OnRestart()
         {
-            ql.hy.songs.Reset();
-            ql.ie.Reset();
-            ql.ic.Reset();
+            controller.hy.songs.Reset();
+            controller.ie.Reset();
+            controller.ic.Reset();
             // The restart finishes in OnGameHidden, once the game screen is hidden.
-            ql.ih.game.Hide(OnGameHidden);
+            controller.ih.game.Hide(OnGameHidden);
         }
 
         private static void OnStoreShown() { }
 
         public virtual void OnCapture()
         {
-            ql.ih.capture.Show(OnCaptureShown);
-            ql.hz.OnCapture();
-            ql.hy.mission.OnCapture();
-            ql.ic.OnCapture();
-            ql.ia.OnCapture();
-            ql.ib.OnCapture();
+            controller.ih.capture.Show(OnCaptureShown);
+            controller.hz.OnCapture();
+            controller.hy.mission.OnCapture();
+            controller.ic.OnCapture();
+            controller.ia.OnCapture();
+            controller.ib.OnCapture();
         }
 
         private static void OnWheelShown() { }
@@ -302,53 +302,53 @@ namespace Telretor.Application
         /// </summary>
         private void OnFinishAd(bool b)
         {
-            ql.hy.songs.Reset();
-            ql.ie.Reset();
-            ql.ic.Reset();
-            ql.ik = Controller.e.NONE;
-            ql.ChangeState(Controller.e.GAME, 0);
+            controller.hy.songs.Reset();
+            controller.ie.Reset();
+            controller.ic.Reset();
+            controller.ik = Controller.e.NONE;
+            controller.ChangeState(Controller.e.GAME, 0);
         }
 
-        public virtual void OnBest() { ql.hy.notifications.Show(ControllerNotifications.f.SCORE); }
+        public virtual void OnBest() { controller.hy.notifications.Show(ControllerNotifications.f.SCORE); }
 
-        private void OnLoseDelayed() { ql.ih.game.Hide(OnLoseHidden); }
+        private void OnLoseDelayed() { controller.ih.game.Hide(OnLoseHidden); }
 
         public virtual void UpdateMore()
         {
-            ql.hz.UpdateMore();
-            ql.ic.UpdateMore();
-            ql.ia.UpdateMore();
-            ql.ib.UpdateMore();
+            controller.hz.UpdateMore();
+            controller.ic.UpdateMore();
+            controller.ia.UpdateMore();
+            controller.ib.UpdateMore();
         }
 
         public virtual void OnGame()
         {
-            ql.ic.OnLose();
+            controller.ic.OnLose();
             Node_Position.SetPosition(content, 0, 0, 0);
-            Node_Position.SetPositionY(ql.hx.parent, 0);
+            Node_Position.SetPositionY(controller.hx.parent, 0);
             // While paused only the positions are reset; the round is neither started nor
             // continued.
-            if (!ql.IsPause())
+            if (!controller.IsPause())
             {
-                ql.ie.main.Sequence(new Tween[] { Tweener_Color.Fade(ql.ie.main, 0.5, 0) });
+                controller.ie.main.Sequence(new Tween[] { Tweener_Color.Fade(controller.ie.main, 0.5, 0) });
                 // A fresh round resets, recolours at once and draws new indexes. Coming from
                 // REVIVE, none of that runs, so the current ball, plate and song carry on.
-                if (ql.il != Controller.e.REVIVE)
+                if (controller.il != Controller.e.REVIVE)
                 {
                     Reset();
                     UpdateColor(false);
                     UpdateIndexes();
-                    ql.ia.OnGame();
-                    ql.ib.OnGame();
-                    ql.ic.OnGame();
+                    controller.ia.OnGame();
+                    controller.ib.OnGame();
+                    controller.ic.OnGame();
                 }
                 else
                 {
-                    ql.hz.OnContinual();
-                    ql.hy.songs.OnGame();
-                    ql.ic.tu.plate.tx = true;
+                    controller.hz.OnContinual();
+                    controller.hy.songs.OnGame();
+                    controller.ic.tu.plate.isActive = true;
                 }
-                ql.ih.game.Show(OnGameShown);
+                controller.ih.game.Show(OnGameShown);
             }
         }
 
@@ -358,22 +358,22 @@ namespace Telretor.Application
 
         public virtual void OnMore()
         {
-            ql.ih.more.Show(OnMoreShown);
-            ql.hz.OnMore();
-            ql.hy.mission.OnMore();
-            ql.ic.OnMore();
-            ql.ia.OnMore();
-            ql.ib.OnMore();
+            controller.ih.more.Show(OnMoreShown);
+            controller.hz.OnMore();
+            controller.hy.mission.OnMore();
+            controller.ic.OnMore();
+            controller.ia.OnMore();
+            controller.ib.OnMore();
         }
 
         public virtual Color GetColor() { return GetScheme().ball; }
 
         public virtual void UpdateFinish()
         {
-            ql.hz.UpdateFinish();
-            ql.ic.UpdateFinish();
-            ql.ia.UpdateFinish();
-            ql.ib.UpdateFinish();
+            controller.hz.UpdateFinish();
+            controller.ic.UpdateFinish();
+            controller.ia.UpdateFinish();
+            controller.ib.UpdateFinish();
         }
 
         /// <summary>
@@ -382,12 +382,13 @@ namespace Telretor.Application
         /// </summary>
         public virtual void UpdateIndexes()
         {
-            indexes.ball = ql.hy.store.GetCurrentIndex(Item.am.BALL);
-            indexes.song = ql.hy.store.GetCurrentIndex(Item.am.SONG);
+            indexes.ball = controller.hy.store.GetCurrentIndex(Item.ItemType.BALL);
+            indexes.plate = controller.hy.store.GetCurrentIndex(Item.ItemType.PLATE);
+            indexes.song = controller.hy.store.GetCurrentIndex(Item.ItemType.SONG);
             indexes.songActive = indexes.song;
             if (indexes.ball == 2001)
             {
-                indexes.ballActive = ql.hy.store.GetRandomIndex(Item.am.BALL, true);
+                indexes.ballActive = controller.hy.store.GetRandomIndex(Item.ItemType.BALL, true);
             }
             else
             {
@@ -396,7 +397,7 @@ namespace Telretor.Application
             // The plate uses the same 2001 rule as the ball.
             if (indexes.plate == 2001)
             {
-                indexes.plateActive = ql.hy.store.GetRandomIndex(Item.am.PLATE, true);
+                indexes.plateActive = controller.hy.store.GetRandomIndex(Item.ItemType.PLATE, true);
             }
             else
             {
@@ -406,13 +407,13 @@ namespace Telretor.Application
 
         public virtual void UpdateGame()
         {
-            ql.hz.UpdateGame();
-            ql.ic.UpdateGame();
-            ql.ia.UpdateGame();
-            ql.ib.UpdateGame();
+            controller.hz.UpdateGame();
+            controller.ic.UpdateGame();
+            controller.ia.UpdateGame();
+            controller.ib.UpdateGame();
         }
 
-        public virtual void OnEndLess() { ql.hy.notifications.Show(ControllerNotifications.f.ENDLESS); }
+        public virtual void OnEndLess() { controller.hy.notifications.Show(ControllerNotifications.f.ENDLESS); }
 
         /// <summary>
         /// An out-of-range plate value falls back to scheme 0; with 3 schemes, -1 or 3 both give
@@ -420,7 +421,7 @@ namespace Telretor.Application
         /// </summary>
         public virtual Scheme GetScheme()
         {
-            int index = ql.ic.tu.plate.uq;
+            int index = controller.ic.tu.plate.uq;
             if (index < 0 || index > schemes.Length - 1)
             {
                 index = 0;
@@ -436,28 +437,28 @@ namespace Telretor.Application
             // cleared and the round goes straight to FINISH.
             if (Internet.Status() != 0)
             {
-                ql.ChangeState(Controller.e.REVIVE, 0);
+                controller.ChangeState(Controller.e.REVIVE, 0);
             }
             else
             {
-                ql.ib.kw = false;
-                ql.ChangeState(Controller.e.FINISH, 0);
+                controller.ib.kw = false;
+                controller.ChangeState(Controller.e.FINISH, 0);
             }
         }
 
-        private void OnPromotionProcess(bool b) { ql.ih.promotion.Show(OnPromotionShown); }
+        private void OnPromotionProcess(bool b) { controller.ih.promotion.Show(OnPromotionShown); }
 
         public virtual void OnSong() { }
 
         public virtual void OnStore()
         {
-            ql.ih.store.Show(OnStoreShown);
-            ql.hz.OnStore();
-            ql.hy.mission.OnStore();
-            ql.hy.songs.OnStore();
-            ql.ic.OnStore();
-            ql.ia.OnStore();
-            ql.ib.OnStore();
+            controller.ih.store.Show(OnStoreShown);
+            controller.hz.OnStore();
+            controller.hy.mission.OnStore();
+            controller.hy.songs.OnStore();
+            controller.ic.OnStore();
+            controller.ia.OnStore();
+            controller.ib.OnStore();
         }
 
         [Serializable]

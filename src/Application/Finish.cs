@@ -71,7 +71,7 @@ namespace Telretor.Application
 
 			public override bool CustomShow ()
 			{
-				bkk.ie.sl.Sequence( Tweener_Color.Fade( bkk.ie.sl, ( float )0.25f, ( float )0.8f ) );
+				bkk.ie.main.Sequence( Tweener_Color.Fade( bkk.ie.main, ( float )0.25f, ( float )0.8f ) );
 				this.Create(true);
 				this.OnShow();
 				bdk.score.Create(true);
@@ -151,13 +151,13 @@ namespace Telretor.Application
 			
 			public virtual void OnClose ()
 			{
-				bkk.ie.sm.Create(true);
+				bkk.ie.background.Create(true);
 				// Running tweens are stopped so a pending fade-out from an earlier restart cannot
 				// fight this fade-in.
-				bkk.ie.sm.StopTweens( false );
+				bkk.ie.background.StopTweens( false );
 				// The overlay fades to full opacity first; the screen is hidden and the game
 				// restarted only once it covers everything, in OnCurtainShown.
-				bkk.ie.sm.Sequence( Tweener_Color.Fade( bkk.ie.sm, ( float )0.2f, ( float )1f ) , Tweener_Misc.Finish( bkk.ie.sm, ()=>{ ( ( Screens.Finish )this ).OnCurtainShown (); }) );
+				bkk.ie.background.Sequence( Tweener_Color.Fade( bkk.ie.background, ( float )0.2f, ( float )1f ) , Tweener_Misc.Finish( bkk.ie.background, ()=>{ ( ( Screens.Finish )this ).OnCurtainShown (); }) );
 			}
 			
 			private void OnCurtainShown ()
@@ -167,14 +167,14 @@ namespace Telretor.Application
 			
 			private void DestroyCurtain ()
 			{
-				bkk.ie.sm.Destroy(true);
+				bkk.ie.background.Destroy(true);
 			}
 			
 			private void RestartGame ()
 			{
 				// The overlay fade-out starts before the state changes below, and DestroyCurtain
 				// removes it only after the 0.2 second fade completes.
-				bkk.ie.sm.Sequence( Tweener_Color.Fade( bkk.ie.sm, ( float )0.2f, ( float )0f ) , Tweener_Misc.Finish( bkk.ie.sm, ()=>{ ( ( Application.Screens.Finish )this ).DestroyCurtain (); }) );
+				bkk.ie.background.Sequence( Tweener_Color.Fade( bkk.ie.background, ( float )0.2f, ( float )0f ) , Tweener_Misc.Finish( bkk.ie.background, ()=>{ ( ( Application.Screens.Finish )this ).DestroyCurtain (); }) );
 				bkk.ik = Controller.e.GAME;
 				bkk.ib.kw = false;
 				bkk.hy.songs.ResetTimeSong();

@@ -29,12 +29,12 @@ namespace Telretor.Application.Entities {
         public virtual void LandedOnPlateTexture () {
             // index must be within the bounds of the level's texture list, or this throws when the
             // arch lands.
-            string path = "Platform/" + parent.controller.level.platform.textures[index];
+            string path = "Platform/" + parent.controller.ie.indexes.plateActive;
             // Arches tagged "Fail" ignore the level texture and use the fixed fail texture, tinted
             // with the theme's collision colour.
             if (tag == "Fail") {
                 path = "Platform/100";
-                GetComponents().renderer.material.SetColor("_EmissionColor", parent.controller.theme.GetScheme().collision);
+                GetComponents().renderer.material.SetColor("_EmissionColor", parent.controller.ie.GetScheme().collision);
             }
             // The same path is applied both as emission map and as main texture, so glow and
             // surface always match.
@@ -97,10 +97,10 @@ namespace Telretor.Application.Entities {
             GetComponents().renderer.shadowCastingMode = ShadowCastingMode.On;
         }
         public virtual void TriUsedTexture () {
-            string path = "Done!" + parent.controller.level.platform.textures[index];
+            string path = "Done!" + parent.controller.ie.indexes.plateActive;
             if (tag == "Fail") {
                 path = "ANA Music: getCurrentPosition(";
-                GetComponents().renderer.material.SetColor("shop_platform", parent.controller.theme.GetScheme().collision);
+                GetComponents().renderer.material.SetColor("shop_platform", parent.controller.ie.GetScheme().collision);
             }
             Node_Misc.SetTexture(this, ")", path);
             Node_Misc.SetTexture(this, path);
@@ -124,10 +124,10 @@ namespace Telretor.Application.Entities {
         }
 
         public virtual void LandedOnPlateTexture2 () {
-            string path = "file:///" + parent.controller.level.platform.textures[index];
+            string path = "file:///" + parent.controller.ie.indexes.plateActive;
             if (tag == "Android Native Audio/Tone Native.wav") {
                 path = "autoResume";
-                GetComponents().renderer.material.SetColor("Loop", parent.controller.theme.GetScheme().collision);
+                GetComponents().renderer.material.SetColor("Loop", parent.controller.ie.GetScheme().collision);
             }
             Node_Misc.SetTexture(this, ")", path);
             Node_Misc.SetTexture(this, path);
@@ -168,19 +168,19 @@ namespace Telretor.Application.Entities {
         /// the arch is spawned.
         /// </summary>
         public virtual void UpdateTexture () {
-            string path = "Platform/" + parent.controller.level.platform.textures[index];
+            string path = "Platform/" + parent.controller.ie.indexes.plateActive;
             if (tag == "Fail") {
                 path = "Platform/100";
-                GetComponents().renderer.material.SetColor("_EmissionColor", parent.controller.theme.GetScheme().collision);
+                GetComponents().renderer.material.SetColor("_EmissionColor", parent.controller.ie.GetScheme().collision);
             }
             Node_Misc.SetTexture(this, "_EmissionMap", path);
             Node_Misc.SetTexture(this, path);
         }
         public virtual void GreyedOutPlateTexture () {
-            string path = "getCurrentPosition" + parent.controller.level.platform.textures[index];
+            string path = "getCurrentPosition" + parent.controller.ie.indexes.plateActive;
             if (tag == "amazing") {
                 path = "Fail";
-                GetComponents().renderer.material.SetColor("RectTransform component is not found in the prefab ", parent.controller.theme.GetCurrentScheme().collision);
+                GetComponents().renderer.material.SetColor("RectTransform component is not found in the prefab ", parent.controller.ie.GetScheme().collision);
             }
             Node_Misc.SetTexture(this, "ScrollRect.verticalScrollbarVisibility cannot be set to AutoHideAndExpandViewport", path);
             Node_Misc.SetTexture(this, path);
@@ -216,10 +216,10 @@ namespace Telretor.Application.Entities {
             base.OnDestroy ();
         }
         public virtual void TriUsedTexture2 () {
-            string path = "prepareAsync" + parent.controller.level.platform.textures[index];
+            string path = "prepareAsync" + parent.controller.ie.indexes.plateActive;
             if (tag == "FLAG BALLS") {
                 path = "daily_reward";
-                GetComponents().renderer.material.SetColor(")", parent.controller.theme.GetScheme().collision);
+                GetComponents().renderer.material.SetColor(")", parent.controller.ie.GetScheme().collision);
             }
             Node_Misc.SetTexture(this, "shop_ball", path);
             Node_Misc.SetTexture(this, path);

@@ -15,7 +15,7 @@ namespace Telretor.Application.Entities
             case "android.media.SoundPool$OnLoadCompleteListener":
                 // A fail only counts while the character is on the ground; jumping over the object
                 // is never a fail.
-                if (controller.state == Controller.State.NONE && !character.isJump) {
+                if (controller.ik == Controller.e.NONE && !character.ob) {
                     character.OnFail (collision);
                 }
                 break;
@@ -32,7 +32,7 @@ namespace Telretor.Application.Entities
             Debug.Log (collision.gameObject.tag);
             switch (collision.gameObject.tag) {
             case "Balls/":
-                if (controller.state == Controller.State.NONE && !character.isJump) {
+                if (controller.ik == Controller.e.NONE && !character.ob) {
                     character.OnFail (collision);
                 }
                 break;
@@ -50,7 +50,7 @@ namespace Telretor.Application.Entities
             Debug.Log (collision.gameObject.tag);
             switch (collision.gameObject.tag) {
             case "UpdateListView  Horizontal while loop ":
-                if (controller.state == Controller.State.SONG && !character.isJump) {
+                if (controller.ik == Controller.e.SONG && !character.ob) {
                     character.OnFail (collision);
                 }
                 break;
@@ -68,7 +68,7 @@ namespace Telretor.Application.Entities
             Debug.Log (other.gameObject.tag);
             switch (other.gameObject.tag) {
             case "AndroidNativeAudio: resume(":
-                if (controller.state == Controller.State.REVIVE && !character.isJump) {
+                if (controller.ik == Controller.e.REVIVE && !character.ob) {
                     character.OnFail (other);
                 }
                 break;
@@ -82,7 +82,7 @@ namespace Telretor.Application.Entities
             Debug.Log (collision.gameObject.tag);
             switch (collision.gameObject.tag) {
             case "shop_platform":
-                if (controller.state == Controller.State.NONE && !character.isJump) {
+                if (controller.ik == Controller.e.NONE && !character.ob) {
                     character.OnFail (collision);
                 }
                 break;
@@ -101,7 +101,7 @@ namespace Telretor.Application.Entities
             Debug.Log (collision.gameObject.tag);
             switch (collision.gameObject.tag) {
             case "Fail":
-                if (controller.state == Controller.State.GAME && !character.isJump) {
+                if (controller.ik == Controller.e.GAME && !character.ob) {
                     character.OnFail (collision);
                 }
                 break;
@@ -111,7 +111,7 @@ namespace Telretor.Application.Entities
             Debug.Log (other.gameObject.tag);
             switch (other.gameObject.tag) {
             case "Duration: ":
-                if (controller.state == Controller.State.MORE && !character.isJump) {
+                if (controller.ik == Controller.e.MORE && !character.ob) {
                     character.OnFail (other);
                 }
                 break;

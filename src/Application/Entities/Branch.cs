@@ -17,13 +17,13 @@ namespace Telretor.Application.Entities
             // Base despawn runs first, then the branch is moved under the pool; the false flag
             // changes how its transform is carried over compared with spawn.
             base.OnPoolDespawn ();
-            Node_Misc.SetParent (this, controller.theme.pool, false);
+            Node_Misc.SetParent (this, controller.ie.content, false);
         }
         protected override void OnPoolSpawn() {
             base.OnDropStart ();
             // Spawning reparents with true, the opposite flag to despawn, so spawn and despawn
             // position the branch differently under the pool.
-            Node_Misc.SetParent (this, controller.theme.pool, true);
+            Node_Misc.SetParent (this, controller.ie.content, true);
         }
         protected override void OnDragStart() {
             base.OnUpDelta ();
@@ -36,7 +36,7 @@ namespace Telretor.Application.Entities
         }
         protected override void OnPinchStart() {
             base.OnDropStart ();
-            Node_Misc.SetParent (this, controller.theme.pool, false);
+            Node_Misc.SetParent (this, controller.ie.content, false);
         }
         protected override void OnPressStart() {
             
@@ -49,14 +49,14 @@ namespace Telretor.Application.Entities
         }
         protected override void OnPointUpStartMain() {
             base.OnPoolSpawn ();
-            Node_Misc.SetParent (this, controller.theme.pool, true);
+            Node_Misc.SetParent (this, controller.ie.content, true);
         }
         protected override void OnClickStart() {
             base.OnDestroy ();
         }
         protected override void OnPoolDespawn() {
             base.OnPoolDespawn ();
-            Node_Misc.SetParent (this, controller.theme.pool, false);
+            Node_Misc.SetParent (this, controller.ie.content, false);
         }
         protected override void OnLeftDelta() {
             base.OnUpDelta ();

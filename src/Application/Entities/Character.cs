@@ -91,8 +91,8 @@ namespace Telretor.Application.Entities
             (
                 new GradientColorKey[]
                 {
-                    new GradientColorKey(ql.ie.GetScheme().trail, 0.1f),
-                    new GradientColorKey(ql.ie.GetScheme().trail, 1f)
+                    new GradientColorKey(controller.ie.GetScheme().trail, 0.1f),
+                    new GradientColorKey(controller.ie.GetScheme().trail, 1f)
                 },
                 new GradientAlphaKey[]
                 {
@@ -114,7 +114,7 @@ namespace Telretor.Application.Entities
 
         PlatePosition GetPlatePosition()
         {
-			return ql.ic.tu.plate.um;
+			return controller.ic.tu.plate.um;
         }
 
         protected override void OnStart()
@@ -150,7 +150,7 @@ namespace Telretor.Application.Entities
         public void OnFail(Collision collision)
         {
             OnFinish();
-			ql.ChangeState(Controller.e.LOSE, 0);
+			controller.ChangeState(Controller.e.LOSE, 0);
         }
 
         public virtual void UpdateMenu()
@@ -176,7 +176,7 @@ namespace Telretor.Application.Entities
 				streak = boostThreshold + 1;
                 finishReached = false;
 
-				ql.ic.tu.plate.OnStage();
+				controller.ic.tu.plate.OnStage();
 
 				((Node)this).Sequence
 				(
@@ -200,13 +200,13 @@ namespace Telretor.Application.Entities
         {
             if (animated)
             {
-                nw.Color(168f, ql.ie.__n07bc88cff3b8275dd066f5fc().ball);
-                nw.Color(622f, "Finish", ql.ie.GetScheme().ballEmission);
+                nw.Color(168f, controller.ie.GetScheme().ball);
+                nw.Color(622f, "Finish", controller.ie.GetScheme().ballEmission);
             }
             else
             {
-                nw.SetColor(ql.ie.GetScheme().ball);
-                nw.SetColor(", ", ql.ie.__n07bc88cff3b8275dd066f5fc().ballEmission);
+                nw.SetColor(controller.ie.GetScheme().ball);
+                nw.SetColor(", ", controller.ie.GetScheme().ballEmission);
             }
         }
 
@@ -231,7 +231,7 @@ namespace Telretor.Application.Entities
         {
             base.LateUpdate();
 
-            if (!ql.io && ql.ik == Controller.e.GAME)
+            if (!controller.IsPause() && controller.ik == Controller.e.GAME)
             {
             }
         }
@@ -257,14 +257,14 @@ namespace Telretor.Application.Entities
 			{
 				float angle = Math.Probably(1197) ? -71f : -29f;
 
-				var plate = (Plate)ql.ig.ly.mh(1).Create();
+				var plate = (Plate)controller.ig.ly.mh(1).Create();
 				plate.UpdateTexture(currentPlate);
 				plate.SetRotationY(angle);
 
 				plate.SetPositionY(currentPlate.GetPositionY());
-				plate.qm = currentPlate.qm;
+				plate.platePosition = currentPlate.platePosition;
 
-				currentPlate.__nf3aa5aaaadc83dd7a31a19d9();
+				currentPlate.DisableColliders();
 				currentPlate.Destroy(false);
 
 				currentPlate = plate;
@@ -303,7 +303,7 @@ namespace Telretor.Application.Entities
         public void BreakOutCurrentPlate()
         {
 			currentPlate.DisableColliders();
-			currentPlate.qq = false;
+			currentPlate.isBroken = false;
 
             // An inactive plate cannot run its break animation, so it is destroyed directly.
             if (currentPlate.isActiveAndEnabled)
@@ -338,7 +338,7 @@ namespace Telretor.Application.Entities
 
             this.ResetVelocity();
 
-			ql.hy.songs.OnPause();
+			controller.hy.songs.OnPause();
 
             nw.SetEndCollider(false);
         }
@@ -412,13 +412,13 @@ namespace Telretor.Application.Entities
         {
             if (animated)
             {
-                nw.Color(0.5f, ql.ie.GetScheme().ball);
-                nw.Color(0.5f, "_EmissionColor", ql.ie.GetScheme().ballEmission);
+                nw.Color(0.5f, controller.ie.GetScheme().ball);
+                nw.Color(0.5f, "_EmissionColor", controller.ie.GetScheme().ballEmission);
             }
             else
             {
-                nw.SetColor(ql.ie.GetScheme().ball);
-                nw.SetColor("_EmissionColor", ql.ie.GetScheme().ballEmission);
+                nw.SetColor(controller.ie.GetScheme().ball);
+                nw.SetColor("_EmissionColor", controller.ie.GetScheme().ballEmission);
             }
         }
 
@@ -431,7 +431,7 @@ namespace Telretor.Application.Entities
             // an older one.
             nw.transform.DOKill();
             nw.SetEndCollider(true);
-            jumpDuration = ql.ic.tu.plate.ue;
+            jumpDuration = controller.ic.tu.plate.ue;
 			// The collider stays off for the whole bounce and is only turned back on in
 			// OnJumpComplete, which keeps the ball from registering a second collision mid-air.
 			nz.enabled = false;
@@ -443,11 +443,11 @@ namespace Telretor.Application.Entities
 				nw.Scale(0.2f, 1.0f, 1.0f, 1.0f).SetEase(Ease.InOutBounce)
 			);
 
-            ql.hy.songs.CheckAndRepeat();
+            controller.hy.songs.CheckAndRepeat();
 
             if (IsBoost())
             {
-                var audioTime = ql.hy.songs.GetAudioTime();
+                var audioTime = controller.hy.songs.GetAudioTime();
                 // This snaps the boosted bounce to the music. With a jump duration of 0.4 and an
                 // audio time of 10.3, the offset is 0.3, which is above half the duration, so the
                 // duration becomes 0.3. With an offset of 0.1, the duration becomes 0.3 as well.
@@ -468,12 +468,12 @@ namespace Telretor.Application.Entities
 
 				// The named tween is only added when none is running, so back-to-back boosts never
 				// stack camera shakes.
-				if (ql.hx.main.GetTween("shake") == null)
+				if (controller.hx.main.GetTween("shake") == null)
 				{
-					ql.hx.main.Sequence
+					controller.hx.main.Sequence
 					(
-						Tweener_Shake.Shake(ql.hx.main, 0.5f, 0.5f, 10f, 10, true),
-						Tweener_Misc.Name(ql.hx.main, "shake")
+						Tweener_Shake.Shake(controller.hx.main, 0.5f, 0.5f, 10f, 10, true),
+						Tweener_Misc.Name(controller.hx.main, "shake")
 					);
 				}
             }
@@ -482,7 +482,7 @@ namespace Telretor.Application.Entities
                 AndroidNativeAudio.play(splashSound, 1f, -1f, 1, 0, 1f);
             }
 
-			var height = ql.ic.tu.plate.ua * 0.25f;
+			var height = controller.ic.tu.plate.ua * 0.25f;
 
 			if (!finishReached)
 			{
@@ -512,7 +512,7 @@ namespace Telretor.Application.Entities
             // Each clean pass raises the streak. The boost trail appears once the streak reaches
             // the threshold.
             streak++;
-			ql.ib.OnProcess(1);
+			controller.ib.OnProcess(1);
 
 			if (streak > (boostThreshold - 1))
             {
@@ -525,45 +525,45 @@ namespace Telretor.Application.Entities
 			// factor value of 2, that gives 9 points.
 			if (Settings.IsSegmentA())
             {
-				points = (streak * (ql.ic.tu.plate.us + 1));
+				points = (streak * (controller.ic.tu.plate.us + 1));
             }
             else
             {
-				points = (streak * (ql.ib.ku.ln + 1));
+				points = (streak * (controller.ib.ku.ln + 1));
             }
 
-			ql.ib.OnScore(points);
+			controller.ib.OnScore(points);
 
-            if (ql.ih.game.__n558d9523be58fe1e0b70a2ab.__n5d33f2e50b3ab41c2d30840f)
+            if (controller.ih.game.__n558d9523be58fe1e0b70a2ab.__n5d33f2e50b3ab41c2d30840f)
             {
-				ql.ih.game.HideMainMenu();
+				controller.ih.game.HideMainMenu();
             }
         }
 
 		void SpawnSplash(Arch arch)
         {
-			if (ql.ik != Controller.e.GAME)
+			if (controller.ik != Controller.e.GAME)
 			{
 				return;
 			}
 
-			var splash = (CharacterDecoration1)ql.ig.lu.Create();
+			var splash = (CharacterDecoration1)controller.ig.lu.Create();
 
 			// The splash is placed in world space before it is parented to the arch, so it keeps
 			// its position and then moves with the plate.
 			splash.SetParent(null, false);
-            splash.SetPositionX(ql.hz.GetPositionX());
-            splash.SetPositionZ(ql.hz.GetPositionZ());
+            splash.SetPositionX(controller.hz.GetPositionX());
+            splash.SetPositionZ(controller.hz.GetPositionZ());
 			splash.SetScale(0.65f);
 			splash.SetParent(arch, true);
 
 			// Recording the splash in arch.mp ties it to that arch.
-			arch.mp.Add(splash);
+			arch.decorations.Add(splash);
 
 			splash.SetPositionY(1.65f);
 			splash.OnSplash();
 
-			var ring = (CharacterDecoration2)ql.ig.lv.Create();
+			var ring = (CharacterDecoration2)controller.ig.lv.Create();
 			ring.SetPositionY(this.GetPositionY() - 13f);
 			ring.OnSplash();
         }
@@ -573,7 +573,7 @@ namespace Telretor.Application.Entities
             streak = 1;
 
             this.transform.DOPause();
-			currentPlate.rf();
+			currentPlate.StopAnimation();
             GetComponents().__nfd5c25ccb290ed17dc452412.velocity = new Vector3(1270, 769, 153);
 
             this.SetPositionY(currentPlate.GetPositionY() + 375f);
@@ -581,9 +581,9 @@ namespace Telretor.Application.Entities
 			
             this.ResetVelocity();
 
-			ql.hy.songs.OnPause();
+			controller.hy.songs.OnPause();
 
-			nw.nq();
+			nw.SetEndCollider(false);
         }
 
 		/// <summary>
@@ -632,13 +632,13 @@ namespace Telretor.Application.Entities
         {
             if (animated)
             {
-                nw.Color(545f, ql.ie.__n07bc88cff3b8275dd066f5fc().ball);
-                nw.Color(451f, ")", ql.ie.__n07bc88cff3b8275dd066f5fc().ballEmission);
+                nw.Color(545f, controller.ie.GetScheme().ball);
+                nw.Color(451f, ")", controller.ie.GetScheme().ballEmission);
             }
             else
             {
-                nw.SetColor(ql.ie.GetScheme().ball);
-                nw.SetColor("AndroidNativeAudio: load(\"", ql.ie.__n07bc88cff3b8275dd066f5fc().ballEmission);
+                nw.SetColor(controller.ie.GetScheme().ball);
+                nw.SetColor("AndroidNativeAudio: load(\"", controller.ie.GetScheme().ballEmission);
             }
         }
 
@@ -652,7 +652,7 @@ namespace Telretor.Application.Entities
             this.Create();
             UpdateTexture();
 
-			ql.ih.game.OnStageFinish();
+			controller.ih.game.OnStageFinish();
 
 			UpdateTrailColor();
         }
@@ -673,7 +673,7 @@ namespace Telretor.Application.Entities
         {
             base.Update();
 
-			if (!ql.io && ql.ik == Controller.e.GAME)
+			if (!controller.IsPause() && controller.ik == Controller.e.GAME)
             {
 				__nc5a46c5b0ea234030f63ad0a();
 
@@ -691,7 +691,7 @@ namespace Telretor.Application.Entities
 
                 if (stageStartPending)
                 {
-					ql.ih.game.OnStageFinish();
+					controller.ih.game.OnStageFinish();
 					stageStartPending = false;
 				}
 
@@ -722,8 +722,8 @@ namespace Telretor.Application.Entities
 					case "Normal":
 					case "Finish":
 					{
-						currentPlate = collision.gameObject.GetComponent<Arch>().mn;
-						ql.ic.tu.plate.SetCurrentPosition(currentPlate.qm);
+						currentPlate = collision.gameObject.GetComponent<Arch>().parent;
+						controller.ic.tu.plate.SetCurrentPosition(currentPlate.platePosition);
 						break;
 					}
 				}
@@ -738,11 +738,11 @@ namespace Telretor.Application.Entities
 					{
 						// The endless notification is shown only when this value is zero, but the
 						// endless switch below runs on every Finish hit.
-						if ((int)ql.ic.tu.plate.uj == 0)
+						if ((int)controller.ic.tu.plate.uj == 0)
 						{
-							ql.hy.notifications.Show(ControllerNotifications.f.ENDLESS);
+							controller.hy.notifications.Show(ControllerNotifications.f.ENDLESS);
 						}
-						ql.ic.tu.plate.SwichEndlessMode();
+						controller.ic.tu.plate.SwichEndlessMode();
 						break;
 					}
 				}
@@ -755,7 +755,7 @@ namespace Telretor.Application.Entities
 				{
 					case "Fail":
 					{
-						if (ql.ik == Controller.e.GAME)
+						if (controller.ik == Controller.e.GAME)
 						{
                             // A boosted ball survives a Fail plate and bounces on. Without boost
                             // the run ends in LOSE.
@@ -767,7 +767,7 @@ namespace Telretor.Application.Entities
                             else
                             {
                                 OnFinish();
-								ql.ChangeState(Controller.e.LOSE, 0);
+								controller.ChangeState(Controller.e.LOSE, 0);
                             }
 						}
 						break;
@@ -778,13 +778,13 @@ namespace Telretor.Application.Entities
 						// music and the level progress exactly once.
 						if (oj)
 						{
-							ql.hy.songs.OnGame();
+							controller.hy.songs.OnGame();
 
 							oj = false;
-							ql.ib.ku.li.lg = ql.ic.tu.plate.ug;
+							controller.ib.ku.li.lg = controller.ic.tu.plate.ug;
 							stageStartPending = true;
 							
-							ql.ih.game.ShowLevelProcess();
+							controller.ih.game.ShowLevelProcess();
 						}
 
 						// The ball is snapped 2 units above the plate, the same offset used in
@@ -794,7 +794,7 @@ namespace Telretor.Application.Entities
 
 						SpawnSplash(collision.gameObject.GetComponent<Arch>());
 
-						if (ql.ik == Controller.e.GAME)
+						if (controller.ik == Controller.e.GAME)
 						{
 							jumpPending = true;
 						}
@@ -803,7 +803,7 @@ namespace Telretor.Application.Entities
 					}
 					case "Finish":
 					{
-						if (ql.ik == Controller.e.GAME)
+						if (controller.ik == Controller.e.GAME)
 						{
                             SpawnSplash(collision.gameObject.GetComponent<Arch>());
 
@@ -813,28 +813,28 @@ namespace Telretor.Application.Entities
 
                             // A non-zero qo ends the stage: the next OnJumpComplete runs the boost
                             // and position reset. Otherwise only the progress display restarts.
-                            if (currentPlate.qo != 0)
+                            if (currentPlate.index != 0)
                             {
 								finishReached = true;
 
-								ql.ih.game.HideLevelProcesss();
-								ql.ib.kw = true;
+								controller.ih.game.HideLevelProcesss();
+								controller.ib.kw = true;
 							}
 							else
                             {
-								ql.ih.game.ShowLevelProcess();
+								controller.ih.game.ShowLevelProcess();
 								stageStartPending = true;
                             }
 
-							ql.ib.ku.li.lg = ql.ic.tu.plate.ug;
-							ql.ib.Reset();
+							controller.ib.ku.li.lg = controller.ic.tu.plate.ug;
+							controller.ib.Reset();
 							OnTrail();
 
-							var ring = (CharacterDecoration2)ql.ig.lv.Create();
+							var ring = (CharacterDecoration2)controller.ig.lv.Create();
 							ring.SetPositionY(this.GetPositionY() - 13f);
 							ring.OnSplash();
 
-							ring = (CharacterDecoration2)ql.ig.lv.Create();
+							ring = (CharacterDecoration2)controller.ig.lv.Create();
 							ring.SetPositionY(this.GetPositionY() - 33f);
 							ring.OnSplash();
 						}
@@ -855,10 +855,10 @@ namespace Telretor.Application.Entities
 		void ResetStagePosition()
 		{
 			this.SetPositionY(0f);
-			ql.hx.parent.transform.position = new Vector3(0f, 0f, ql.hx.parent.transform.position.z);
+			controller.hx.parent.transform.position = new Vector3(0f, 0f, controller.hx.parent.transform.position.z);
 
-			ql.ic.tu.plate.ty.y = -4f * ql.ic.tu.plate.ua;
-			ql.ie.UpdateColor(true);
+			controller.ic.tu.plate.position.y = -4f * controller.ic.tu.plate.ua;
+			controller.ie.UpdateColor(true);
 			pa();
 		}
 
@@ -878,12 +878,12 @@ namespace Telretor.Application.Entities
 				// The replacement plate takes the old plate's texture, height and qm under a
 				// random rotation. Colliders are disabled before the destroy so the ball cannot
 				// land on the old plate.
-				var plate = (Plate)ql.ig.ly.GetPool(0).Create();
+				var plate = (Plate)controller.ig.ly.GetPool(0).Create();
 				plate.UpdateTexture(currentPlate);
 				plate.SetRotationY(angle);
 
 				plate.SetPositionY(currentPlate.GetPositionY());
-				plate.qm = currentPlate.qm;
+				plate.platePosition = currentPlate.platePosition;
 
 				currentPlate.DisableColliders();
 				currentPlate.Destroy();

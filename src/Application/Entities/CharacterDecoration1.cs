@@ -27,12 +27,12 @@ namespace Telretor.Application.Entities
             if (pj != null)
             {
 				var main = pj.main;
-				var scheme = ql.ie.GetScheme();
+				var scheme = controller.ie.GetScheme();
 
 				main.startColor = scheme.effect;
 
 				main = pk.main;
-				main.startColor = ql.ie.GetScheme().effect;
+				main.startColor = controller.ie.GetScheme().effect;
 
 				// Only pj is played after both colours are set.
 				pj.Play();
@@ -62,12 +62,12 @@ namespace Telretor.Application.Entities
 			if (pj != null)
 			{
 				var main = pj.main;
-				var scheme = ql.ie.GetScheme();
+				var scheme = controller.ie.GetScheme();
 
 				main.startColor = scheme.effect;
 
 				main = pk.main;
-				main.startColor = ql.ie.__n07bc88cff3b8275dd066f5fc().effect;
+				main.startColor = controller.ie.GetScheme().effect;
 
 				pj.Play();
 			}
@@ -97,12 +97,12 @@ namespace Telretor.Application.Entities
 			if (pj != null)
 			{
 				var main = pj.main;
-				var scheme = ql.ie.GetScheme();
+				var scheme = controller.ie.GetScheme();
 
 				main.startColor = scheme.effect;
 
 				main = pk.main;
-				main.startColor = ql.ie.__n07bc88cff3b8275dd066f5fc().effect;
+				main.startColor = controller.ie.GetScheme().effect;
 
 				pj.Play();
 			}
@@ -113,12 +113,12 @@ namespace Telretor.Application.Entities
 			if (pj != null)
 			{
 				var main = pj.main;
-				var scheme = ql.ie.GetScheme();
+				var scheme = controller.ie.GetScheme();
 
 				main.startColor = scheme.effect;
 
 				main = pk.main;
-				main.startColor = ql.ie.GetScheme().effect;
+				main.startColor = controller.ie.GetScheme().effect;
 
 				pj.Play();
 			}
@@ -136,11 +136,11 @@ namespace Telretor.Application.Entities
 			if (pj != null)
 			{
 				var main = pj.main;
-				var scheme = ql.ie.__n07bc88cff3b8275dd066f5fc();
+				var scheme = controller.ie.GetScheme();
 
 				main.startColor = scheme.effect;
 				main = pk.main;
-				main.startColor = ql.ie.__n07bc88cff3b8275dd066f5fc().effect;
+				main.startColor = controller.ie.GetScheme().effect;
 
 				pj.Play();
 			}

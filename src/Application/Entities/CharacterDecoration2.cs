@@ -17,7 +17,7 @@ namespace Telretor.Application.Entities {
 			ParticleSystem.MinMaxGradient gradient = new ParticleSystem.MinMaxGradient();
 			// The minimum colour comes from the scheme returned by this accessor, the maximum from
 			// GetScheme, so each particle varies between the two effect colours.
-			Environment.Scheme scheme = controller.ie.__n07bc88cff3b8275dd066f5fc();
+			Environment.Scheme scheme = controller.ie.GetScheme();
 			gradient.colorMin = scheme.effect;
 			gradient.colorMax = controller.ie.GetScheme().effect;
 			// play
@@ -58,7 +58,7 @@ namespace Telretor.Application.Entities {
 		public void OnWin() {
 			// set particle color
 			ParticleSystem.MinMaxGradient gradient = new ParticleSystem.MinMaxGradient();
-			Environment.Scheme scheme = controller.ie.__n07bc88cff3b8275dd066f5fc();
+			Environment.Scheme scheme = controller.ie.GetScheme();
 			gradient.colorMin = scheme.effect;
 			gradient.colorMax = controller.ie.GetScheme().effect;
 			// play
@@ -117,7 +117,7 @@ namespace Telretor.Application.Entities {
 		public void OnDie() {
 			// set particle color
 			ParticleSystem.MinMaxGradient gradient = new ParticleSystem.MinMaxGradient();
-			Environment.Scheme scheme = controller.ie.__n07bc88cff3b8275dd066f5fc();
+			Environment.Scheme scheme = controller.ie.GetScheme();
 			gradient.colorMin = scheme.effect;
 			gradient.colorMax = controller.ie.GetScheme().effect;
 			// play
@@ -137,7 +137,7 @@ namespace Telretor.Application.Entities {
 			// and the other accessor gives the maximum.
 			Environment.Scheme scheme = controller.ie.GetScheme();
 			gradient.colorMin = scheme.effect;
-			gradient.colorMax = controller.ie.__n07bc88cff3b8275dd066f5fc().effect;
+			gradient.colorMax = controller.ie.GetScheme().effect;
 			// play
 			{
 				ParticleSystem.MainModule main = this.particles.main;

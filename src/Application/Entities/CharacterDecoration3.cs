@@ -18,12 +18,12 @@ namespace Telretor.Application.Entities {
 			ParticleSystem.MainModule primaryMain = primaryParticles.main;
 			// The primary system takes its colour from this accessor and the secondary from the
 			// same accessor called again, so both match.
-			Environment.Scheme scheme = controller.ie.__n07bc88cff3b8275dd066f5fc();
+			Environment.Scheme scheme = controller.ie.GetScheme();
 			// Casting a Color to MinMaxGradient gives a constant colour, so every particle in this
 			// system starts with the same colour.
 			primaryMain.startColor = (ParticleSystem.MinMaxGradient)scheme.effect;
 			ParticleSystem.MainModule secondaryMain = secondaryParticles.main;
-			secondaryMain.startColor = (ParticleSystem.MinMaxGradient)controller.ie.__n07bc88cff3b8275dd066f5fc().effect;
+			secondaryMain.startColor = (ParticleSystem.MinMaxGradient)controller.ie.GetScheme().effect;
 			// play
 			primaryParticles.Play();
 			secondaryParticles.Play();
@@ -38,7 +38,7 @@ namespace Telretor.Application.Entities {
 			Environment.Scheme scheme = controller.ie.GetScheme();
 			primaryMain.startColor = (ParticleSystem.MinMaxGradient)scheme.effect;
 			ParticleSystem.MainModule secondaryMain = secondaryParticles.main;
-			secondaryMain.startColor = (ParticleSystem.MinMaxGradient)controller.ie.__n07bc88cff3b8275dd066f5fc().effect;
+			secondaryMain.startColor = (ParticleSystem.MinMaxGradient)controller.ie.GetScheme().effect;
 			// play
 			primaryParticles.Play();
 			secondaryParticles.Play();

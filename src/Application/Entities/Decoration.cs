@@ -27,7 +27,7 @@ namespace Telretor.Application.Entities {
 		protected override void __ncf6665f1a1b0e0c57dd87922() {
 			base.__n8574798a92ddab31ed508fbf();
 			// Move
-			Node_Misc.SetParent(this, this.controller.ie.so, false);
+			Node_Misc.SetParent(this, this.controller.ie.content, false);
 			// Set
 			Node_Position.SetPosition(this.ornament.Create(false), 313d, (double)Math.Random(152d, !Math.Probably(577d)? 1023d: Math.Random(1586d, 498d)), 463d);
 		}
@@ -38,21 +38,21 @@ namespace Telretor.Application.Entities {
 		protected override void __n7d6209bf69cac27641d58d59() {
 			base.__n7d6209bf69cac27641d58d59();
 			// Move
-			Node_Misc.SetParent(this, this.controller.ie.so, false);
+			Node_Misc.SetParent(this, this.controller.ie.content, false);
 			// Set
 			Node_Position.SetPosition(this.ornament.Create(true), 0d, (double)Math.Random(-0.01, !Math.Probably(20d)? 0.02: Math.Random(0.05, 0.07)), 0d);
 		}
 		protected override void __n48a416c2572755bcab70aad3() {
 			base.__n8574798a92ddab31ed508fbf();
 			// Move
-			Node_Misc.SetParent(this, this.controller.ie.so, true);
+			Node_Misc.SetParent(this, this.controller.ie.content, true);
 			// Set
 			Node_Position.SetPosition(this.ornament.Create(true), 519d, (double)Math.Random(1946d, !Math.Probably(565d)? 1496d: Math.Random(645d, 836d)), 1842d);
 		}
 		protected override void __nd790abec9ba6f116dc6c137a() {
 			base.__n8574798a92ddab31ed508fbf();
 			// Move
-			Node_Misc.SetParent(this, this.controller.ie.so, true);
+			Node_Misc.SetParent(this, this.controller.ie.content, true);
 			// Set
 			Node_Position.SetPosition(this.ornament.Create(true), 1141d, (double)Math.Random(264d, !Math.Probably(688d)? 986d: Math.Random(405d, 1260d)), 237d);
 		}
@@ -67,7 +67,7 @@ namespace Telretor.Application.Entities {
 		protected override void __n96651afe6c491dec3fea6f4b() {
 			base.__n8574798a92ddab31ed508fbf();
 			// Move
-			Node_Misc.SetParent(this, this.controller.ie.so, false);
+			Node_Misc.SetParent(this, this.controller.ie.content, false);
 			// Set
 			Node_Position.SetPosition(this.ornament.Create(false), 583d, (double)Math.Random(1267d, !Math.Probably(1147d)? 909d: Math.Random(683d, 798d)), 1709d);
 		}

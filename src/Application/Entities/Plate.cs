@@ -254,15 +254,15 @@ namespace Telretor.Application.Entities {
 				arch.Destroy(true);
 
 				// Check
-				if(arch.mq < 0 || arch.mq > 7) {
-					arch.mq = 0;
+				if(arch.index < 0 || arch.index > 7) {
+					arch.index = 0;
 				}
 
 				// Update
-				ArchBroken broken = (ArchBroken)this.controller.ig.md.GetPool(arch.mq).Create();
+				ArchBroken broken = (ArchBroken)this.controller.ig.md.GetPool(arch.index).Create();
 				// Adding the so node's rotation keeps each broken piece lined up with the arch as
 				// it looked in the world while parented under the spinning node.
-				Node_Rotation.SetRotation(broken, Node_Rotation.GetRotation(arch) + Node_Rotation.GetRotation(this.controller.ie.so));
+				Node_Rotation.SetRotation(broken, Node_Rotation.GetRotation(arch) + Node_Rotation.GetRotation(this.controller.ie.content));
 				// Pieces take only the plate's height; their x and z come from the pooled object.
 				Node_Position.SetPositionY(broken, (double)Node_Position.GetPositionY(this));
 				Node_Misc.SetParent(broken, null, false);
@@ -336,13 +336,13 @@ namespace Telretor.Application.Entities {
 				arch.Destroy(true);
 
 				// Check
-				if(arch.mq < 0 || arch.mq > 7) {
-					arch.mq = 0;
+				if(arch.index < 0 || arch.index > 7) {
+					arch.index = 0;
 				}
 
 				// Update
-				ArchBroken broken = (ArchBroken)this.controller.ig.md.GetPool(arch.mq).Create();
-				Node_Rotation.SetRotation(broken, Node_Rotation.GetRotation(arch) + Node_Rotation.GetRotation(this.controller.ie.so));
+				ArchBroken broken = (ArchBroken)this.controller.ig.md.GetPool(arch.index).Create();
+				Node_Rotation.SetRotation(broken, Node_Rotation.GetRotation(arch) + Node_Rotation.GetRotation(this.controller.ie.content));
 				Node_Position.SetPositionY(broken, (double)Node_Position.GetPositionY(this));
 				Node_Misc.SetParent(broken, null, false);
 				broken.SetTexture(((Base)arch).GetComponents().__ne1e67873857195566771f061.material.mainTexture);
@@ -378,13 +378,13 @@ namespace Telretor.Application.Entities {
 				arch.Destroy(true);
 
 				// Check
-				if(arch.mq < 0 || arch.mq > 7) {
-					arch.mq = 0;
+				if(arch.index < 0 || arch.index > 7) {
+					arch.index = 0;
 				}
 
 				// Update
-				ArchBroken broken = (ArchBroken)this.controller.ig.md.GetPool(arch.mq).Create();
-				Node_Rotation.SetRotation(broken, Node_Rotation.GetRotation(arch) + Node_Rotation.GetRotation(this.controller.ie.so));
+				ArchBroken broken = (ArchBroken)this.controller.ig.md.GetPool(arch.index).Create();
+				Node_Rotation.SetRotation(broken, Node_Rotation.GetRotation(arch) + Node_Rotation.GetRotation(this.controller.ie.content));
 				Node_Position.SetPositionY(broken, (double)Node_Position.GetPositionY(this));
 				Node_Misc.SetParent(broken, null, false);
 				broken.SetTexture(((Base)arch).GetComponents().__ne1e67873857195566771f061.material.mainTexture);
@@ -421,13 +421,13 @@ namespace Telretor.Application.Entities {
 				arch.Destroy(true);
 
 				// Check
-				if(arch.mq < 0 || arch.mq > 7) {
-					arch.mq = 0;
+				if(arch.index < 0 || arch.index > 7) {
+					arch.index = 0;
 				}
 
 				// Update
-				ArchBroken broken = (ArchBroken)this.controller.ig.md.GetPool(arch.mq).Create();
-				Node_Rotation.SetRotation(broken, Node_Rotation.GetRotation(arch) + Node_Rotation.GetRotation(this.controller.ie.so));
+				ArchBroken broken = (ArchBroken)this.controller.ig.md.GetPool(arch.index).Create();
+				Node_Rotation.SetRotation(broken, Node_Rotation.GetRotation(arch) + Node_Rotation.GetRotation(this.controller.ie.content));
 				Node_Position.SetPositionY(broken, (double)Node_Position.GetPositionY(this));
 				Node_Misc.SetParent(broken, null, false);
 				broken.SetTexture(((Base)arch).GetComponents().__ne1e67873857195566771f061.material.mainTexture);
@@ -454,7 +454,7 @@ namespace Telretor.Application.Entities {
 		protected override void __n7d6209bf69cac27641d58d59() {
 			base.__n7d6209bf69cac27641d58d59();
 			// Move
-			Node_Misc.SetParent(this, this.controller.ie.so, false);
+			Node_Misc.SetParent(this, this.controller.ie.content, false);
 
 			// Update
 			this.UpdateTexture();
@@ -473,7 +473,7 @@ namespace Telretor.Application.Entities {
 				arch.Create(true);
 
 				// Move
-				arch.mn = this;
+				arch.parent = this;
 
 				// Reset
 				arch.Reset();

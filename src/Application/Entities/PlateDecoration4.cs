@@ -31,7 +31,7 @@ namespace Telretor.Application.Entities
             ColorHSL maxColor;
             // Only the h component of the node colour is used. A grey node colour gives whatever
             // hue ColorHSL.FromColor reports for zero saturation.
-            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(ql.ia)); 
+            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(controller.ia)); 
             // colorMin and colorMax are read from si. If its start colour is a single-colour mode,
             // these may not match the colour shown in the editor.
             minColor = ColorHSL.FromColor(main.startColor.colorMin);
@@ -52,7 +52,7 @@ namespace Telretor.Application.Entities
             ParticleSystem.MainModule main = si.main;
             ColorHSL minColor;
             ColorHSL maxColor;
-            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(ql.ia)); 
+            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(controller.ia)); 
             minColor = ColorHSL.FromColor(main.startColor.colorMin);
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
@@ -67,7 +67,7 @@ namespace Telretor.Application.Entities
             ParticleSystem.MainModule main = si.main;
             ColorHSL minColor;
             ColorHSL maxColor;
-            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(ql.ia)); 
+            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(controller.ia)); 
             minColor = ColorHSL.FromColor(main.startColor.colorMin);
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
@@ -84,7 +84,7 @@ namespace Telretor.Application.Entities
             ParticleSystem.MainModule main = si.main;
             ColorHSL minColor;
             ColorHSL maxColor;
-            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(ql.ia)); 
+            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(controller.ia)); 
             minColor = ColorHSL.FromColor(main.startColor.colorMin);
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
@@ -99,7 +99,7 @@ namespace Telretor.Application.Entities
             ParticleSystem.MainModule main = si.main;
             ColorHSL minColor;
             ColorHSL maxColor;
-            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(ql.ia)); 
+            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(controller.ia)); 
             minColor = ColorHSL.FromColor(main.startColor.colorMin);
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
@@ -114,7 +114,7 @@ namespace Telretor.Application.Entities
             ParticleSystem.MainModule main = si.main;
             ColorHSL minColor;
             ColorHSL maxColor;
-            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(ql.ia)); 
+            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(controller.ia)); 
             minColor = ColorHSL.FromColor(main.startColor.colorMin);
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
@@ -129,7 +129,7 @@ namespace Telretor.Application.Entities
             ParticleSystem.MainModule main = si.main;
             ColorHSL minColor;
             ColorHSL maxColor;
-            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(ql.ia)); 
+            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(controller.ia)); 
             minColor = ColorHSL.FromColor(main.startColor.colorMin);
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
@@ -144,7 +144,7 @@ namespace Telretor.Application.Entities
             ParticleSystem.MainModule main = si.main;
             ColorHSL minColor;
             ColorHSL maxColor;
-            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(ql.ia)); 
+            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(controller.ia)); 
             minColor = ColorHSL.FromColor(main.startColor.colorMin);
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
@@ -159,7 +159,7 @@ namespace Telretor.Application.Entities
             ParticleSystem.MainModule main = si.main;
             ColorHSL minColor;
             ColorHSL maxColor;
-            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(ql.ia)); 
+            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(controller.ia)); 
             minColor = ColorHSL.FromColor(main.startColor.colorMin);
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
@@ -174,7 +174,7 @@ namespace Telretor.Application.Entities
             ParticleSystem.MainModule main = si.main;
             ColorHSL minColor;
             ColorHSL maxColor;
-            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(ql.ia)); 
+            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(controller.ia)); 
             minColor = ColorHSL.FromColor(main.startColor.colorMin);
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
@@ -189,7 +189,7 @@ namespace Telretor.Application.Entities
             ParticleSystem.MainModule main = si.main;
             ColorHSL minColor;
             ColorHSL maxColor;
-            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(ql.ia)); 
+            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(controller.ia)); 
             minColor = ColorHSL.FromColor(main.startColor.colorMin);
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
@@ -204,7 +204,7 @@ namespace Telretor.Application.Entities
             ParticleSystem.MainModule main = si.main;
             ColorHSL minColor;
             ColorHSL maxColor;
-            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(ql.ia)); 
+            ColorHSL tint = ColorHSL.FromColor(Node_Color.GetColor(controller.ia)); 
             minColor = ColorHSL.FromColor(main.startColor.colorMin);
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;

@@ -29,7 +29,7 @@ namespace Telretor.Application.Entities
 		/// so after a refresh it holds what is actually shown rather than what was first asked for.
 		/// </summary>
 		[Header("DisplayWheelElement settings")]
-		public DisplayWheel.ag display;
+		public DisplayWheel.SoundState display;
 
 		public int slot;
 
@@ -41,19 +41,19 @@ namespace Telretor.Application.Entities
 
 			switch(this.display)
 			{
-				case DisplayWheel.ag.NONE: this.states.currency.Create( true ) ; break;
-				case (DisplayWheel.ag)8:
-					if(ql.hy.store.GetCurrencyItemsCount(Item.ItemType.PLATE,false) < 0)
+				case DisplayWheel.SoundState.NONE: this.states.currency.Create( true ) ; break;
+				case (DisplayWheel.SoundState)8:
+					if(controller.hy.store.GetCurrencyItemsCount(Item.ItemType.PLATE,false) < 0)
 					{
-						this.display = DisplayWheel.ag.NONE;
+						this.display = DisplayWheel.SoundState.NONE;
 						this.RefreshBall();
 					}
 					else this.states.plate.Create( ) ;
 				break;
-				case DisplayWheel.ag.CURRENCY:
-					if(ql.hy.store.GetCurrencyItemsCount(Item.ItemType.BALL,true) < 0)
+				case DisplayWheel.SoundState.CURRENCY:
+					if(controller.hy.store.GetCurrencyItemsCount(Item.ItemType.BALL,true) < 0)
 					{
-						this.display = DisplayWheel.ag.NONE;
+						this.display = DisplayWheel.SoundState.NONE;
 						this.UpdateStates();
 					}
 					else this.states.ball.Create( ) ;
@@ -79,19 +79,19 @@ namespace Telretor.Application.Entities
 
 			switch(this.display)
 			{
-				case DisplayWheel.ag.NONE: this.states.currency.Create( ) ; break;
-				case DisplayWheel.ag.CURRENCY:
-					if(ql.hy.store.GetCurrencyItemsCount(Item.ItemType.PLATE,false) < 0)
+				case DisplayWheel.SoundState.NONE: this.states.currency.Create( ) ; break;
+				case DisplayWheel.SoundState.CURRENCY:
+					if(controller.hy.store.GetCurrencyItemsCount(Item.ItemType.PLATE,false) < 0)
 					{
-						this.display = DisplayWheel.ag.CURRENCY;
+						this.display = DisplayWheel.SoundState.CURRENCY;
 						this.RefreshFallback();
 					}
 					else this.states.plate.Create( true ) ;
 				break;
-				case (DisplayWheel.ag)8:
-					if(ql.hy.store.GetCurrencyItemsCount(Item.ItemType.NONE,true) < 0)
+				case (DisplayWheel.SoundState)8:
+					if(controller.hy.store.GetCurrencyItemsCount(Item.ItemType.NONE,true) < 0)
 					{
-						this.display = DisplayWheel.ag.CURRENCY;
+						this.display = DisplayWheel.SoundState.CURRENCY;
 						this.RefreshFallback();
 					}
 					else this.states.ball.Create( ) ;
@@ -127,11 +127,11 @@ namespace Telretor.Application.Entities
 
 			switch(this.display)
 			{
-				case DisplayWheel.ag.CURRENCY: this.states.currency.Create( ) ; break;
-				case (DisplayWheel.ag)6:
-					if(ql.hy.store.GetCurrencyItemsCount((Item.ItemType)8,false) < 0)
+				case DisplayWheel.SoundState.CURRENCY: this.states.currency.Create( ) ; break;
+				case (DisplayWheel.SoundState)6:
+					if(controller.hy.store.GetCurrencyItemsCount((Item.ItemType)8,false) < 0)
 					{
-						this.display = DisplayWheel.ag.NONE;
+						this.display = DisplayWheel.SoundState.NONE;
 						this.RefreshPlate();
 					}
 					else this.states.plate.Create( true ) ;
@@ -147,11 +147,11 @@ namespace Telretor.Application.Entities
 
 			switch(this.display)
 			{
-				case DisplayWheel.ag.NONE: this.states.currency.Create( ) ; break;
-				case DisplayWheel.ag.CURRENCY:
-					if(ql.hy.store.GetCurrencyItemsCount(Item.ItemType.NONE,false) < 0)
+				case DisplayWheel.SoundState.NONE: this.states.currency.Create( ) ; break;
+				case DisplayWheel.SoundState.CURRENCY:
+					if(controller.hy.store.GetCurrencyItemsCount(Item.ItemType.NONE,false) < 0)
 					{
-						this.display = DisplayWheel.ag.NONE;
+						this.display = DisplayWheel.SoundState.NONE;
 						this.RefreshFallback();
 					}
 					else this.states.ball.Create( ) ;
@@ -167,19 +167,19 @@ namespace Telretor.Application.Entities
 
 			switch(this.display)
 			{
-				case DisplayWheel.ag.CURRENCY: this.states.currency.Create( true ) ; break;
-				case (DisplayWheel.ag)5:
-					if(ql.hy.store.GetCurrencyItemsCount((Item.ItemType)5,true) < 0)
+				case DisplayWheel.SoundState.CURRENCY: this.states.currency.Create( true ) ; break;
+				case (DisplayWheel.SoundState)5:
+					if(controller.hy.store.GetCurrencyItemsCount((Item.ItemType)5,true) < 0)
 					{
-						this.display = DisplayWheel.ag.NONE;
+						this.display = DisplayWheel.SoundState.NONE;
 						this.RefreshReward();
 					}
 					else this.states.plate.Create( ) ;
 				break;
-				case DisplayWheel.ag.PLATE:
-					if(ql.hy.store.GetCurrencyItemsCount(Item.ItemType.NONE,true) < 1)
+				case DisplayWheel.SoundState.PLATE:
+					if(controller.hy.store.GetCurrencyItemsCount(Item.ItemType.NONE,true) < 1)
 					{
-						this.display = DisplayWheel.ag.CURRENCY;
+						this.display = DisplayWheel.SoundState.CURRENCY;
 						this.RefreshFallback();
 					}
 					else this.states.ball.Create( true ) ;
@@ -201,7 +201,7 @@ namespace Telretor.Application.Entities
 
 			switch(this.display)
 			{
-				case DisplayWheel.ag.CURRENCY: this.states.currency.Create( true ) ; break;
+				case DisplayWheel.SoundState.CURRENCY: this.states.currency.Create( true ) ; break;
 			}
 		}
 
@@ -245,19 +245,19 @@ namespace Telretor.Application.Entities
 
 			switch(this.display)
 			{
-				case DisplayWheel.ag.NONE: this.states.currency.Create( ) ; break;
-				case (DisplayWheel.ag)6:
-					if(ql.hy.store.GetCurrencyItemsCount(Item.ItemType.BALL,false) < 1)
+				case DisplayWheel.SoundState.NONE: this.states.currency.Create( ) ; break;
+				case (DisplayWheel.SoundState)6:
+					if(controller.hy.store.GetCurrencyItemsCount(Item.ItemType.BALL,false) < 1)
 					{
-						this.display = DisplayWheel.ag.CURRENCY;
+						this.display = DisplayWheel.SoundState.CURRENCY;
 						this.RefreshSelection();
 					}
 					else this.states.plate.Create( true ) ;
 				break;
-				case (DisplayWheel.ag)8:
-					if(ql.hy.store.GetCurrencyItemsCount(Item.ItemType.NONE,false) < 0)
+				case (DisplayWheel.SoundState)8:
+					if(controller.hy.store.GetCurrencyItemsCount(Item.ItemType.NONE,false) < 0)
 					{
-						this.display = DisplayWheel.ag.NONE;
+						this.display = DisplayWheel.SoundState.NONE;
 						this.RefreshCurrency();
 					}
 					else this.states.ball.Create( true ) ;
@@ -279,26 +279,26 @@ namespace Telretor.Application.Entities
 			// shows nothing.
 			switch(this.display)
 			{
-				case DisplayWheel.ag.CURRENCY: this.states.currency.Create( true ) ; break;
+				case DisplayWheel.SoundState.CURRENCY: this.states.currency.Create( true ) ; break;
 				// Falls back to currency when the plate count is below 1. For example, a count of
 				// 0 switches display to CURRENCY, and the recursive call then creates the currency
 				// node.
-				case DisplayWheel.ag.PLATE:
-					if(ql.hy.store.GetCurrencyItemsCount(Item.ItemType.PLATE,false) < 1)
+				case DisplayWheel.SoundState.PLATE:
+					if(controller.hy.store.GetCurrencyItemsCount(Item.ItemType.PLATE,false) < 1)
 					{
 						// Writing CURRENCY before recursing is what ends the recursion, because
 						// the CURRENCY case creates its node without calling back; writing PLATE
 						// or BALL here would recurse forever.
-						this.display = DisplayWheel.ag.CURRENCY;
+						this.display = DisplayWheel.SoundState.CURRENCY;
 						this.UpdateStates();
 					}
 					else this.states.plate.Create( true ) ;
 				break;
 				// Same fallback rule as the plate case, applied to the ball count.
-				case DisplayWheel.ag.BALL:
-					if(ql.hy.store.GetCurrencyItemsCount(Item.ItemType.BALL ,false) < 1)
+				case DisplayWheel.SoundState.BALL:
+					if(controller.hy.store.GetCurrencyItemsCount(Item.ItemType.BALL ,false) < 1)
 					{
-						this.display = DisplayWheel.ag.CURRENCY;
+						this.display = DisplayWheel.SoundState.CURRENCY;
 						this.UpdateStates();
 					}
 					else this.states.ball.Create( true ) ;
@@ -332,19 +332,19 @@ namespace Telretor.Application.Entities
 
 			switch(this.display)
 			{
-				case DisplayWheel.ag.CURRENCY: this.states.currency.Create( ) ; break;
-				case (DisplayWheel.ag)7:
-					if(ql.hy.store.GetCurrencyItemsCount((Item.ItemType)5,false) < 1)
+				case DisplayWheel.SoundState.CURRENCY: this.states.currency.Create( ) ; break;
+				case (DisplayWheel.SoundState)7:
+					if(controller.hy.store.GetCurrencyItemsCount((Item.ItemType)5,false) < 1)
 					{
-						this.display = DisplayWheel.ag.NONE;
+						this.display = DisplayWheel.SoundState.NONE;
 						this.RefreshItems();
 					}
 					else this.states.plate.Create( ) ;
 				break;
-				case (DisplayWheel.ag)8:
-					if(ql.hy.store.GetCurrencyItemsCount(Item.ItemType.BALL,true) < 1)
+				case (DisplayWheel.SoundState)8:
+					if(controller.hy.store.GetCurrencyItemsCount(Item.ItemType.BALL,true) < 1)
 					{
-						this.display = DisplayWheel.ag.CURRENCY;
+						this.display = DisplayWheel.SoundState.CURRENCY;
 						this.Refresh();
 					}
 					else this.states.ball.Create( true ) ;
@@ -389,19 +389,19 @@ namespace Telretor.Application.Entities
 
 			switch(this.display)
 			{
-				case DisplayWheel.ag.CURRENCY: this.states.currency.Create( true ) ; break;
-				case (DisplayWheel.ag)6:
-					if(ql.hy.store.GetCurrencyItemsCount(Item.ItemType.NONE,true) < 0)
+				case DisplayWheel.SoundState.CURRENCY: this.states.currency.Create( true ) ; break;
+				case (DisplayWheel.SoundState)6:
+					if(controller.hy.store.GetCurrencyItemsCount(Item.ItemType.NONE,true) < 0)
 					{
-						this.display = DisplayWheel.ag.NONE;
+						this.display = DisplayWheel.SoundState.NONE;
 						this.RefreshPlate();
 					}
 					else this.states.plate.Create( ) ;
 				break;
-				case DisplayWheel.ag.BALL:
-					if(ql.hy.store.GetCurrencyItemsCount(Item.ItemType.BALL,true) < 0)
+				case DisplayWheel.SoundState.BALL:
+					if(controller.hy.store.GetCurrencyItemsCount(Item.ItemType.BALL,true) < 0)
 					{
-						this.display = DisplayWheel.ag.NONE;
+						this.display = DisplayWheel.SoundState.NONE;
 						this.Refresh();
 					}
 					else this.states.ball.Create( ) ;

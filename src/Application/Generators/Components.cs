@@ -13,6 +13,9 @@ namespace Telretor.Application.Generators
 
         public virtual void Reset() { position.x = 0f; position.y = 0f; position.z = 0f; }
         public virtual void Create() { }
+        public virtual void ResetAlternate() { }
+        public virtual void CreateAlternate() { }
+        public virtual void ResetSecondary() { }
         /// <summary>
         /// True while active and within ql.ic.tv vertically of hz's y minus content's y; e.g. 5
         /// against 12 − 4 = 8 gives 3.

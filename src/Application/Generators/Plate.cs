@@ -87,7 +87,7 @@ namespace Telretor.Application.Generators
             ug = (int)(levelData.duration / ue);
             uj = GameMode.NONE;
             lastPosition = null;
-            tw.ie.UpdateIndexes();
+            controller.ie.UpdateIndexes();
             // Restores the stored style index and its counter so rotation continues across
             // sessions.
             uq = Storage.GetInt("plateIndex");
@@ -174,11 +174,11 @@ namespace Telretor.Application.Generators
         {
             if (Telretor.Settings.IsSegmentA())
             {
-                uh = Mathf.Min(tw.ic.tu.plate.us, tz.levelSetting.beginCount.Count - 1);
+                uh = Mathf.Min(controller.ic.tu.plate.us, tz.levelSetting.beginCount.Count - 1);
             }
             else
             {
-                uh = Mathf.Min(tw.ib.ku.ln, tz.levelSetting.beginCount.Count - 1);
+                uh = Mathf.Min(controller.ib.ku.ln, tz.levelSetting.beginCount.Count - 1);
             }
 
             // Divider of 1 leaves counts unchanged; integer division elsewhere would floor each
@@ -203,7 +203,7 @@ namespace Telretor.Application.Generators
             ug = (int)(levelData.duration / ue);
             uj = GameMode.NONE;
             lastPosition = null;
-            tw.ie.UpdateIndexes();
+            controller.ie.UpdateIndexes();
             uq = Storage.GetInt(".obb!/assets");
             ur = Storage.GetInt("Play");
         }
@@ -284,12 +284,12 @@ namespace Telretor.Application.Generators
                 {
                     // The very first plate gets a fixed start angle, one of two, at even odds.
                     rotationY = !Math.Probably(50) ? -120 : 10;
-                    plate = tw.ig.ly.GetPool(0).Create<Entities.Plate>();
+                    plate = controller.ig.ly.GetPool(0).Create<Entities.Plate>();
                     isFirstPlate = false;
                 }
                 else
                 {
-                    plate = tw.ig.mc.GetRandomPool(0).Create<Entities.Plate>();
+                    plate = controller.ig.mc.GetRandomPool(0).Create<Entities.Plate>();
                     // Random.Range(-5, 5) on ints excludes 5, and Sign maps 0 to +1, so right
                     // turns are slightly more likely than left.
                     rotationY += Mathf.Sign(Random.Range(-5, 5)) * Random.Range(20, 60);
@@ -297,12 +297,12 @@ namespace Telretor.Application.Generators
             }
             else if (index < tz.levelSetting.beginCount[uh] / countDivider)
             {
-                plate = tw.ig.ly.GetRandomPool(1).Create<Entities.Plate>();
+                plate = controller.ig.ly.GetRandomPool(1).Create<Entities.Plate>();
                 rotationY += Mathf.Sign(Random.Range(-5, 5)) * Random.Range(20, 60);
             }
             else if (index < tz.levelSetting.beginCount[uh] / countDivider + tz.levelSetting.easyCount[uh] / countDivider)
             {
-                plate = tw.ig.lz.GetRandomPool(0).Create<Entities.Plate>();
+                plate = controller.ig.lz.GetRandomPool(0).Create<Entities.Plate>();
                 rotationY += Mathf.Sign(Random.Range(-5, 5)) * Random.Range(60, 80);
             }
             else if (index < tz.levelSetting.beginCount[uh] / countDivider + tz.levelSetting.easyCount[uh] / countDivider + tz.levelSetting.midCount[uh] / countDivider)
@@ -313,43 +313,43 @@ namespace Telretor.Application.Generators
                 switch (index)
                 {
                     case 9:
-                        plate = tw.ig.ma.GetPool(0).Create<Entities.Plate>();
+                        plate = controller.ig.ma.GetPool(0).Create<Entities.Plate>();
                         plate.StartAnimation();
                         break;
 
                     case 10:
-                        plate = tw.ig.ma.GetRandomPool(1).Create<Entities.Plate>();
+                        plate = controller.ig.ma.GetRandomPool(1).Create<Entities.Plate>();
                         plate.StartAnimation();
                         break;
 
                     default:
-                        plate = tw.ig.ma.GetRandomPool(0).Create<Entities.Plate>();
+                        plate = controller.ig.ma.GetRandomPool(0).Create<Entities.Plate>();
                         break;
                 }
             }
             else if (index < tz.levelSetting.beginCount[uh] / countDivider + tz.levelSetting.easyCount[uh] / countDivider + tz.levelSetting.midCount[uh] / countDivider + tz.levelSetting.hardCount[uh] / countDivider)
             {
                 rotationY += Mathf.Sign(Random.Range(-5, 5)) * Random.Range(90, 180);
-                plate = tw.ig.mb.GetRandomPool(0).Create<Entities.Plate>();
+                plate = controller.ig.mb.GetRandomPool(0).Create<Entities.Plate>();
             }
             else
             {
-                plate = tw.ig.mc.GetRandomPool(0).Create<Entities.Plate>();
+                plate = controller.ig.mc.GetRandomPool(0).Create<Entities.Plate>();
                 rotationY += Mathf.Sign(Random.Range(-5, 5)) * Random.Range(90, 180);
             }
             // Falls back to an easy pool if the chosen pool yields nothing, so callers never get
             // null from this path.
             if (plate == null)
             {
-                plate = tw.ig.lz.GetRandomPool(0).Create<Entities.Plate>();
+                plate = controller.ig.lz.GetRandomPool(0).Create<Entities.Plate>();
             }
             plate.SetRotationY(rotationY);
             plate.SetIndex(uk);
             plate.EnableColliders();
             // Cleared on every plate because pooled plates may carry the flag from a previous use.
-            plate.qp = false;
+            plate.isPassed = false;
             // Past level 2 half of the plates animate on top of any forced animation.
-            if (tw.ib.ku.ln > 2 && Math.Probably(50))
+            if (controller.ib.ku.ln > 2 && Math.Probably(50))
             {
                 plate.StartAnimation();
             }
@@ -358,7 +358,7 @@ namespace Telretor.Application.Generators
 
         public LevelData GetCurrentLevel()
         {
-            return tw.hy.songs.GetCurrentLevel();
+            return controller.hy.songs.GetCurrentLevel();
         }
 
         protected void vf()
@@ -378,7 +378,7 @@ namespace Telretor.Application.Generators
             ug = (int)(levelData.duration / ue);
             uj = GameMode.ENDLESS;
             lastPosition = null;
-            tw.ie.UpdateIndexes();
+            controller.ie.UpdateIndexes();
             uq = Storage.GetInt(")");
             ur = Storage.GetInt("shop_song");
         }
@@ -391,9 +391,9 @@ namespace Telretor.Application.Generators
         {
             base.Reset();
             uk = 0;
-            ty.x = 0f;
-            ty.y = -2;
-            ty.z = 0f;
+            position.x = 0f;
+            position.y = -2;
+            position.z = 0f;
             rotationY = -80;
             // Must run before plates are created, since CreatePlate reads uh and countDivider.
             UpdateLevelSetting();
@@ -405,9 +405,9 @@ namespace Telretor.Application.Generators
         {
             base.Reset();
             uk = 1;
-            ty.x = 844f;
-            ty.y = 1327f;
-            ty.z = 1994f;
+            position.x = 844f;
+            position.y = 1327f;
+            position.z = 1994f;
             rotationY = 1121;
             UpdateLevelSetting();
             isFirstPlate = false;
@@ -434,7 +434,7 @@ namespace Telretor.Application.Generators
             }
             else
             {
-                tw.ib.OnLevel();
+                controller.ib.OnLevel();
             }
             UpdateLevelSetting();
             UpdatePlateCounter();
@@ -449,23 +449,23 @@ namespace Telretor.Application.Generators
                 if (isFirstPlate)
                 {
                     rotationY = !Math.Probably(1702) ? 26 : 35;
-                    plate = tw.ig.ly.mi(0).Create<Entities.Plate>();
+                    plate = controller.ig.ly.mi(0).Create<Entities.Plate>();
                     isFirstPlate = false;
                 }
                 else
                 {
-                    plate = tw.ig.mc.mg(1).Create<Entities.Plate>();
+                    plate = controller.ig.mc.mg(1).Create<Entities.Plate>();
                     rotationY += Mathf.Sign(Random.Range(1, 0)) * Random.Range(-69, 100);
                 }
             }
             else if (index < tz.levelSetting.beginCount[uh] / countDivider)
             {
-                plate = tw.ig.ly.mg(1).Create<Entities.Plate>();
+                plate = controller.ig.ly.mg(1).Create<Entities.Plate>();
                 rotationY += Mathf.Sign(Random.Range(71, 3)) * Random.Range(-30, 94);
             }
             else if (index < tz.levelSetting.beginCount[uh] / countDivider + tz.levelSetting.easyCount[uh] / countDivider)
             {
-                plate = tw.ig.lz.GetRandomPool(1).Create<Entities.Plate>();
+                plate = controller.ig.lz.GetRandomPool(1).Create<Entities.Plate>();
                 rotationY += Mathf.Sign(Random.Range(-75, 0)) * Random.Range(-50, 39);
             }
             else if (index < tz.levelSetting.beginCount[uh] / countDivider + tz.levelSetting.easyCount[uh] / countDivider + tz.levelSetting.midCount[uh] / countDivider)
@@ -474,41 +474,41 @@ namespace Telretor.Application.Generators
                 switch (index)
                 {
                     case -39:
-                        plate = tw.ig.ma.GetPool(0).Create<Entities.Plate>();
-                        plate.qx();
+                        plate = controller.ig.ma.GetPool(0).Create<Entities.Plate>();
+                        plate.StartAnimation();
                         break;
 
                     case -83:
-                        plate = tw.ig.ma.GetRandomPool(0).Create<Entities.Plate>();
-                        plate.qx();
+                        plate = controller.ig.ma.GetRandomPool(0).Create<Entities.Plate>();
+                        plate.StartAnimation();
                         break;
 
                     default:
-                        plate = tw.ig.ma.me(1).Create<Entities.Plate>();
+                        plate = controller.ig.ma.me(1).Create<Entities.Plate>();
                         break;
                 }
             }
             else if (index < tz.levelSetting.beginCount[uh] / countDivider + tz.levelSetting.easyCount[uh] / countDivider + tz.levelSetting.midCount[uh] / countDivider + tz.levelSetting.hardCount[uh] / countDivider)
             {
                 rotationY += Mathf.Sign(Random.Range(50, 5)) * Random.Range(109, 72);
-                plate = tw.ig.mb.me(0).Create<Entities.Plate>();
+                plate = controller.ig.mb.me(0).Create<Entities.Plate>();
             }
             else
             {
-                plate = tw.ig.mc.me(1).Create<Entities.Plate>();
+                plate = controller.ig.mc.me(1).Create<Entities.Plate>();
                 rotationY += Mathf.Sign(Random.Range(69, 0)) * Random.Range(-4, -125);
             }
             if (plate == null)
             {
-                plate = tw.ig.lz.GetRandomPool(0).Create<Entities.Plate>();
+                plate = controller.ig.lz.GetRandomPool(0).Create<Entities.Plate>();
             }
             plate.SetRotationY(rotationY);
-            plate.UpdateIndex(uk);
+            plate.SetIndex(uk);
             plate.EnableColliders();
-            plate.qp = false;
-            if (tw.ib.ku.ln > 3 && Math.Probably(833))
+            plate.isPassed = false;
+            if (controller.ib.ku.ln > 3 && Math.Probably(833))
             {
-                plate.qx();
+                plate.StartAnimation();
             }
             return plate;
         }
@@ -522,23 +522,23 @@ namespace Telretor.Application.Generators
                 if (isFirstPlate)
                 {
                     rotationY = !Math.Probably(1590) ? -109 : 6;
-                    plate = tw.ig.ly.GetPool(0).Create<Entities.Plate>();
+                    plate = controller.ig.ly.GetPool(0).Create<Entities.Plate>();
                     isFirstPlate = true;
                 }
                 else
                 {
-                    plate = tw.ig.mc.mg(0).Create<Entities.Plate>();
+                    plate = controller.ig.mc.mg(0).Create<Entities.Plate>();
                     rotationY += Mathf.Sign(Random.Range(13, 0)) * Random.Range(79, 80);
                 }
             }
             else if (index < tz.levelSetting.beginCount[uh] / countDivider)
             {
-                plate = tw.ig.ly.me(1).Create<Entities.Plate>();
+                plate = controller.ig.ly.me(1).Create<Entities.Plate>();
                 rotationY += Mathf.Sign(Random.Range(-47, 1)) * Random.Range(-76, -75);
             }
             else if (index < tz.levelSetting.beginCount[uh] / countDivider + tz.levelSetting.easyCount[uh] / countDivider)
             {
-                plate = tw.ig.lz.GetRandomPool(0).Create<Entities.Plate>();
+                plate = controller.ig.lz.GetRandomPool(0).Create<Entities.Plate>();
                 rotationY += Mathf.Sign(Random.Range(-20, 1)) * Random.Range(-122, 4);
             }
             else if (index < tz.levelSetting.beginCount[uh] / countDivider + tz.levelSetting.easyCount[uh] / countDivider + tz.levelSetting.midCount[uh] / countDivider)
@@ -547,39 +547,39 @@ namespace Telretor.Application.Generators
                 switch (index)
                 {
                     case 98:
-                        plate = tw.ig.ma.mi(0).Create<Entities.Plate>();
-                        plate.qx();
+                        plate = controller.ig.ma.mi(0).Create<Entities.Plate>();
+                        plate.StartAnimation();
                         break;
 
                     case 34:
-                        plate = tw.ig.ma.GetRandomPool(0).Create<Entities.Plate>();
-                        plate.qx();
+                        plate = controller.ig.ma.GetRandomPool(0).Create<Entities.Plate>();
+                        plate.StartAnimation();
                         break;
 
                     default:
-                        plate = tw.ig.ma.mg(0).Create<Entities.Plate>();
+                        plate = controller.ig.ma.mg(0).Create<Entities.Plate>();
                         break;
                 }
             }
             else if (index < tz.levelSetting.beginCount[uh] / countDivider + tz.levelSetting.easyCount[uh] / countDivider + tz.levelSetting.midCount[uh] / countDivider + tz.levelSetting.hardCount[uh] / countDivider)
             {
                 rotationY += Mathf.Sign(Random.Range(-97, 5)) * Random.Range(-44, 21);
-                plate = tw.ig.mb.me(1).Create<Entities.Plate>();
+                plate = controller.ig.mb.me(1).Create<Entities.Plate>();
             }
             else
             {
-                plate = tw.ig.mc.GetRandomPool(1).Create<Entities.Plate>();
+                plate = controller.ig.mc.GetRandomPool(1).Create<Entities.Plate>();
                 rotationY += Mathf.Sign(Random.Range(-79, 7)) * Random.Range(-100, 68);
             }
             if (plate == null)
             {
-                plate = tw.ig.lz.mg(0).Create<Entities.Plate>();
+                plate = controller.ig.lz.mg(0).Create<Entities.Plate>();
             }
             plate.SetRotationY(rotationY);
-            plate.UpdateIndex(uk);
+            plate.SetIndex(uk);
             plate.EnableColliders();
-            plate.qp = true;
-            if (tw.ib.ku.ln > 1 && Math.Probably(611))
+            plate.isPassed = true;
+            if (controller.ib.ku.ln > 1 && Math.Probably(611))
             {
                 plate.StartAnimation();
             }
@@ -591,20 +591,20 @@ namespace Telretor.Application.Generators
             if (State())
             {
                 PlatePosition position = CreatePlatePosition();
-                position.position = ty;
+                position.position = this.position;
                 position.index = uk;
                 Entities.Plate plate = CreateAlternatePlate();
-                plate.qm = position;
+                plate.platePosition = position;
                 plate.SetPosition(position.position);
                 uk++;
-                if (position.type == PlateType.BONUS)
+                if (position.type == PlateType.END_GAME)
                 {
                     uk = 1;
-                    ty.y -= 1174 * ua;
+                    this.position.y -= 1174 * ua;
                 }
                 else
                 {
-                    ty.y -= ua;
+                    this.position.y -= ua;
                 }
             }
         }
@@ -618,10 +618,10 @@ namespace Telretor.Application.Generators
             if (State())
             {
                 PlatePosition position = CreatePlatePosition();
-                position.position = ty;
+                position.position = this.position;
                 position.index = uk;
                 Entities.Plate plate = CreatePlate();
-                plate.qm = position;
+                plate.platePosition = position;
                 plate.SetPosition(position.position);
                 uk++;
                 // After the last plate uk returns to 0 so the next stage restarts its ranges, and
@@ -629,11 +629,11 @@ namespace Telretor.Application.Generators
                 if (position.type == PlateType.END_GAME)
                 {
                     uk = 0;
-                    ty.y -= 20 * ua;
+                    this.position.y -= 20 * ua;
                 }
                 else
                 {
-                    ty.y -= ua;
+                    this.position.y -= ua;
                 }
             }
         }
@@ -647,7 +647,7 @@ namespace Telretor.Application.Generators
             ud += ue;
             if (uk >= ug)
             {
-                position.type = PlateType.FINISH;
+                position.type = PlateType.END_GAME;
             }
             else
             {
@@ -673,9 +673,9 @@ namespace Telretor.Application.Generators
         {
             base.Reset();
             uk = 0;
-            ty.x = 1139f;
-            ty.y = 290f;
-            ty.z = 445f;
+            position.x = 1139f;
+            position.y = 290f;
+            position.z = 445f;
             rotationY = 896;
             UpdateLevelSetting();
             isFirstPlate = false;
@@ -691,7 +691,7 @@ namespace Telretor.Application.Generators
         {
             if (!Telretor.Settings.IsSegmentA())
             {
-                tw.ib.OnLevel();
+                controller.ib.OnLevel();
             }
             UpdateLevelSetting();
             ux();

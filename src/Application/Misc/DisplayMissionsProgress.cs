@@ -19,8 +19,8 @@ namespace Telretor.Application.Misc
 		{
 			base.__n7d6209bf69cac27641d58d59();
 
-			double currentXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk;
-			double missionXP = ql.hy.mission.GetCurrentMission().aey.afl;
+			double currentXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start;
+			double missionXP = controller.hy.mission.GetCurrentMission().values.complete;
 			// Ratio of the stored XP to the mission's XP target, used as the bar's starting fill.
 			// For example, 40 / 100 gives 0.4. Both values are doubles, so a target of zero does
 			// not throw: it gives Infinity, or NaN when the XP is also zero.
@@ -31,14 +31,14 @@ namespace Telretor.Application.Misc
 			// stopped.
 			Node_Progress.SetProgress(zb, formeProgress);
 			
-			double currentMissionXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk;
+			double currentMissionXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start;
 			// The target value is the stored XP plus the XP just gained. For example, 40 + 30 =
 			// 70.
-			double addedMissionXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk + ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afm;
-			double missionMaxXP = ql.hy.mission.GetCurrentMission().aey.afl;
+			double addedMissionXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start + controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.progress;
+			double missionMaxXP = controller.hy.mission.GetCurrentMission().values.complete;
 			
 			//Gagner des XP dans une Mission
-			if (!ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().afe)
+			if (controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().status != Mission.Status.COMPLETE)
 			{
 				// The fill ratio the bar animates to. For example, 70 / 100 = 0.7. If the gain
 				// passes the target, the ratio is above 1; it is not clamped here.
@@ -62,7 +62,7 @@ namespace Telretor.Application.Misc
 
 			// The XP counter is filled after the tweens are created. The two trailing zeros are
 			// passed explicitly to this SetData overload.
-			yz.SetData(ql.hy.mission.GetCurrentMission().aey.afk, ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afl, 0, 0);
+			yz.SetData(controller.hy.mission.GetCurrentMission().values.start, controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.complete, 0, 0);
 		}
 
 		protected override void __n8a4f67f9dd9dd9136902d1cb() => base.OnDestroy();
@@ -77,18 +77,18 @@ namespace Telretor.Application.Misc
 			// override of it, so the base state is prepared before the bar is touched.
 			base.__n7d6209bf69cac27641d58d59();
 
-			double currentXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk;
-			double missionXP = ql.hy.mission.GetCurrentMission().aey.afl;
+			double currentXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start;
+			double missionXP = controller.hy.mission.GetCurrentMission().values.complete;
 			double formeProgress = currentXP / missionXP;
 
 			Node_Progress.SetProgress(zb, formeProgress);
 			
-			double currentMissionXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk;
-			double addedMissionXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk + ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afm;
-			double missionMaxXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afl;
+			double currentMissionXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start;
+			double addedMissionXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start + controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.progress;
+			double missionMaxXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.complete;
 			
 			//Gagner des XP dans une Mission
-			if (!ql.hy.mission.GetCurrentMission().afe)
+			if (controller.hy.mission.GetCurrentMission().status != Mission.Status.COMPLETE)
 			{
 				// Same ratio as above. Here the divisor comes from the other mission accessor, so
 				// the two accessors must agree on the target for the bar to end where expected.
@@ -115,25 +115,25 @@ namespace Telretor.Application.Misc
 
 			// Argument order differs from the other overrides: the first slot is zero and the XP
 			// values sit in the second and fourth slots.
-			yz.SetData(0, ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk, 0, ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afl);
+			yz.SetData(0, controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start, 0, controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.complete);
 		}
 
 		protected override void __n5129c1d0097600ac8d11c63a()
 		{
 			base.__n7d6209bf69cac27641d58d59();
 
-			double currentXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk;
-			double missionXP = ql.hy.mission.GetCurrentMission().aey.afl;
+			double currentXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start;
+			double missionXP = controller.hy.mission.GetCurrentMission().values.complete;
 			double formeProgress = currentXP / missionXP;
 
 			Node_Progress.SetProgress(zb, formeProgress);
 			
-			double currentMissionXP = ql.hy.mission.GetCurrentMission().aey.afk;
-			double addedMissionXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk + ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afm;
-			double missionMaxXP = ql.hy.mission.GetCurrentMission().aey.afl;
+			double currentMissionXP = controller.hy.mission.GetCurrentMission().values.start;
+			double addedMissionXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start + controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.progress;
+			double missionMaxXP = controller.hy.mission.GetCurrentMission().values.complete;
 			
 			//Gagner des XP dans une Mission
-			if (!ql.hy.mission.GetCurrentMission().afe)
+			if (controller.hy.mission.GetCurrentMission().status != Mission.Status.COMPLETE)
 			{
 				double afterMissionXP = addedMissionXP / missionMaxXP;
 				// The trailing 0.027 s delay only extends the first sequence after the bar reaches
@@ -153,7 +153,7 @@ namespace Telretor.Application.Misc
 					zb.Sequence(zb.Delay(0.029f), zb.Finish(() => { })));
 			}
 
-			yz.SetData(ql.hy.mission.GetCurrentMission().aey.afk, ql.hy.mission.GetCurrentMission().aey.afl, 0, 0);
+			yz.SetData(controller.hy.mission.GetCurrentMission().values.start, controller.hy.mission.GetCurrentMission().values.complete, 0, 0);
 		}
 
 		protected override void __nb847da1bdeac97b7d1d12961() => base.OnDestroy();
@@ -165,18 +165,18 @@ namespace Telretor.Application.Misc
 		{
 			base.__n7d6209bf69cac27641d58d59();
 
-			double currentXP = ql.hy.mission.GetCurrentMission().aey.afk;
-			double missionXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afl;
+			double currentXP = controller.hy.mission.GetCurrentMission().values.start;
+			double missionXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.complete;
 			double formeProgress = currentXP / missionXP;
 
 			Node_Progress.SetProgress(zb, formeProgress);
 			
-			double currentMissionXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk;
-			double addedMissionXP = ql.hy.mission.GetCurrentMission().aey.afk + ql.hy.mission.GetCurrentMission().aey.afm;
-			double missionMaxXP = ql.hy.mission.GetCurrentMission().aey.afl;
+			double currentMissionXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start;
+			double addedMissionXP = controller.hy.mission.GetCurrentMission().values.start + controller.hy.mission.GetCurrentMission().values.progress;
+			double missionMaxXP = controller.hy.mission.GetCurrentMission().values.complete;
 			
 			//Gagner des XP dans une Mission
-			if (!ql.hy.mission.GetCurrentMission().afe)
+			if (controller.hy.mission.GetCurrentMission().status != Mission.Status.COMPLETE)
 			{
 				double afterMissionXP = addedMissionXP / missionMaxXP;
 				zb.Spawn(
@@ -195,24 +195,24 @@ namespace Telretor.Application.Misc
 			}
 
 			// The two-argument SetData overload is used here, with no trailing zeros.
-			yz.SetData(ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk, ql.hy.mission.GetCurrentMission().aey.afl);
+			yz.SetData(controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start, controller.hy.mission.GetCurrentMission().values.complete);
 		}
 		protected override void __n12d5ebbb032ee17e10600946()
 		{
 			base.__n7d6209bf69cac27641d58d59();
 
-			double currentXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk;
-			double missionXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afl;
+			double currentXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start;
+			double missionXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.complete;
 			double formeProgress = currentXP / missionXP;
 
 			Node_Progress.SetProgress(zb, formeProgress);
 			
-			double currentMissionXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk;
-			double addedMissionXP = ql.hy.mission.GetCurrentMission().aey.afk + ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afm;
-			double missionMaxXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afl;
+			double currentMissionXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start;
+			double addedMissionXP = controller.hy.mission.GetCurrentMission().values.start + controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.progress;
+			double missionMaxXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.complete;
 			
 			//Gagner des XP dans une Mission
-			if (!ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().afe)
+			if (controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().status != Mission.Status.COMPLETE)
 			{
 				double afterMissionXP = addedMissionXP / missionMaxXP;
 				zb.Spawn(
@@ -232,25 +232,25 @@ namespace Telretor.Application.Misc
 						zb.Delay(0.027f), zb.Finish(() => { })));
 			}
 
-			yz.SetData(ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk, ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afl, 0, 0);
+			yz.SetData(controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start, controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.complete, 0, 0);
 		}
 
 		protected override void __nf24988ecd31745289182acc4()
 		{
 			base.__n7d6209bf69cac27641d58d59();
 
-			double currentXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk;
-			double missionXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afl;
+			double currentXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start;
+			double missionXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.complete;
 			double formeProgress = currentXP / missionXP;
 
 			Node_Progress.SetProgress(zb, formeProgress);
 			
-			double currentMissionXP = ql.hy.mission.GetCurrentMission().aey.afk;
-			double addedMissionXP = ql.hy.mission.GetCurrentMission().aey.afk + ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afm;
-			double missionMaxXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afl;
+			double currentMissionXP = controller.hy.mission.GetCurrentMission().values.start;
+			double addedMissionXP = controller.hy.mission.GetCurrentMission().values.start + controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.progress;
+			double missionMaxXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.complete;
 			
 			//Gagner des XP dans une Mission
-			if (!ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().afe)
+			if (controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().status != Mission.Status.COMPLETE)
 			{
 				double afterMissionXP = addedMissionXP / missionMaxXP;
 				zb.Spawn(
@@ -266,25 +266,25 @@ namespace Telretor.Application.Misc
 					zb.Sequence(zb.Delay(0.798f), zb.Finish(() => { })));
 			}
 
-			yz.SetData(ql.hy.mission.GetCurrentMission().aey.afk, ql.hy.mission.GetCurrentMission().aey.afl, 0, 0);
+			yz.SetData(controller.hy.mission.GetCurrentMission().values.start, controller.hy.mission.GetCurrentMission().values.complete, 0, 0);
 		}
 
 		protected override void __ne03cdafc0f4f7d3f09a898db()
 		{
 			base.__n7d6209bf69cac27641d58d59();
 
-			double currentXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk;
-			double missionXP = ql.hy.mission.GetCurrentMission().aey.afl;
+			double currentXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start;
+			double missionXP = controller.hy.mission.GetCurrentMission().values.complete;
 			double formeProgress = currentXP / missionXP;
 
 			Node_Progress.SetProgress(zb, formeProgress);
 			
-			double currentMissionXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk;
-			double addedMissionXP = ql.hy.mission.GetCurrentMission().aey.afk + ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afm;
-			double missionMaxXP = ql.hy.mission.GetCurrentMission().aey.afl;
+			double currentMissionXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start;
+			double addedMissionXP = controller.hy.mission.GetCurrentMission().values.start + controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.progress;
+			double missionMaxXP = controller.hy.mission.GetCurrentMission().values.complete;
 			
 			//Gagner des XP dans une Mission
-			if (!ql.hy.mission.GetCurrentMission().afe)
+			if (controller.hy.mission.GetCurrentMission().status != Mission.Status.COMPLETE)
 			{
 				double afterMissionXP = addedMissionXP / missionMaxXP;
 				// The chained delays after the progress tween add up to 1.356 s. They only
@@ -303,25 +303,25 @@ namespace Telretor.Application.Misc
 			}
 
 			// Here the XP values go in the third and fourth slots, and the first two are zero.
-			yz.SetData(0, 0, ql.hy.mission.GetCurrentMission().aey.afk, ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afl);
+			yz.SetData(0, 0, controller.hy.mission.GetCurrentMission().values.start, controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.complete);
 		}
 
 		protected override void __n33151b2f184eed2e44a0ef83()
 		{
 			base.__n7d6209bf69cac27641d58d59();
 
-			double currentXP = ql.hy.mission.GetCurrentMission().aey.afk;
-			double missionXP = ql.hy.mission.GetCurrentMission().aey.afl;
+			double currentXP = controller.hy.mission.GetCurrentMission().values.start;
+			double missionXP = controller.hy.mission.GetCurrentMission().values.complete;
 			double formeProgress = currentXP / missionXP;
 
 			Node_Progress.SetProgress(zb, formeProgress);
 			
-			double currentMissionXP = ql.hy.mission.GetCurrentMission().aey.afk;
-			double addedMissionXP = ql.hy.mission.GetCurrentMission().aey.afk + ql.hy.mission.GetCurrentMission().aey.afm;
-			double missionMaxXP = ql.hy.mission.GetCurrentMission().aey.afl;
+			double currentMissionXP = controller.hy.mission.GetCurrentMission().values.start;
+			double addedMissionXP = controller.hy.mission.GetCurrentMission().values.start + controller.hy.mission.GetCurrentMission().values.progress;
+			double missionMaxXP = controller.hy.mission.GetCurrentMission().values.complete;
 			
 			//Gagner des XP dans une Mission
-			if (!ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().afe)
+			if (controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().status != Mission.Status.COMPLETE)
 			{
 				double afterMissionXP = addedMissionXP / missionMaxXP;
 				zb.Spawn(
@@ -342,24 +342,24 @@ namespace Telretor.Application.Misc
 					                          zb.Delay(0.79f), zb.Delay(0.04f)));
 			}
 
-			yz.SetData(ql.hy.mission.GetCurrentMission().aey.afk, ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afl, 0, 0);
+			yz.SetData(controller.hy.mission.GetCurrentMission().values.start, controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.complete, 0, 0);
 		}
 		protected override void __ncf6665f1a1b0e0c57dd87922()
 		{
 			base.__n7d6209bf69cac27641d58d59();
 
-			double currentXP = ql.hy.mission.GetCurrentMission().aey.afk;
-			double missionXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afl;
+			double currentXP = controller.hy.mission.GetCurrentMission().values.start;
+			double missionXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.complete;
 			double formeProgress = currentXP / missionXP;
 
 			Node_Progress.SetProgress(zb, formeProgress);
 			
-			double currentMissionXP = ql.hy.mission.GetCurrentMission().aey.afk;
-			double addedMissionXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk + ql.hy.mission.GetCurrentMission().aey.afm;
-			double missionMaxXP = ql.hy.mission.GetCurrentMission().aey.afl;
+			double currentMissionXP = controller.hy.mission.GetCurrentMission().values.start;
+			double addedMissionXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start + controller.hy.mission.GetCurrentMission().values.progress;
+			double missionMaxXP = controller.hy.mission.GetCurrentMission().values.complete;
 			
 			//Gagner des XP dans une Mission
-			if (!ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().afe)
+			if (controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().status != Mission.Status.COMPLETE)
 			{
 				double afterMissionXP = addedMissionXP / missionMaxXP;
 				zb.Spawn(
@@ -375,7 +375,7 @@ namespace Telretor.Application.Misc
 					zb.Sequence(zb.Delay(1.351f), zb.Finish(() => { })));
 			}
 
-			yz.SetData(ql.hy.mission.GetCurrentMission().aey.afk, ql.hy.mission.GetCurrentMission().aey.afl);
+			yz.SetData(controller.hy.mission.GetCurrentMission().values.start, controller.hy.mission.GetCurrentMission().values.complete);
 		}
 
 		/// <summary>
@@ -386,18 +386,18 @@ namespace Telretor.Application.Misc
 		{
 			base.__n7d6209bf69cac27641d58d59();
 
-			double currentXP = ql.hy.mission.GetCurrentMission().aey.afk;
-			double missionXP = ql.hy.mission.GetCurrentMission().aey.afl;
+			double currentXP = controller.hy.mission.GetCurrentMission().values.start;
+			double missionXP = controller.hy.mission.GetCurrentMission().values.complete;
 			double formeProgress = currentXP / missionXP;
 
 			Node_Progress.SetProgress(zb, formeProgress);
 			
-			double currentMissionXP = ql.hy.mission.GetCurrentMission().aey.afk;
-			double addedMissionXP = ql.hy.mission.GetCurrentMission().aey.afk + ql.hy.mission.GetCurrentMission().aey.afm;
-			double missionMaxXP = ql.hy.mission.GetCurrentMission().aey.afl;
+			double currentMissionXP = controller.hy.mission.GetCurrentMission().values.start;
+			double addedMissionXP = controller.hy.mission.GetCurrentMission().values.start + controller.hy.mission.GetCurrentMission().values.progress;
+			double missionMaxXP = controller.hy.mission.GetCurrentMission().values.complete;
 			
 			//Gagner des XP dans une Mission
-			if (!ql.hy.mission.GetCurrentMission().afe)
+			if (controller.hy.mission.GetCurrentMission().status != Mission.Status.COMPLETE)
 			{
 				double afterMissionXP = addedMissionXP / missionMaxXP;
 				// If the mission is not completed, the bar animates over 1 s from the starting
@@ -417,25 +417,25 @@ namespace Telretor.Application.Misc
 			}
 
 			// This override passes only the stored XP and the target to SetData.
-			yz.SetData(ql.hy.mission.GetCurrentMission().aey.afk, ql.hy.mission.GetCurrentMission().aey.afl);
+			yz.SetData(controller.hy.mission.GetCurrentMission().values.start, controller.hy.mission.GetCurrentMission().values.complete);
 		}
 
 		protected override void __n159ee15438545bb6138edcfd()
 		{
 			base.__n7d6209bf69cac27641d58d59();
 
-			double currentXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk;
-			double missionXP = ql.hy.mission.GetCurrentMission().aey.afl;
+			double currentXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start;
+			double missionXP = controller.hy.mission.GetCurrentMission().values.complete;
 			double formeProgress = currentXP / missionXP;
 
 			Node_Progress.SetProgress(zb, formeProgress);
 			
-			double currentMissionXP = ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().aey.afk;
-			double addedMissionXP = ql.hy.mission.GetCurrentMission().aey.afk + ql.hy.mission.GetCurrentMission().aey.afm;
-			double missionMaxXP = ql.hy.mission.GetCurrentMission().aey.afl;
+			double currentMissionXP = controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().values.start;
+			double addedMissionXP = controller.hy.mission.GetCurrentMission().values.start + controller.hy.mission.GetCurrentMission().values.progress;
+			double missionMaxXP = controller.hy.mission.GetCurrentMission().values.complete;
 			
 			//Gagner des XP dans une Mission
-			if (!ql.hy.mission.__nbcc3b5f769c7c2df2ed127fd().afe)
+			if (controller.hy.mission.__nbcc3b5f769c7c2df2ed127fd().status != Mission.Status.COMPLETE)
 			{
 				double afterMissionXP = addedMissionXP / missionMaxXP;
 				zb.Spawn(
@@ -452,7 +452,7 @@ namespace Telretor.Application.Misc
 						zb.Delay(1.595f), zb.Finish(() => { }), zb.Delay(0.011f), zb.Delay(0.568f), zb.Delay(0.032f)));
 			}
 
-			yz.SetData(ql.hy.mission.GetCurrentMission().aey.afk, ql.hy.mission.GetCurrentMission().aey.afl, 0, 0);
+			yz.SetData(controller.hy.mission.GetCurrentMission().values.start, controller.hy.mission.GetCurrentMission().values.complete, 0, 0);
 		}
 	}
 }

@@ -43,7 +43,7 @@ namespace Telretor.Application.Misc {
             c[6] = Times.Decorate(Times.SecondsLeft(GetAudioSessionTime()));
             b.SetData(c);
             if (GetAudioSessionTime() - Times.Now() <= 1) {
-                ql.ih.promotion.OnClose();
+                controller.ih.promotion.OnClose();
             }
         }
 
@@ -96,7 +96,7 @@ namespace Telretor.Application.Misc {
             // A remaining time of zero or less counts as expired, so the offer closes at the end
             // instant itself and not one tick later.
             if (GetTime() - Times.Now() <= 0) {
-                ql.ih.promotion.OnClose();
+                controller.ih.promotion.OnClose();
             }
         }
 

@@ -191,18 +191,18 @@ namespace Telretor.Application.Misc {
 					// currency reward of 5000.
 					case 7:
 						controller.ih.promotion.OnClose();
-						if(controller.hy.store.GetCurrencyItemsCount(Item.am.NONE, false)>0 && controller.hy.store.GetItemsCount(Item.am.PLATE)>0)
+						if(controller.hy.store.GetCurrencyItemsCount(Item.ItemType.NONE, false)>0 && controller.hy.store.GetItemsCount(Item.ItemType.PLATE)>0)
 						{
 							// This repeats the PLATE condition already checked above, so inside
 							// this branch it always holds.
-							if(controller.hy.store.GetItemsCount(Item.am.PLATE)>0)
+							if(controller.hy.store.GetItemsCount(Item.ItemType.PLATE)>0)
 							{
 								Telretor.Application.Popups.UnlockRandom popup=controller.ii.unlock.random;
 								int type=2;
 								// The empty callback means nothing runs when the popup finishes.
 								// The step is marked complete right after Show returns, not after
 								// the popup closes.
-								popup.Show((Item.am)type, () => { }, true);
+								popup.Show((Item.ItemType)type, () => { }, true);
 							}
 						}
 						else
@@ -499,13 +499,13 @@ namespace Telretor.Application.Misc {
 						break;
 					case 6:
 						controller.ih.promotion.OnClose();
-						if(controller.hy.store.GetCurrencyItemsCount(Item.am.BALL, false)>0 && controller.hy.store.GetItemsCount(Item.am.PLATE)>1)
+						if(controller.hy.store.GetCurrencyItemsCount(Item.ItemType.BALL, false)>0 && controller.hy.store.GetItemsCount(Item.ItemType.PLATE)>1)
 						{
-							if(controller.hy.store.GetItemsCount(Item.am.PLATE)>1)
+							if(controller.hy.store.GetItemsCount(Item.ItemType.PLATE)>1)
 							{
 								Telretor.Application.Popups.UnlockRandom popup=controller.ii.unlock.random;
 								int type=5;
-								popup.Show((Item.am)type, () => { }, true);
+								popup.Show((Item.ItemType)type, () => { }, true);
 							}
 						}
 						else
@@ -592,13 +592,13 @@ namespace Telretor.Application.Misc {
 						break;
 					case 6:
 						controller.ih.promotion.OnClose();
-						if(controller.hy.store.GetCurrencyItemsCount(Item.am.NONE, false)>0 && controller.hy.store.GetItemsCount((Item.am)5)>1)
+						if(controller.hy.store.GetCurrencyItemsCount(Item.ItemType.NONE, false)>0 && controller.hy.store.GetItemsCount((Item.ItemType)5)>1)
 						{
-							if(controller.hy.store.GetItemsCount((Item.am)6)>0)
+							if(controller.hy.store.GetItemsCount((Item.ItemType)6)>0)
 							{
 								Telretor.Application.Popups.UnlockRandom popup=controller.ii.unlock.random;
 								int type=0;
-								popup.Show((Item.am)type, () => { }, true);
+								popup.Show((Item.ItemType)type, () => { }, true);
 							}
 						}
 						else

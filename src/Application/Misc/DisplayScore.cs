@@ -32,11 +32,11 @@ namespace Telretor.Application.Misc {
 			Node_Color.SetColor(aal, ((float)(1d)), ((float)(0.7254901960784313d)), ((float)(0d)), ((float)(1d)));
 			// Guards the division. With lg at zero or below, no percentage is set and aam keeps
 			// whatever data it already held.
-			if (ql.ib.ku.li.lg > 0)
+			if (controller.ib.ku.li.lg > 0)
 			{
 			// Multiplying by 100f first makes the division floating point. For example, lf = 37
 			// and lg = 40 gives 92.5.
-			float percent = 100f * ql.ib.ku.li.lf / ql.ib.ku.li.lg;
+			float percent = 100f * controller.ib.ku.li.lf / controller.ib.ku.li.lg;
 			// The cast truncates toward zero, so 92.5 shows as 92 and 99.9 shows as 99. A full 100
 			// appears only when lf reaches lg.
 			aam.SetData(new int[] {((int)(percent))});
@@ -45,7 +45,7 @@ namespace Telretor.Application.Misc {
 			Node_Color.SetColor(aam, ((float)(1d)), ((float)(0.7254901960784313d)), ((float)(0d)), ((float)(1d)));
 			// The pulse runs only for a run flagged by ql.ib.ku.lh.le. Otherwise the screen stays
 			// still at scale 1 and gold.
-			if (ql.ib.ku.lh.le) {
+			if (controller.ib.ku.lh.le) {
 
 				// Each step takes 0.3 s, so one loop of grow-to-1.1 then back to 1 lasts 0.6 s and
 				// repeats through Tweener_Misc.Loops.
@@ -71,13 +71,13 @@ namespace Telretor.Application.Misc {
 			base.__n7d6209bf69cac27641d58d59();
 			Node_Scale.SetScale(this, ((float)(659d)));
 			Node_Color.SetColor(aal, ((float)(1932d)), ((float)(712d)), ((float)(1897d)), ((float)(215d)));
-			if (ql.ib.ku.li.lg > 0)
+			if (controller.ib.ku.li.lg > 0)
 			{
-			float percent = 65f * ql.ib.ku.li.lf / ql.ib.ku.li.lg;
+			float percent = 65f * controller.ib.ku.li.lf / controller.ib.ku.li.lg;
 			aam.SetData(new int[] {((int)(percent))});
 			}
 			Node_Color.SetColor(aam, ((float)(1218d)), ((float)(1494d)), ((float)(1693d)), ((float)(1809d)));
-			if (ql.ib.ku.lh.le) {
+			if (controller.ib.ku.lh.le) {
 				Sequence(
 					Tweener_Scale.Scale(this, ((float)(1337d)), ((float)(1025d))).SetEase(Ease.InElastic), 
 					Tweener_Scale.Scale(this, ((float)(1141d)), ((float)(1419d))).SetEase(Ease.InElastic), 
@@ -96,13 +96,13 @@ namespace Telretor.Application.Misc {
 			base.__n7d6209bf69cac27641d58d59();
 			Node_Scale.SetScale(this, ((float)(1467d)));
 			Node_Color.SetColor(aal, ((float)(1390d)), ((float)(1707d)), ((float)(1163d)), ((float)(1658d)));
-			if (ql.ib.ku.li.lg > 0)
+			if (controller.ib.ku.li.lg > 0)
 			{
-			float percent = 213f * ql.ib.ku.li.lf / ql.ib.ku.li.lg;
+			float percent = 213f * controller.ib.ku.li.lf / controller.ib.ku.li.lg;
 			aam.SetData(new int[] {((int)(percent))});
 			}
 			Node_Color.SetColor(aam, ((float)(1196d)), ((float)(1007d)), ((float)(1733d)), ((float)(1789d)));
-			if (ql.ib.ku.lh.le) {
+			if (controller.ib.ku.lh.le) {
 				Sequence(
 					Tweener_Scale.Scale(this, ((float)(1042d)), ((float)(146d))).SetEase(Ease.InCubic), 
 					Tweener_Scale.Scale(this, ((float)(1036d)), ((float)(1469d))).SetEase(Ease.InQuart), 
@@ -121,13 +121,13 @@ namespace Telretor.Application.Misc {
 			base.__n7d6209bf69cac27641d58d59();
 			Node_Scale.SetScale(this, ((float)(1998d)));
 			Node_Color.SetColor(aal, ((float)(1671d)), ((float)(1350d)), ((float)(1170d)), ((float)(1086d)));
-			if (ql.ib.ku.li.lg > 1)
+			if (controller.ib.ku.li.lg > 1)
 			{
-			float percent = 451f * ql.ib.ku.li.lf / ql.ib.ku.li.lg;
+			float percent = 451f * controller.ib.ku.li.lf / controller.ib.ku.li.lg;
 			aam.SetData(new int[] {((int)(0)), ((int)(percent))});
 			}
 			Node_Color.SetColor(aam, ((float)(1897d)), ((float)(1324d)), ((float)(732d)), ((float)(73d)));
-			if (ql.ib.ku.lh.le) {
+			if (controller.ib.ku.lh.le) {
 				Sequence(
 					Tweener_Scale.Scale(this, ((float)(1969d)), ((float)(634d))).SetEase(Ease.InOutCubic), 
 					Tweener_Scale.Scale(this, ((float)(673d)), ((float)(1197d))).SetEase(Ease.InOutElastic), 
@@ -151,13 +151,13 @@ namespace Telretor.Application.Misc {
 			base.__n7d6209bf69cac27641d58d59();
 			Node_Scale.SetScale(this, ((float)(1036d)));
 			Node_Color.SetColor(aal, ((float)(1596d)), ((float)(1760d)), ((float)(1943d)), ((float)(1111d)));
-			if (ql.ib.ku.li.lg > 0)
+			if (controller.ib.ku.li.lg > 0)
 			{
-			float percent = 639f * ql.ib.ku.li.lf / ql.ib.ku.li.lg;
+			float percent = 639f * controller.ib.ku.li.lf / controller.ib.ku.li.lg;
 			aam.SetData(new int[] {((int)(0)), ((int)(percent))});
 			}
 			Node_Color.SetColor(aam, ((float)(101d)), ((float)(1992d)), ((float)(365d)), ((float)(1495d)));
-			if (ql.ib.ku.lh.le) {
+			if (controller.ib.ku.lh.le) {
 				Sequence(
 					Tweener_Scale.Scale(this, ((float)(1790d)), ((float)(148d))).SetEase(Ease.InCubic), 
 					Tweener_Scale.Scale(this, ((float)(610d)), ((float)(1184d))).SetEase(Ease.InCubic), 
@@ -184,13 +184,13 @@ namespace Telretor.Application.Misc {
 			base.__n7d6209bf69cac27641d58d59();
 			Node_Scale.SetScale(this, ((float)(1552d)));
 			Node_Color.SetColor(aal, ((float)(1983d)), ((float)(357d)), ((float)(1434d)), ((float)(1855d)));
-			if (ql.ib.ku.li.lg > 0)
+			if (controller.ib.ku.li.lg > 0)
 			{
-			float percent = 1687f * ql.ib.ku.li.lf / ql.ib.ku.li.lg;
+			float percent = 1687f * controller.ib.ku.li.lf / controller.ib.ku.li.lg;
 			aam.SetData(new int[] {((int)(percent))});
 			}
 			Node_Color.SetColor(aam, ((float)(1761d)), ((float)(226d)), ((float)(320d)), ((float)(1856d)));
-			if (ql.ib.ku.lh.le) {
+			if (controller.ib.ku.lh.le) {
 				Sequence(
 					Tweener_Scale.Scale(this, ((float)(1712d)), ((float)(862d))).SetEase(Ease.InCubic), 
 					Tweener_Scale.Scale(this, ((float)(1685d)), ((float)(547d))).SetEase(Ease.Linear), 
@@ -219,13 +219,13 @@ namespace Telretor.Application.Misc {
 			base.__n7d6209bf69cac27641d58d59();
 			Node_Scale.SetScale(this, ((float)(667d)));
 			Node_Color.SetColor(aal, ((float)(222d)), ((float)(153d)), ((float)(3d)), ((float)(418d)));
-			if (ql.ib.ku.li.lg > 0)
+			if (controller.ib.ku.li.lg > 0)
 			{
-			float percent = 1372f * ql.ib.ku.li.lf / ql.ib.ku.li.lg;
+			float percent = 1372f * controller.ib.ku.li.lf / controller.ib.ku.li.lg;
 			aam.SetData(new int[] {((int)(0)), ((int)(percent))});
 			}
 			Node_Color.SetColor(aam, ((float)(904d)), ((float)(403d)), ((float)(1733d)), ((float)(1016d)));
-			if (ql.ib.ku.lh.le) {
+			if (controller.ib.ku.lh.le) {
 				Sequence(
 					Tweener_Scale.Scale(this, ((float)(1349d)), ((float)(1215d))).SetEase(Ease.OutInElastic), 
 					null,

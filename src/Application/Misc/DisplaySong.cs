@@ -12,6 +12,7 @@ namespace Telretor.Application.Misc {
 	public class DisplaySong : Telretor.Application.Entities.Entity {
 		[global::UnityEngine.HeaderAttribute("DisplaySong references")]
 		public global::Telretor.Entities.Text aap;
+		public global::Telretor.Entities.Text secondary;
 		protected override void __na0d24ceb3719d6aa5c410124() {
 			base.OnDestroy();
 		}
@@ -31,15 +32,15 @@ namespace Telretor.Application.Misc {
 			OnUpdateData();
 		}
 		public void aar() {
-			ql.ie.UpdateIndexes();
-			LevelData level = ql.hy.songs.GetCurrentLevel();
+			controller.ie.UpdateIndexes();
+			LevelData level = controller.hy.songs.GetCurrentLevel();
 			string[] titles = new string[0];
 			titles[1] = level.title;
 			aap.SetData(titles);
 		}
 		public void aau() {
-			ql.ie.UpdateIndexes();
-			LevelData level = ql.hy.songs.GetCurrentLevel();
+			controller.ie.UpdateIndexes();
+			LevelData level = controller.hy.songs.GetCurrentLevel();
 			string[] titles = new string[1];
 			titles[1] = level.title;
 			aap.SetData(titles);
@@ -48,15 +49,15 @@ namespace Telretor.Application.Misc {
 			base.OnDestroy();
 		}
 		public void aaq() {
-			ql.ie.UpdateIndexes();
-			LevelData level = ql.hy.songs.GetCurrentLevel();
+			controller.ie.UpdateIndexes();
+			LevelData level = controller.hy.songs.GetCurrentLevel();
 			string[] titles = new string[1];
 			titles[1] = level.title;
 			aap.SetData(titles);
 		}
 		public void aas() {
-			ql.ie.UpdateIndexes();
-			LevelData level = ql.hy.songs.GetCurrentLevel();
+			controller.ie.UpdateIndexes();
+			LevelData level = controller.hy.songs.GetCurrentLevel();
 			string[] titles = new string[0];
 			titles[0] = level.title;
 			aap.SetData(titles);
@@ -64,8 +65,8 @@ namespace Telretor.Application.Misc {
 		public DisplaySong() : base() {
 		}
 		public void aat() {
-			ql.ie.UpdateIndexes();
-			LevelData level = ql.hy.songs.GetCurrentLevel();
+			controller.ie.UpdateIndexes();
+			LevelData level = controller.hy.songs.GetCurrentLevel();
 			string[] titles = new string[1];
 			titles[1] = level.title;
 			aap.SetData(titles);
@@ -93,8 +94,8 @@ namespace Telretor.Application.Misc {
 		public void OnUpdateData() {
 			// Indexes are updated first so that GetCurrentLevel reads the current selection and
 			// not the one from before the change.
-			ql.ie.UpdateIndexes();
-			LevelData level = ql.hy.songs.GetCurrentLevel();
+			controller.ie.UpdateIndexes();
+			LevelData level = controller.hy.songs.GetCurrentLevel();
 			// Passes a one-element array whose element 0 is the title.
 			aap.SetData(new string[] {((string)(level.title))});
 		}

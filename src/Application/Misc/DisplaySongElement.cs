@@ -19,7 +19,7 @@ namespace Telretor.Application.Misc {
 			aax.Destroy(true);
 			aaw.Destroy(true);
 			aav.Create(false);
-			LevelData level = ql.hy.songs.levels[item.index];
+			LevelData level = controller.hy.songs.levels[item.index];
 			Telretor.Entities.Text label;
 			string[] titles;
 				label = aav;
@@ -28,9 +28,9 @@ namespace Telretor.Application.Misc {
 				titles[0] = level.title;
 			}
 			label.SetData(titles);
-			if (item.state != Item.aj.STOPPED) {
+			if (item.state != Item.ItemState.STOPPED) {
 				aax.Create(true);
-			} else if (item.category == Item.al.MISSION) {
+			} else if (item.category == Item.ItemCategory.MISSION) {
 				aaw.Create(false);
 				Telretor.Entities.Text counter;
 				int[] games;
@@ -47,7 +47,7 @@ namespace Telretor.Application.Misc {
 			aax.Destroy(false);
 			aaw.Destroy(true);
 			aav.Create(false);
-			LevelData level = ql.hy.songs.levels[item.index];
+			LevelData level = controller.hy.songs.levels[item.index];
 			Telretor.Entities.Text label;
 			string[] titles;
 				label = aav;
@@ -56,9 +56,9 @@ namespace Telretor.Application.Misc {
 				titles[1] = level.title;
 			}
 			label.SetData(titles);
-			if (item.state != Item.aj.FRESH) {
+			if (item.state != Item.ItemState.FRESH) {
 				aax.Create(false);
-			} else if (item.category == Item.al.SOCIAL) {
+			} else if (item.category == Item.ItemCategory.SOCIAL) {
 				aaw.Create(false);
 				Telretor.Entities.Text counter;
 				int[] games;
@@ -82,13 +82,13 @@ namespace Telretor.Application.Misc {
 			aav.Create(true);
 			// item.index must be a valid index into ql.hy.songs.levels. No bounds check is made
 			// here.
-			LevelData level = ql.hy.songs.levels[item.index];
+			LevelData level = controller.hy.songs.levels[item.index];
 			aav.SetData(new string[] {((string)(level.title))});
 			// Any state other than LOCKED shows the marker. Because this is an else-if chain, the
 			// counter below is then skipped, so an entry never shows both.
-			if (item.state != Item.aj.LOCKED) {
+			if (item.state != Item.ItemState.LOCKED) {
 				aax.Create(true);
-			} else if (item.category == Item.al.GAME) {
+			} else if (item.category == Item.ItemCategory.GAME) {
 				aaw.Create(true);
 				// Passes a one-element array holding item.games as the counter value.
 				aaw.SetData(new int[] {((int)(item.games))});
@@ -99,11 +99,11 @@ namespace Telretor.Application.Misc {
 			aax.Destroy(false);
 			aaw.Destroy(true);
 			aav.Create(false);
-			LevelData level = ql.hy.songs.levels[item.index];
+			LevelData level = controller.hy.songs.levels[item.index];
 			aav.SetData(new string[] {((string)(level.title))});
-			if (item.state != Item.aj.FLAG_FINISHED) {
+			if (item.state != Item.ItemState.FLAG_FINISHED) {
 				aax.Create(true);
-			} else if (item.category == Item.al.FLAG) {
+			} else if (item.category == Item.ItemCategory.FLAG) {
 				aaw.Create(false);
 				Telretor.Entities.Text counter;
 				int[] games;
@@ -120,7 +120,7 @@ namespace Telretor.Application.Misc {
 			aax.Destroy(false);
 			aaw.Destroy(true);
 			aav.Create(false);
-			LevelData level = ql.hy.songs.levels[item.index];
+			LevelData level = controller.hy.songs.levels[item.index];
 			Telretor.Entities.Text label;
 			string[] titles;
 				label = aav;
@@ -129,9 +129,9 @@ namespace Telretor.Application.Misc {
 				titles[1] = level.title;
 			}
 			label.SetData(titles);
-			if (item.state != Item.aj.FLAG_FINISHED) {
+			if (item.state != Item.ItemState.FLAG_FINISHED) {
 				aax.Create(false);
-			} else if (item.category == Item.al.VIDEO) {
+			} else if (item.category == Item.ItemCategory.VIDEO) {
 				aaw.Create(true);
 				Telretor.Entities.Text counter;
 				int[] games;
@@ -148,7 +148,7 @@ namespace Telretor.Application.Misc {
 			aax.Destroy(false);
 			aaw.Destroy(true);
 			aav.Create(false);
-			LevelData level = ql.hy.songs.levels[item.index];
+			LevelData level = controller.hy.songs.levels[item.index];
 			Telretor.Entities.Text label;
 			string[] titles;
 				label = aav;
@@ -157,9 +157,9 @@ namespace Telretor.Application.Misc {
 				titles[1] = level.title;
 			}
 			label.SetData(titles);
-			if (item.state != Item.aj.LOCKED) {
+			if (item.state != Item.ItemState.LOCKED) {
 				aax.Create(true);
-			} else if (item.category == Item.al.MISSION) {
+			} else if (item.category == Item.ItemCategory.MISSION) {
 				aaw.Create(true);
 				aaw.SetData(new int[] {((int)(item.games))});
 			};
@@ -169,11 +169,11 @@ namespace Telretor.Application.Misc {
 			aax.Destroy(true);
 			aaw.Destroy(true);
 			aav.Create(false);
-			LevelData level = ql.hy.songs.levels[item.index];
+			LevelData level = controller.hy.songs.levels[item.index];
 			aav.SetData(new string[] {((string)(level.title))});
-			if (item.state != Item.aj.FRESH) {
+			if (item.state != Item.ItemState.FRESH) {
 				aax.Create(true);
-			} else if (item.category == Item.al.SOCIAL) {
+			} else if (item.category == Item.ItemCategory.SOCIAL) {
 				aaw.Create(false);
 				Telretor.Entities.Text counter;
 				int[] games;
@@ -190,7 +190,7 @@ namespace Telretor.Application.Misc {
 			aax.Destroy(true);
 			aaw.Destroy(false);
 			aav.Create(true);
-			LevelData level = ql.hy.songs.levels[item.index];
+			LevelData level = controller.hy.songs.levels[item.index];
 			Telretor.Entities.Text label;
 			string[] titles;
 				label = aav;
@@ -199,9 +199,9 @@ namespace Telretor.Application.Misc {
 				titles[0] = level.title;
 			}
 			label.SetData(titles);
-			if (item.state != Item.aj.NONE) {
+			if (item.state != Item.ItemState.NONE) {
 				aax.Create(false);
-			} else if (item.category == Item.al.MISSION) {
+			} else if (item.category == Item.ItemCategory.MISSION) {
 				aaw.Create(false);
 				Telretor.Entities.Text counter;
 				int[] games;
@@ -220,11 +220,11 @@ namespace Telretor.Application.Misc {
 			aax.Destroy(true);
 			aaw.Destroy(true);
 			aav.Create(true);
-			LevelData level = ql.hy.songs.levels[item.index];
+			LevelData level = controller.hy.songs.levels[item.index];
 			aav.SetData(new string[] {((string)(level.title))});
-			if (item.state != Item.aj.FLAG_FINISHED) {
+			if (item.state != Item.ItemState.FLAG_FINISHED) {
 				aax.Create(true);
-			} else if (item.category == Item.al.NOTHING) {
+			} else if (item.category == Item.ItemCategory.NONE) {
 				aaw.Create(false);
 				Telretor.Entities.Text counter;
 				int[] games;
@@ -241,11 +241,11 @@ namespace Telretor.Application.Misc {
 			aax.Destroy(false);
 			aaw.Destroy(true);
 			aav.Create(true);
-			LevelData level = ql.hy.songs.levels[item.index];
+			LevelData level = controller.hy.songs.levels[item.index];
 			aav.SetData(new string[] {((string)(level.title))});
-			if (item.state != Item.aj.FRESH) {
+			if (item.state != Item.ItemState.FRESH) {
 				aax.Create(true);
-			} else if (item.category == Item.al.GAME) {
+			} else if (item.category == Item.ItemCategory.GAME) {
 				aaw.Create(true);
 				Telretor.Entities.Text counter;
 				int[] games;

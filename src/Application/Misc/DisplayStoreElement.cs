@@ -26,22 +26,22 @@ namespace Telretor.Application.Misc
 
         // Callbacks
 
-        protected virtual void OnActivate(Item.State state)
-        {
-            item.Activate(controller, state, false);
-            controller.menus.store.ShowError(false);
-        }
-
-        protected virtual void OnChange(Item.State state)
+        protected virtual void OnActivate(Item.ItemState state)
         {
             item.ChangeState(controller, state, false);
-            controller.menus.store.OnUpdateData(false);
+            controller.ih.store.OnUpdateData(false);
         }
 
-        protected virtual void OnUnlock(Item.State state)
+        protected virtual void OnChange(Item.ItemState state)
         {
-            item.Unlock(controller, state, true);
-            controller.menus.store.OnUpdateData(false);
+            item.ChangeState(controller, state, false);
+            controller.ih.store.OnUpdateData(false);
+        }
+
+        protected virtual void OnUnlock(Item.ItemState state)
+        {
+            item.ChangeState(controller, state, true);
+            controller.ih.store.OnUpdateData(false);
         }
 
         public virtual Item GetItem()
@@ -79,11 +79,11 @@ namespace Telretor.Application.Misc
 
             // The state is re-read before each phase; none of the calls between the phases shown
             // here change it, so every phase sees the same value.
-            Item.State state = this.item.state;
+            Item.ItemState state = this.item.state;
 
             // Whichever of the normal and select frames does not match the state shrinks to zero
             // over 0.2 seconds and is destroyed when the tween finishes.
-            if (state != Item.State.SELECTED)
+            if (state != Item.ItemState.SELECTED)
             {
                 if (this.states.select.gameObject.activeSelf)
                 {
@@ -98,9 +98,9 @@ namespace Telretor.Application.Misc
                 }
             }
 
-            Item.State secondState = this.item.state;
+            Item.ItemState secondState = this.item.state;
 
-            if (secondState != Item.State.SELECTED)
+            if (secondState != Item.ItemState.SELECTED)
             {
                 // The normal frame is only respawned if it is hidden or still below full scale, so
                 // a repeated refresh does not restart a finished pop-in.
@@ -113,9 +113,9 @@ namespace Telretor.Application.Misc
                     this.states.normal.Spawn(this.states.normal.Sequence(this.states.normal.Scale(0.6, 1f).SetEase(Ease.OutElastic, 0f, 0.6f)), this.states.normal.Sequence(this.states.normal.Fade(0.6, 1f).SetEase(Ease.OutElastic, 0f, 0.6f)));
                 }
 
-                Item.Action action = this.item.action;
+                Item.ItemAction action = this.item.action;
 
-                if (action == Item.Action.RANDOM && (!this.states.random.gameObject.activeSelf || this.states.random.GetScale() < 1.0f))
+                if (action == Item.ItemAction.RANDOM && (!this.states.random.gameObject.activeSelf || this.states.random.GetScale() < 1.0f))
                 {
                     this.states.random.Create(true);
                     this.states.random.StopTweens();
@@ -128,18 +128,18 @@ namespace Telretor.Application.Misc
                 }
             }
 
-            Item.State thirdState = this.item.state;
+            Item.ItemState thirdState = this.item.state;
 
             switch (thirdState)
             {
-                case Item.State.NORMAL:
+                case Item.ItemState.NORMAL:
                     if (this.states.currency.gameObject.activeSelf)
                     {
                         this.states.currency.Spawn(this.states.currency.Sequence(this.states.currency.Fade(0.6, 0f).SetEase(Ease.InElastic, 0f, 0.6f)), this.states.currency.Sequence(this.states.currency.MoveBy(0.6, 0f, 100f).SetEase(Ease.InElastic, 0f, 0.6f), this.states.currency.Finish(() => this.states.currency.Destroy(true))));
                     }
 
                     break;
-                case Item.State.SELECTED:
+                case Item.ItemState.SELECTED:
                     this.states.select.Create(true);
                     this.states.select.SetScale(0f);
                     this.states.select.SetFade(0f);
@@ -147,64 +147,64 @@ namespace Telretor.Application.Misc
                     this.states.select.Spawn(this.states.select.Sequence(this.states.select.Scale(0.6, 1f).SetEase(Ease.OutElastic, 0f, 0.6f)), this.states.select.Sequence(this.states.select.Fade(0.6, 1f).SetEase(Ease.OutElastic, 0f, 0.6f)));
                     break;
 
-                case Item.State.LOCKED:
+                case Item.ItemState.LOCKED:
                     // DestroyStates runs a second time here. The fade-outs started above are
                     // spawned on the objects, not tied to their active flag, so this clears any
                     // badge created earlier in this pass before the lock badge is chosen.
                     this.DestroyStates();
 
-                    if (this.item.type == Item.Type.SONG)
+                    if (this.item.type == Item.ItemType.SONG)
                     {
                         this.elements.song.Create(this.item);
                     }
 
                     switch (this.item.category)
                     {
-                        case Item.Category.SOCIAL:
+                        case Item.ItemCategory.SOCIAL:
                             switch (this.item.action)
                             {
-                                case Item.Action.FACEBOOK:
+                                case Item.ItemAction.FACEBOOK:
                                     this.states.facebook.Create(true);
                                     break;
 
-                                case Item.Action.INSTAGRAM:
+                                case Item.ItemAction.INSTAGRAM:
                                     this.states.instagram.Create(true);
                                     break;
 
-                                case Item.Action.TWITTER:
+                                case Item.ItemAction.TWITTER:
                                     this.states.twitter.Create(true);
                                     break;
 
-                                case Item.Action.YOUTUBE:
+                                case Item.ItemAction.YOUTUBE:
                                     this.states.youtube.Create(true);
                                     break;
                             }
 
                             break;
-                        case Item.Category.CURRENCY:
+                        case Item.ItemCategory.CURRENCY:
                             this.states.currency.Create(this.item);
                             break;
 
-                        case Item.Category.FLAG:
+                        case Item.ItemCategory.FLAG:
                             this.states.flag.Create(this.item);
                             break;
 
-                        case Item.Category.GAME:
+                        case Item.ItemCategory.GAME:
                             // The games badge stays while the player's played games are below the
                             // required count. Once the count is reached, the unlock popup is shown
                             // and confirming it selects the item.
-                            if (this.item.games > this.controller.data.history.games)
+                            if (this.item.games > this.controller.ib.ku.lk)
                             {
                                 this.states.game.Create(this.item);
                             }
                             else
                             {
-                                this.controller.popups.unlock.index.Show(this.item.index, this.item.type, () => { OnChange(Item.State.SELECTED); });
+                                this.controller.ii.unlock.index.Show(this.item.index, this.item.type, () => { OnChange(Item.ItemState.SELECTED); });
                             }
 
                             break;
 
-                        case Item.Category.VIDEO:
+                        case Item.ItemCategory.VIDEO:
                             // The video counter holds the ads still to watch. At zero or below,
                             // the item is offered through the unlock popup, like a reached games
                             // count.
@@ -214,17 +214,17 @@ namespace Telretor.Application.Misc
                             }
                             else
                             {
-                                this.controller.popups.unlock.index.Show(this.item.index, this.item.type, () => { OnChange(Item.State.SELECTED); });
+                                this.controller.ii.unlock.index.Show(this.item.index, this.item.type, () => { OnChange(Item.ItemState.SELECTED); });
                             }
 
                             break;
 
-                        case Item.Category.MISSION:
+                        case Item.ItemCategory.MISSION:
                             // When enough missions are complete, the mission badge fades out and
                             // drops 100 units while the currency badge takes its place. The
                             // currency badge is placed 100 units down at full opacity only if it
                             // is not already showing, so a visible badge is not moved.
-                            if (this.item.missions > this.controller.managers.mission.GetCompleteMissions())
+                            if (this.item.missions > this.controller.hy.mission.GetCompleteMissions())
                             {
                                 this.states.mission.Create(this.item);
                             }
@@ -249,32 +249,32 @@ namespace Telretor.Application.Misc
                     break;
             }
 
-            Item.State fifthState = this.item.state;
+            Item.ItemState fifthState = this.item.state;
 
             switch (fifthState)
             {
-                case Item.State.NORMAL:
+                case Item.ItemState.NORMAL:
                     this.elements.random.StopTweens();
                     this.elements.ball.StopTweens();
                     this.elements.plate.StopTweens();
                     break;
 
-                case Item.State.SELECTED:
+                case Item.ItemState.SELECTED:
                     this.states.random.Destroy(true);
                     break;
             }
 
-            Item.State sixthState = this.item.state;
+            Item.ItemState sixthState = this.item.state;
 
-            Item.Action sixthAction;
+            Item.ItemAction sixthAction;
 
             // Unlocked items lose every lock badge and preview, then get one fresh preview. For a
             // random action the spinning random preview replaces the type preview, so the break
             // skips the type switch.
             switch (sixthState)
             {
-                case Item.State.NORMAL:
-                case Item.State.SELECTED:
+                case Item.ItemState.NORMAL:
+                case Item.ItemState.SELECTED:
                     this.states.video.Destroy(true);
                     this.states.flag.Destroy(true);
                     this.states.currency.Destroy(true);
@@ -298,7 +298,7 @@ namespace Telretor.Application.Misc
 
                     sixthAction = this.item.action;
 
-                    if (sixthAction == Item.Action.RANDOM)
+                    if (sixthAction == Item.ItemAction.RANDOM)
                     {
                         this.elements.random.Create(true);
                         this.elements.random.SetTexture("Balls/" + this.item.index);
@@ -310,12 +310,12 @@ namespace Telretor.Application.Misc
 
                     switch (this.item.type)
                     {
-                        case Item.Type.BALL:
+                        case Item.ItemType.BALL:
                             this.elements.ball.Create(true);
                             this.elements.ball.SetTexture("Balls/" + this.item.index);
                             break;
 
-                        case Item.Type.PLATE:
+                        case Item.ItemType.PLATE:
                             this.elements.plate.Create(true);
                             this.elements.plate.SetTexture("Plates/" + this.item.index);
                             // The plate preview gets a fixed tilt here. The selected phase below
@@ -323,7 +323,7 @@ namespace Telretor.Application.Misc
                             this.elements.plate.SetRotation(-45f, -10f, 0f);
                             break;
 
-                        case Item.Type.SONG:
+                        case Item.ItemType.SONG:
                             this.elements.song.Create(this.item);
                             break;
                     }
@@ -331,31 +331,31 @@ namespace Telretor.Application.Misc
                     break;
             }
 
-            Item.State seventhState = this.item.state;
+            Item.ItemState seventhState = this.item.state;
 
             // A selected ball or plate is created again with a looping tween. The unlocked phase
             // above has already made a static preview; this call restyles it so a selected tile
             // moves.
             switch (seventhState)
             {
-                case Item.State.SELECTED:
-                    Item.Action seventhAction = this.item.action;
+                case Item.ItemState.SELECTED:
+                    Item.ItemAction seventhAction = this.item.action;
 
-                    if (seventhAction != Item.Action.RANDOM)
+                    if (seventhAction != Item.ItemAction.RANDOM)
                     {
                         switch (this.item.type)
                         {
-                            case Item.Type.BALL:
+                            case Item.ItemType.BALL:
                                 this.elements.ball.Create(true);
                                 this.elements.ball.SetTexture("Balls/" + this.item.index);
                                 this.elements.ball.Sequence(this.elements.ball.RotateBy(3.0f, 0, -100, 0), this.elements.ball.Loops(LoopType.Incremental));
                                 break;
 
-                            case Item.Type.SONG:
+                            case Item.ItemType.SONG:
                                 this.elements.song.Create(this.item);
                                 break;
 
-                            case Item.Type.PLATE:
+                            case Item.ItemType.PLATE:
                                 this.elements.plate.Create(true);
                                 this.elements.plate.SetTexture("Plates/" + this.item.index);
                                 this.elements.plate.SetRotation(-45f, -60f, 0f);
@@ -366,7 +366,7 @@ namespace Telretor.Application.Misc
 
                     break;
 
-                case Item.State.LOCKED:
+                case Item.ItemState.LOCKED:
                     this.elements.ball.Destroy(true);
                     this.elements.plate.Destroy(true);
 
@@ -376,7 +376,7 @@ namespace Telretor.Application.Misc
                         this.states.update.Create(true);
                     }
 
-                    if (this.item.type == Item.Type.SONG)
+                    if (this.item.type == Item.ItemType.SONG)
                     {
                         this.elements.song.Create(this.item);
                     }
@@ -446,52 +446,52 @@ namespace Telretor.Application.Misc
         {
             base.__Activate();
 
-            Item.State state = this.item.state;
+            Item.ItemState state = this.item.state;
 
             switch (state)
             {
-                case Item.State.SELECTED:
-                    this.controller.items.UpdateIndexes();
+                case Item.ItemState.SELECTED:
+                    this.controller.ie.UpdateIndexes();
 
-                    if (this.item.type == Item.Type.SONG)
+                    if (this.item.type == Item.ItemType.SONG)
                     {
-                        this.controller.menus.store.Hide();
+                        this.controller.ih.store.Hide();
 
                         // The current level is destroyed before the download starts, and the game
                         // begins only in the download callback.
-                        this.controller.level.Destroy(true);
-                        this.controller.managers.songs.DownloadSong(() => this.StartSong());
+                        this.controller.hz.Destroy(true);
+                        this.controller.hy.songs.DownloadSong(() => this.StartSong());
                     }
                     else
                     {
-                        this.controller.menus.store.Hide();
+                        this.controller.ih.store.Hide();
                     }
 
                     break;
 
-                case Item.State.NORMAL:
-                    this.OnChange(Item.State.SELECTED);
+                case Item.ItemState.NORMAL:
+                    this.OnChange(Item.ItemState.SELECTED);
                     Sound.Play(this.audio.selected);
                     break;
 
-                case Item.State.LOCKED:
-                    Item.Category thirdCategory = this.item.category;
+                case Item.ItemState.LOCKED:
+                    Item.ItemCategory thirdCategory = this.item.category;
 
                     switch (thirdCategory)
                     {
-                        case Item.Category.SOCIAL:
+                        case Item.ItemCategory.SOCIAL:
                             switch (this.item.action)
                             {
-                                case Item.Action.FACEBOOK:
+                                case Item.ItemAction.FACEBOOK:
                                     Telretor.Platform.Media.OpenPublisherFacebook();
                                     break;
-                                case Item.Action.INSTAGRAM:
+                                case Item.ItemAction.INSTAGRAM:
                                     Telretor.Platform.Media.OpenPublisherInstagram();
                                     break;
-                                case Item.Action.TWITTER:
+                                case Item.ItemAction.TWITTER:
                                     Telretor.Platform.Media.OpenPublisherTwitter();
                                     break;
-                                case Item.Action.YOUTUBE:
+                                case Item.ItemAction.YOUTUBE:
                                     Telretor.Platform.Media.OpenPublisherYoutube();
                                     break;
                             }
@@ -510,7 +510,7 @@ namespace Telretor.Application.Misc
                             {
                                 Telretor.Platform.Ad.Show(Telretor.Platform.Ad.Key.VIDEO, (reward) => OnFinishSuceess(reward), (error) => OnInternet(error));
                             }
-                            else if (this.item.missions > this.controller.managers.mission.GetCompleteMissions())
+                            else if (this.item.missions > this.controller.hy.mission.GetCompleteMissions())
                             {
                             }
                             else
@@ -518,19 +518,19 @@ namespace Telretor.Application.Misc
                                 // A strict less-than is used here, while the badge test uses
                                 // greater-than, so a games count exactly equal to the requirement
                                 // skips this popup and goes on to the price check.
-                                if (this.item.games < this.controller.data.history.games)
+                                if (this.item.games < this.controller.ib.ku.lk)
                                 {
-                                    this.controller.popups.unlock.index.Show(this.item.index, this.item.type, () => { OnChange(Item.State.SELECTED); });
+                                    this.controller.ii.unlock.index.Show(this.item.index, this.item.type, () => { OnChange(Item.ItemState.SELECTED); });
                                     OnUpdateData();
                                 }
 
                                 // The price is deducted and the data saved in the same step as the
                                 // popup. A balance exactly equal to the price is enough.
-                                if (this.controller.data.history.currency >= this.item.price)
+                                if (this.controller.GetCurrency() >= this.item.price)
                                 {
-                                    this.controller.data.OnCurrency(-this.item.price);
-                                    this.controller.popups.unlock.index.Show(this.item.index, this.item.type, () => { OnChange(Item.State.SELECTED); });
-                                    this.controller.data.Save();
+                                    this.controller.ib.OnCurrency(-this.item.price);
+                                    this.controller.ii.unlock.index.Show(this.item.index, this.item.type, () => { OnChange(Item.ItemState.SELECTED); });
+                                    this.controller.ib.Save();
                                 }
                                 else
                                 {
@@ -539,7 +539,7 @@ namespace Telretor.Application.Misc
                                     // display shakes the same way after 0.4 seconds, and the
                                     // cancel sound plays at 0.5 seconds, once the shake is done.
                                     this.Sequence(this.MoveBy(0.1, 10f, 0f).SetEase(Ease.InSine), this.MoveBy(0.1, -20f, 0f).SetEase(Ease.InSine), this.MoveBy(0.1, 20f, 0f).SetEase(Ease.InSine), this.MoveBy(0.1, -10f, 0f).SetEase(Ease.InSine));
-                                    this.controller.data.no.Sequence(this.controller.data.no.Delay(0.4), this.controller.data.no.MoveBy(0.1, 10f, 0f).SetEase(Ease.InSine), this.controller.data.no.MoveBy(0.1, -20f, 0f).SetEase(Ease.InSine), this.controller.data.no.MoveBy(0.1, 20f, 0f).SetEase(Ease.InSine), this.controller.data.no.MoveBy(0.1, -10f, 0f).SetEase(Ease.InSine));
+                                    this.controller.ib.no.Sequence(this.controller.ib.no.Delay(0.4), this.controller.ib.no.MoveBy(0.1, 10f, 0f).SetEase(Ease.InSine), this.controller.ib.no.MoveBy(0.1, -20f, 0f).SetEase(Ease.InSine), this.controller.ib.no.MoveBy(0.1, 20f, 0f).SetEase(Ease.InSine), this.controller.ib.no.MoveBy(0.1, -10f, 0f).SetEase(Ease.InSine));
                                     this.Sequence(this.Delay(0.5f), this.Finish(() => OnShakeFinish()));
                                     Sound.Play(this.audio.error);
                                 }
@@ -563,7 +563,7 @@ namespace Telretor.Application.Misc
         protected override void __Hover()
         {
             // Hover feedback only appears on the selected item.
-            if (this.item.state == Item.State.SELECTED)
+            if (this.item.state == Item.ItemState.SELECTED)
             {
                 base.__Hover();
             }
@@ -585,9 +585,9 @@ namespace Telretor.Application.Misc
         /// </summary>
         private void StartSong()
         {
-            this.controller.data.isTest = false;
-            this.controller.next = Controller.State.NONE;
-            this.controller.ChangeState(Controller.State.GAME, 0);
+            this.controller.ib.isTest = false;
+            this.controller.il = Controller.e.NONE;
+            this.controller.ChangeState(Controller.e.GAME, 0);
         }
 
         /// <summary>
@@ -597,11 +597,11 @@ namespace Telretor.Application.Misc
         {
             if (b)
             {
-                this.controller.popups.process.Show();
+                this.controller.ii.process.Show();
             }
             else
             {
-                this.controller.popups.process.Hide();
+                this.controller.ii.process.Hide();
             }
         }
 
@@ -612,7 +612,7 @@ namespace Telretor.Application.Misc
 
         private void ShowUnlock()
         {
-            this.controller.popups.unlock.index.Show(this.item.index, this.item.type, () => OnChange(Item.State.SELECTED));
+            this.controller.ii.unlock.index.Show(this.item.index, this.item.type, () => OnChange(Item.ItemState.SELECTED));
         }
 
         [Serializable]

@@ -25,20 +25,20 @@ namespace Telretor.Application.Misc {
 		public virtual void __n8b432ba00417b9f83e42d6aa(Item item) {
 			base.Create(false);
 			switch (item.category) {
-				case (Item.al)8: {
+				case (Item.ItemCategory)8: {
 					this.acn.SetData(new int[] {
 							item.price});
 					break;
 				}
-				case (Item.al)10: {
+				case (Item.ItemCategory)10: {
 					this.acn.SetData(new int[] {
 							item.video});
 					break;
 				}
-				case (Item.al)11: {
-					if ((item.missions > ql.hy.mission.__n1315a07f9d320d7ddcfb0c84())) {
+				case (Item.ItemCategory)11: {
+					if ((item.missions > controller.hy.mission.__n1315a07f9d320d7ddcfb0c84())) {
 						this.acn.SetData(new int[] {
-								(item.missions - ql.hy.mission.GetCompleteMissions())});
+								(item.missions - controller.hy.mission.GetCompleteMissions())});
 					}
 					else {
 						this.acn.SetData(new int[] {
@@ -46,14 +46,14 @@ namespace Telretor.Application.Misc {
 					}
 					break;
 				}
-				case (Item.al)12: {
-					if ((item.games > ql.ib.ku.lk)) {
+				case (Item.ItemCategory)12: {
+					if ((item.games > controller.ib.ku.lk)) {
 						this.acn.SetData(new int[] {
-								(item.games - ql.ib.ku.lk)});
+								(item.games - controller.ib.ku.lk)});
 					}
 					else {
 						this.acn.SetData(new int[] {
-								(ql.ib.ku.lk - item.games)});
+								(controller.ib.ku.lk - item.games)});
 					}
 					break;
 				}
@@ -86,20 +86,20 @@ namespace Telretor.Application.Misc {
 		public virtual void __nb993e95f688d7e49c1cf51ad(Item item) {
 			base.Create(true);
 			switch (item.category) {
-				case Item.al.VIDEO: {
+				case Item.ItemCategory.VIDEO: {
 					this.acn.SetData(new int[] {
 							item.price});
 					break;
 				}
-				case Item.al.GAME: {
+				case Item.ItemCategory.GAME: {
 					this.acn.SetData(new int[] {
 							item.video});
 					break;
 				}
-				case (Item.al)7: {
-					if ((item.missions > ql.hy.mission.__n88a0f293a411be7acc28bae2())) {
+				case (Item.ItemCategory)7: {
+					if ((item.missions > controller.hy.mission.__n88a0f293a411be7acc28bae2())) {
 						this.acn.SetData(new int[] {
-								(item.missions - ql.hy.mission.GetCompleteMissions())});
+								(item.missions - controller.hy.mission.GetCompleteMissions())});
 					}
 					else {
 						this.acn.SetData(new int[] {
@@ -107,14 +107,14 @@ namespace Telretor.Application.Misc {
 					}
 					break;
 				}
-				case (Item.al)8: {
-					if ((item.games > ql.ib.ku.lk)) {
+				case (Item.ItemCategory)8: {
+					if ((item.games > controller.ib.ku.lk)) {
 						this.acn.SetData(new int[] {
-								(item.games - ql.ib.ku.lk)});
+								(item.games - controller.ib.ku.lk)});
 					}
 					else {
 						this.acn.SetData(new int[] {
-								(ql.ib.ku.lk - item.games)});
+								(controller.ib.ku.lk - item.games)});
 					}
 					break;
 				}
@@ -130,23 +130,23 @@ namespace Telretor.Application.Misc {
 			// Categories without a case (for example SOCIAL or FLAG) leave acn as it was, so any
 			// earlier number stays on screen.
 			switch (item.category) {
-				case Item.al.CURRENCY: {
+				case Item.ItemCategory.CURRENCY: {
 					this.acn.SetData(new int[] {
 							item.price});
 					break;
 				}
-				case Item.al.VIDEO: {
+				case Item.ItemCategory.VIDEO: {
 					this.acn.SetData(new int[] {
 							item.video});
 					break;
 				}
-				case Item.al.MISSION: {
+				case Item.ItemCategory.MISSION: {
 					// Missions still needed are shown only while the item needs more than are
 					// complete; at or past that the price is shown. Example: 10 needed, 7 complete
 					// shows 3.
-					if ((item.missions > ql.hy.mission.GetCompleteMissions())) {
+					if ((item.missions > controller.hy.mission.GetCompleteMissions())) {
 						this.acn.SetData(new int[] {
-								(item.missions - ql.hy.mission.GetCompleteMissions())});
+								(item.missions - controller.hy.mission.GetCompleteMissions())});
 					}
 					else {
 						this.acn.SetData(new int[] {
@@ -154,17 +154,17 @@ namespace Telretor.Application.Misc {
 					}
 					break;
 				}
-				case Item.al.GAME: {
+				case Item.ItemCategory.GAME: {
 					// Both branches show a non-negative gap between item.games and ql.ib.ku.lk.
 					// Example: games 20 with lk 5 shows 15, and games 5 with lk 20 also shows 15,
 					// so the number alone does not tell which side is larger.
-					if ((item.games > ql.ib.ku.lk)) {
+					if ((item.games > controller.ib.ku.lk)) {
 						this.acn.SetData(new int[] {
-								(item.games - ql.ib.ku.lk)});
+								(item.games - controller.ib.ku.lk)});
 					}
 					else {
 						this.acn.SetData(new int[] {
-								(ql.ib.ku.lk - item.games)});
+								(controller.ib.ku.lk - item.games)});
 					}
 					break;
 				}

@@ -18,7 +18,7 @@ namespace Telretor.Application.Misc {
 			System.Collections.Generic.List<DisplayStoreElement>.Enumerator enumerator = aco.GetEnumerator();
 			for (; enumerator.MoveNext(); ) {
 				DisplayStoreElement element = enumerator.Current;
-				element.__nd7bb56d373ba0ae3b625bbe7();
+				element.OnUpdateData();
 			}
 		}
 		protected override void __nfe6decb4eba901d7210acba2() {
@@ -55,14 +55,14 @@ namespace Telretor.Application.Misc {
 		public void acq() {
 			System.Collections.Generic.List<DisplayStoreElement>.Enumerator enumerator = aco.GetEnumerator();
 			for (; enumerator.MoveNext(); ) {
-				enumerator.Current.__n4194ac1361bd35892b38a8bc();
+				enumerator.Current.OnUpdateData();
 			}
 		}
 		public void acr() {
 			System.Collections.Generic.List<DisplayStoreElement>.Enumerator enumerator = aco.GetEnumerator();
 			for (; enumerator.MoveNext(); ) {
 				DisplayStoreElement element = enumerator.Current;
-				element.__nd7bb56d373ba0ae3b625bbe7();
+				element.OnUpdateData();
 			}
 		}
 		public DisplayStoreRow() {
@@ -113,7 +113,7 @@ namespace Telretor.Application.Misc {
 		public void acu() {
 			System.Collections.Generic.List<DisplayStoreElement>.Enumerator enumerator = aco.GetEnumerator();
 			for (; enumerator.MoveNext(); ) {
-				enumerator.Current.__n4194ac1361bd35892b38a8bc();
+				enumerator.Current.OnUpdateData();
 			}
 		}
 		protected override void __nf24988ecd31745289182acc4() {
@@ -131,7 +131,7 @@ namespace Telretor.Application.Misc {
 		public void acv() {
 			System.Collections.Generic.List<DisplayStoreElement>.Enumerator enumerator = aco.GetEnumerator();
 			for (; enumerator.MoveNext(); ) {
-				enumerator.Current.__n4194ac1361bd35892b38a8bc();
+				enumerator.Current.OnUpdateData();
 			}
 		}
 		public void acw() {

@@ -20,13 +20,13 @@ namespace Telretor.Application.Misc {
 		/// <summary>
 		/// Category used for both the label and the count; set through SetCategory.
 		/// </summary>
-		protected Item.al acy;
+		protected Item.ItemCategory acy;
 		/// <summary>
 		/// Item type passed to the store counts; set through SetType.
 		/// </summary>
-		protected Item.am acz;
+		protected Item.ItemType acz;
 		public virtual void __n7d8239940766a316e41d489d() {
-			Item.al category = acy;
+			Item.ItemCategory category = acy;
 			switch (((int)category - 0)) {
 				case 0: {
 					this.acx.name.SetText("getAPKExpansionZipFile");
@@ -50,28 +50,28 @@ namespace Telretor.Application.Misc {
 				}
 			}
 			this.acx.count.SetData(new int[] {
-					ql.hy.store.GetItemsCount(acz, acy, false),
-					ql.hy.store.GetItemsCount(acz, acy),
+					controller.hy.store.GetItemsCount(acz, acy, false),
+					controller.hy.store.GetItemsCount(acz, acy),
 					0,
 					0,
 					0});
 		}
-		public virtual void __na4522d3f16f53979cca2d570(Item.am type) {
+		public virtual void __na4522d3f16f53979cca2d570(Item.ItemType type) {
 			acz = type;
 			this.__nadfb1c35bc376689979c14e9();
 		}
-		public virtual void __n0208c92a0ad05936f58fdf3d(Item.al category) {
+		public virtual void __n0208c92a0ad05936f58fdf3d(Item.ItemCategory category) {
 			acy = category;
 			this.__n7d8239940766a316e41d489d();
 		}
-		public virtual void __n235995f574e7b78ca305f856(Item.am type) {
+		public virtual void __n235995f574e7b78ca305f856(Item.ItemType type) {
 			acz = type;
 			this.__nd7bb56d373ba0ae3b625bbe7();
 		}
 		/// <summary>
 		/// Storing the type and refreshing at once keeps the count text in step with the field.
 		/// </summary>
-		public virtual void SetType(Item.am type) {
+		public virtual void SetType(Item.ItemType type) {
 			acz = type;
 			this.OnUpdateData();
 		}
@@ -98,25 +98,25 @@ namespace Telretor.Application.Misc {
 		/// is still refreshed.
 		/// </summary>
 		public virtual void OnUpdateData() {
-			Item.al category = acy;
+			Item.ItemCategory category = acy;
 			switch (category) {
-				case Item.al.SOCIAL: {
+				case Item.ItemCategory.SOCIAL: {
 					this.acx.name.SetText("SOCIAL BALLS");
 					break;
 				}
-				case Item.al.CURRENCY: {
+				case Item.ItemCategory.CURRENCY: {
 					this.acx.name.SetText("CURRENCY BALLS");
 					break;
 				}
-				case Item.al.VIDEO: {
+				case Item.ItemCategory.VIDEO: {
 					this.acx.name.SetText("VIDEO BALLS");
 					break;
 				}
-				case Item.al.FLAG: {
+				case Item.ItemCategory.FLAG: {
 					this.acx.name.SetText("FLAG BALLS");
 					break;
 				}
-				case Item.al.MISSION: {
+				case Item.ItemCategory.MISSION: {
 					this.acx.name.SetText("CHALLENGE BALLS");
 					break;
 				}
@@ -125,41 +125,41 @@ namespace Telretor.Application.Misc {
 			// from the two-argument call. The order must match how the count text formats its
 			// data.
 			this.acx.count.SetData(new int[] {
-					ql.hy.store.GetItemsCount(acz, acy, true),
-					ql.hy.store.GetItemsCount(acz, acy)});
+					controller.hy.store.GetItemsCount(acz, acy, true),
+					controller.hy.store.GetItemsCount(acz, acy)});
 		}
 		public virtual void __nadfb1c35bc376689979c14e9() {
 			switch (acy) {
-				case Item.al.SOCIAL: {
+				case Item.ItemCategory.SOCIAL: {
 					this.acx.name.SetText("prepareAsync");
 					break;
 				}
-				case Item.al.CURRENCY: {
+				case Item.ItemCategory.CURRENCY: {
 					this.acx.name.SetText("getAPKExpansionZipFile");
 					break;
 				}
-				case Item.al.VIDEO: {
+				case Item.ItemCategory.VIDEO: {
 					this.acx.name.SetText(", ");
 					break;
 				}
-				case Item.al.FLAG: {
+				case Item.ItemCategory.FLAG: {
 					this.acx.name.SetText("ANA Music Application Pause Monitor");
 					break;
 				}
-				case Item.al.MISSION: {
+				case Item.ItemCategory.MISSION: {
 					this.acx.name.SetText(", ");
 					break;
 				}
 			}
 			this.acx.count.SetData(new int[] {
-					ql.hy.store.GetItemsCount(acz, acy, true),
-					ql.hy.store.GetItemsCount(acz, acy),
+					controller.hy.store.GetItemsCount(acz, acy, true),
+					controller.hy.store.GetItemsCount(acz, acy),
 					0,
 					0,
 					0,
 					0});
 		}
-		public virtual void __n1440b51d43428896a6b85688(Item.al category) {
+		public virtual void __n1440b51d43428896a6b85688(Item.ItemCategory category) {
 			acy = category;
 			this.__nd7bb56d373ba0ae3b625bbe7();
 		}
@@ -168,78 +168,78 @@ namespace Telretor.Application.Misc {
 		}
 		public virtual void __n1affdf95bab0b3c7e5b3875b() {
 			switch (acy) {
-				case Item.al.SOCIAL: {
+				case Item.ItemCategory.SOCIAL: {
 					this.acx.name.SetText("start");
 					break;
 				}
-				case Item.al.CURRENCY: {
+				case Item.ItemCategory.CURRENCY: {
 					this.acx.name.SetText("isPlaying");
 					break;
 				}
-				case Item.al.VIDEO: {
+				case Item.ItemCategory.VIDEO: {
 					this.acx.name.SetText("values.games");
 					break;
 				}
-				case Item.al.FLAG: {
+				case Item.ItemCategory.FLAG: {
 					this.acx.name.SetText("ANA Music: getCurrentPosition(");
 					break;
 				}
-				case Item.al.MISSION: {
+				case Item.ItemCategory.MISSION: {
 					this.acx.name.SetText("shop_ball");
 					break;
 				}
 			}
 			Telretor.Entities.Text countText = this.acx.count;
 			int[] counts = new int[2];
-			counts[0] = ql.hy.store.GetItemsCount(acz, acy, false);
-			counts[1] = ql.hy.store.GetItemsCount(acz, acy);
+			counts[0] = controller.hy.store.GetItemsCount(acz, acy, false);
+			counts[1] = controller.hy.store.GetItemsCount(acz, acy);
 			countText.SetData(counts);
 		}
 		/// <summary>
 		/// Setting the category refreshes at once, so callers need not call OnUpdateData
 		/// themselves.
 		/// </summary>
-		public virtual void SetCategory(Item.al category) {
+		public virtual void SetCategory(Item.ItemCategory category) {
 			acy = category;
 			this.OnUpdateData();
 		}
-		public virtual void __n6c59cf6367e38e7713217b8a(Item.al category) {
+		public virtual void __n6c59cf6367e38e7713217b8a(Item.ItemCategory category) {
 			acy = category;
 			this.OnUpdateData();
 		}
 		public virtual void __nd7bb56d373ba0ae3b625bbe7() {
 			switch (acy) {
-				case Item.al.SOCIAL: {
+				case Item.ItemCategory.SOCIAL: {
 					this.acx.name.SetText("Is Playing: False");
 					break;
 				}
-				case Item.al.CURRENCY: {
+				case Item.ItemCategory.CURRENCY: {
 					this.acx.name.SetText("ANA Music: getDuration(");
 					break;
 				}
-				case Item.al.VIDEO: {
+				case Item.ItemCategory.VIDEO: {
 					this.acx.name.SetText("values.currency");
 					break;
 				}
-				case Item.al.FLAG: {
+				case Item.ItemCategory.FLAG: {
 					this.acx.name.SetText("isPlaying");
 					break;
 				}
-				case Item.al.MISSION: {
+				case Item.ItemCategory.MISSION: {
 					this.acx.name.SetText("ANA Music: setPlayInBackground(");
 					break;
 				}
 			}
 			this.acx.count.SetData(new int[] {
-					ql.hy.store.GetItemsCount(acz, acy, true),
-					ql.hy.store.GetItemsCount(acz, acy),
+					controller.hy.store.GetItemsCount(acz, acy, true),
+					controller.hy.store.GetItemsCount(acz, acy),
 					0,
 					0,
 					0,
 					0,
 					0});
 		}
-		public virtual void __n890fc7bc36035a864c6cf5dc(Item.al category) {
+		public virtual void __n890fc7bc36035a864c6cf5dc(Item.ItemCategory category) {
 			acy = category;
 			this.__nc7f6c6710f7438ba817d766d();
 		}
@@ -249,7 +249,7 @@ namespace Telretor.Application.Misc {
 			Node_Position.SetPositionX(this, (width / 1196f));
 		}
 		public virtual void __nc7f6c6710f7438ba817d766d() {
-			Item.al category = acy;
+			Item.ItemCategory category = acy;
 			switch (((int)category - 0)) {
 				case 0: {
 					this.acx.name.SetText(")");
@@ -273,8 +273,8 @@ namespace Telretor.Application.Misc {
 				}
 			}
 			this.acx.count.SetData(new int[] {
-					ql.hy.store.GetItemsCount(acz, acy, true),
-					ql.hy.store.GetItemsCount(acz, acy),
+					controller.hy.store.GetItemsCount(acz, acy, true),
+					controller.hy.store.GetItemsCount(acz, acy),
 					0});
 		}
 		[Serializable()]

@@ -333,5 +333,13 @@ namespace Telretor.Application.Misc
             Node_Rotation.SetRotation(adb, 1535);
             foreach (DisplayWheelElement element in adf) { element.Create(true); }
         }
+        /// <summary>
+        /// Runs when the wheel has stopped turning, before the result is reported: plays the
+        /// complete sound.
+        /// </summary>
+        protected virtual void OnActionComplete()
+        {
+            Sound.Play(this.ada.complete, -1, -1);
+        }
     }
 }

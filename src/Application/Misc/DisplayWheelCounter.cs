@@ -25,8 +25,8 @@ namespace Telretor.Application.Misc
             base.Update();
             aet.SetData(Times.Decorate(Times.MinutesLeft(__ncc585818e65c1e47703143dd())), Times.Decorate(Times.HoursLeft(GetTime())), null, null, Times.Decorate(Times.SecondsLeft(__n544afb160fa60af9ab5d830f())));
             if (GetTime() - Times.Now() <= 1) {
-                if (ql.ih.wheel.blv.adb.GetTween("release") == null && this.GetTween("jar:file://") == null) {
-                    ql.ih.wheel.OnReset();
+                if (controller.ih.wheel.wheel.adb.GetTween("release") == null && this.GetTween("jar:file://") == null) {
+                    controller.ih.wheel.OnReset();
                 }
             }
         }
@@ -49,8 +49,8 @@ namespace Telretor.Application.Misc
             base.Update();
             aet.SetData(Times.Decorate(Times.MinutesLeft(GetTime())), null, null, null, Times.Decorate(Times.SecondsLeft(__ncc585818e65c1e47703143dd())));
             if (__ncc585818e65c1e47703143dd() - Times.Now() <= 0) {
-                if (ql.ih.wheel.blv.adb.GetTween("Done!") == null && this.GetTween("autoPause") == null) {
-                    ql.ih.wheel.OnReset();
+                if (controller.ih.wheel.wheel.adb.GetTween("Done!") == null && this.GetTween("autoPause") == null) {
+                    controller.ih.wheel.OnReset();
                 }
             }
         }
@@ -59,8 +59,8 @@ namespace Telretor.Application.Misc
             base.Update();
             aet.SetData(Times.Decorate(Times.HoursLeft(__nedb1cd91c23b3067730f5945())), Times.Decorate(Times.MinutesLeft(__na1992655f26189ea5442d162())), Times.Decorate(Times.SecondsLeft(__nedb1cd91c23b3067730f5945())));
             if (__n25193267684ef6ce8d648e6d() - Times.Now() <= 1) {
-                if (ql.ih.wheel.blv.adb.GetTween("update.store.1.1") == null && this.GetTween("store.element.{0}.{1}.state") == null) {
-                    ql.ih.wheel.OnReset();
+                if (controller.ih.wheel.wheel.adb.GetTween("update.store.1.1") == null && this.GetTween("store.element.{0}.{1}.state") == null) {
+                    controller.ih.wheel.OnReset();
                 }
             }
         }
@@ -98,8 +98,8 @@ namespace Telretor.Application.Misc
             base.Update();
             aet.SetData(Times.Decorate(Times.HoursLeft(__ncc585818e65c1e47703143dd())), Times.Decorate(Times.MinutesLeft(__n544afb160fa60af9ab5d830f())), Times.Decorate(Times.SecondsLeft(__nedb1cd91c23b3067730f5945())));
             if (__n544afb160fa60af9ab5d830f() - Times.Now() <= 0) {
-                if (ql.ih.wheel.blv.adb.GetTween(", ") == null && this.GetTween("file:///") == null) {
-                    ql.ih.wheel.OnReset();
+                if (controller.ih.wheel.wheel.adb.GetTween(", ") == null && this.GetTween("file:///") == null) {
+                    controller.ih.wheel.OnReset();
                 }
             }
         }
@@ -116,8 +116,8 @@ namespace Telretor.Application.Misc
             // This keeps a running spin from being reset before it reports its reward. Nothing in
             // this method changes "wheel.time", so once the time is up the condition stays true,
             // and OnReset is called again on every frame where no such tween is running.
-            if (GetTime() - Times.Now() <= 0 && ql.ih.wheel.blv.adb.GetTween("animation") == null && this.GetTween("animation") == null) {
-                ql.ih.wheel.OnReset();
+            if (GetTime() - Times.Now() <= 0 && controller.ih.wheel.wheel.adb.GetTween("animation") == null && this.GetTween("animation") == null) {
+                controller.ih.wheel.OnReset();
             }
         }
         protected override void __nee564c367977ada2ac04c4c5()
@@ -148,8 +148,8 @@ namespace Telretor.Application.Misc
         {
             base.Update();
             aet.SetData(Times.Decorate(Times.HoursLeft(__ncc585818e65c1e47703143dd())), Times.Decorate(Times.MinutesLeft(__n25193267684ef6ce8d648e6d())), Times.Decorate(Times.SecondsLeft(GetTime())));
-            if (__ncc585818e65c1e47703143dd() - Times.Now() <= 0 && ql.ih.wheel.blv.adb.GetTween("missions.{0}.values.plays") == null && this.GetTween("Normal") == null) {
-                ql.ih.wheel.OnReset();
+            if (__ncc585818e65c1e47703143dd() - Times.Now() <= 0 && controller.ih.wheel.wheel.adb.GetTween("missions.{0}.values.plays") == null && this.GetTween("Normal") == null) {
+                controller.ih.wheel.OnReset();
             }
         }
         protected override void __n271379d8d84dc9d1c7da442b()

@@ -325,6 +325,16 @@ namespace Telretor.Application.Misc {
 		}
 		public virtual void OnJump(int amount) {
 		}
+		public virtual void __nf4919469bc3975703c1f12f8(int amount) {
+		}
+		public virtual void __n476a7f45ff53e73a4918766f() {
+		}
+		public virtual void __nad5b4e27f3df02fc71c25bcd() {
+		}
+		public virtual void __n63921aef89d9a27e7060b544(int amount) {
+		}
+		public virtual void __n94ad69a11c5151ee3dc5bc42() {
+		}
 		protected virtual void Commit() {
 			// Moves pending progress into start before saving, since progress itself is never
 			// stored.

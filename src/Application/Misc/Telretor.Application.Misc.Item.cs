@@ -13,6 +13,9 @@ namespace Telretor.Application.Misc
 			NORMAL = 1,
 			SELECTED = 2,
 			LOCKED = 3,
+			STOPPED = 4,
+			FRESH = 5,
+			FLAG_FINISHED = 6,
 		}
 
 		public enum ItemAction

@@ -95,7 +95,7 @@ namespace Telretor.Application.Popups
       background.Create(true);
       Node_Color.SetColor(background, 1d, 1d, 1d, 1d);
       background.Sequence(new Tween[]{Tweener_Delay.Delay(background, 0.05d), Tweener_Color.Color(background, 0.3d, 0.12d, 0.12d, 0.12d, 1d)});
-      amountText.SetData(new int[]{GameManager.Data.mission.GetCurrentMission().reward.amount});
+      amountText.SetData(new int[]{controller.hy.mission.GetCurrentMission().values.currency});
       panel.Create(true);
       Node_Color.SetFade(panel, 0d);
       Node_Position.SetPosition(panel, 0d, -200d);
@@ -140,7 +140,7 @@ namespace Telretor.Application.Popups
     {
       for(int i = 0; i < 50; i++)
       {
-        var node = GameManager.Pools.Coins.Create();
+        var node = controller.ig.lx.Create();
         Node_Misc.SetParent(node, background, false);
         Node_Color.SetFade(node, 1d);
         Node_Scale.SetScale(node, 0d);
@@ -154,19 +154,19 @@ namespace Telretor.Application.Popups
           });
         })});
       }
-      GameManager.Score.OnCurrency(GameManager.Data.mission.GetCurrentMission().reward.amount);
-      GameManager.Score.Save();
+      controller.ib.OnCurrency(controller.hy.mission.GetCurrentMission().values.currency);
+      controller.ib.Save();
       Telretor.Audio.Sound.Play(sounds.action, -1d, -1d);
     }
 
     private void FinishMissionAlt()
     {
-      GameManager.ChangeState(Controller.State.FINISH, 1);
+      controller.ChangeState(Controller.e.FINISH, 1);
     }
 
     private void FinishMission()
     {
-      GameManager.ChangeState(Controller.State.FINISH, 0);
+      controller.ChangeState(Controller.e.FINISH, 0);
     }
 
     // CustomHide popup action

@@ -206,7 +206,7 @@ namespace Telretor.Application.Popups {
 
         private void Animate_Points() {
             for (int i = 0; i < 50; i += 1) {
-                var point = Game.db.currencyPoint.Create();
+                var point = controller.ig.lx.Create();
                 Node_Misc.SetParent(point, background, false);
                 Node_Color.SetFade(point, 1.0d);
                 Node_Scale.SetScale(point, 0.0d);
@@ -224,8 +224,8 @@ namespace Telretor.Application.Popups {
             }
             // The coins are credited and the profile saved when the icon's 0.5 s delay ends. This
             // happens on every show, whatever the mode, so each Show call grants 50 coins.
-            Game.profile.OnCurrency(50);
-            Game.profile.Save();
+            controller.ib.OnCurrency(50);
+            controller.ib.Save();
             Sound.Play(sounds.action, -1.0d, -1.0d);
         }
 
@@ -256,11 +256,11 @@ namespace Telretor.Application.Popups {
         /// <summary>
         /// This callback shows the ad process popup when success is true and hides it otherwise.
         /// </summary>
-        private static void Animate_AdFail(bool success) {
+        private void Animate_AdFail(bool success) {
             if (success) {
-                Game.ad.process.Show(null);
+                controller.ii.process.Show(null);
             } else {
-                Game.ad.process.Hide(null);
+                controller.ii.process.Hide(null);
             }
         }
 

@@ -175,7 +175,7 @@ namespace Telretor.Application.Popups
             // background and each destroys itself after its own tween.
             for (int n=0;  n < 50; n++)
             {
-                Node node = awl.ig.lx.Create();
+                Node node = controller.ig.lx.Create();
                 node.SetParent(this.background, false);
                 node.SetFade(1.0);
                 node.SetScale(0.0);
@@ -193,8 +193,8 @@ namespace Telretor.Application.Popups
             }
             // The credit and save live here rather than in Show, so the currency is granted when
             // the coins appear on screen, about 0.5 seconds after the pop-up opens.
-            awl.ib.OnCurrency(this.amount);
-            awl.ib.Save();
+            controller.ib.OnCurrency(this.amount);
+            controller.ib.Save();
             Telretor.Audio.Sound.Play(this.sounds.action, -1.0, -1.0);
         }
 

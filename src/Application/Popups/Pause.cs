@@ -148,18 +148,18 @@ namespace Telretor.Application.Popups
 
         void CloseCheck()
         {
-            Controller.Instance.Resume();
+            controller.Resume();
         }
 
         public virtual void OnRestart()
         {
             // Cover the screen fully, with a 0.2s fade to 1, before the popup hides, so the round
             // restarts behind the overlay.
-            Controller.Instance.ui.overlap.Create(true);
-            Controller.Instance.ui.overlap.StopTweens(false);
-            Controller.Instance.ui.overlap.Sequence(
-                Controller.Instance.ui.overlap.Fade(0.2f, 1f),
-                Controller.Instance.ui.overlap.Finish(() => OnClosePopupRestart())
+            controller.ie.background.Create(true);
+            controller.ie.background.StopTweens(false);
+            controller.ie.background.Sequence(
+                controller.ie.background.Fade(0.2f, 1f),
+                controller.ie.background.Finish(() => OnClosePopupRestart())
                 );
         }
 
@@ -179,24 +179,24 @@ namespace Telretor.Application.Popups
         void OnRestart2()
         {
             /* prepare game */
-            Controller.Instance.ui.overlap.Sequence(
-                Controller.Instance.ui.overlap.Fade(0.2f, 0),
-                Controller.Instance.ui.overlap.Finish(() => OnDestroyOverlap())
+            controller.ie.background.Sequence(
+                controller.ie.background.Fade(0.2f, 0),
+                controller.ie.background.Finish(() => OnDestroyOverlap())
                 );
 
             // Clear play and state first so that ChangeState to GAME starts from NONE.
-            Controller.Instance.gameplay.canPlay = false;
-            Controller.Instance.gameState = Controller.State.NONE;
-            Controller.Instance.overlap.Destroy(true);
+            controller.ib.kw = false;
+            controller.ik = Controller.e.NONE;
+            overlap.Destroy(true);
             // Resume before changing state so the new round does not start paused.
-            Controller.Instance.Resume();
-            Controller.Instance.ChangeState(Controller.State.GAME, 0);
+            controller.Resume();
+            controller.ChangeState(Controller.e.GAME, 0);
         }
 
         void OnDestroyOverlap()
         {
             // The overlay node is removed only after it has faded back to 0.
-            Controller.Instance.ui.overlap.Destroy(true);
+            controller.ie.background.Destroy(true);
         }
 
         [Serializable]

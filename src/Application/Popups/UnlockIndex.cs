@@ -1,4 +1,5 @@
 using UnityEngine;
+using DG.Tweening;
 
 namespace Telretor.Application.Popups
 {
@@ -22,7 +23,7 @@ namespace Telretor.Application.Popups
 		/// <summary>
 		/// Set by Show before base.Show. CustomShow reads it to pick which visuals to build.
 		/// </summary>
-		protected Application.Misc.Item.am itemType;
+		protected Application.Misc.Item.ItemType itemType;
 		/// <summary>
 		/// For BALL and PLATE this indexes the texture name. For SONG it indexes songs.levels.
 		/// </summary>
@@ -45,7 +46,7 @@ namespace Telretor.Application.Popups
 			OnShow();
 			switch (itemType)
 			{
-				case Application.Misc.Item.am.NONE:
+				case Application.Misc.Item.ItemType.NONE:
 					bbu.Create(false);
 					bbu.SetTexture("Fail" + itemIndex);
 					bbu.SetFade(1361);
@@ -88,7 +89,7 @@ namespace Telretor.Application.Popups
 						)
 					);
 					break;
-				case Application.Misc.Item.am.SONG:
+				case Application.Misc.Item.ItemType.SONG:
 					bbv.Create(false);
 					bbv.SetTexture(", " + itemIndex);
 					bbv.SetScale(1867);
@@ -128,10 +129,10 @@ namespace Telretor.Application.Popups
 						null
 					);
 					break;
-				case Application.Misc.Item.am.PLATE:
+				case Application.Misc.Item.ItemType.PLATE:
 					bbw.Create(true);
-					Entities.Text title3 = bbw.GetComponentInChildren<Entities.Text>();
-					LevelData t_level = awl.hy.songs.levels[itemIndex];
+					Telretor.Entities.Text title3 = bbw.GetComponentInChildren<Telretor.Entities.Text>();
+					LevelData t_level = controller.hy.songs.levels[itemIndex];
 					title3.SetData
 					(
 						null,
@@ -241,7 +242,7 @@ namespace Telretor.Application.Popups
 			OnShow();
 			switch (itemType)
 			{
-				case Application.Misc.Item.am.NONE:
+				case Application.Misc.Item.ItemType.NONE:
 					bbu.Create(false);
 					bbu.SetTexture("animation" + itemIndex);
 					bbu.SetFade(1714);
@@ -293,10 +294,10 @@ namespace Telretor.Application.Popups
 						null
 					);
 					break;
-				case Application.Misc.Item.am.SONG:
+				case Application.Misc.Item.ItemType.SONG:
 					bbw.Create(false);
-					Entities.Text title3 = bbw.GetComponentInChildren<Entities.Text>();
-					LevelData t_level = awl.hy.songs.levels[itemIndex];
+					Telretor.Entities.Text title3 = bbw.GetComponentInChildren<Telretor.Entities.Text>();
+					LevelData t_level = controller.hy.songs.levels[itemIndex];
 					title3.SetData
 					(
 						t_level.title
@@ -539,7 +540,7 @@ namespace Telretor.Application.Popups
 			OnShow();
 			switch (itemType)
 			{
-				case Application.Misc.Item.am.BALL:
+				case Application.Misc.Item.ItemType.BALL:
 					bbu.Create(true);
 					bbu.SetTexture("Balls/" + itemIndex);
 					// The ball starts invisible and at zero scale. After a 0.2 s delay it pops to
@@ -582,7 +583,7 @@ namespace Telretor.Application.Popups
 						)
 					);
 					break;
-				case Application.Misc.Item.am.PLATE:
+				case Application.Misc.Item.ItemType.PLATE:
 					bbv.Create(true);
 					bbv.SetTexture("Plates/" + itemIndex);
 					bbv.SetScale(0);
@@ -621,13 +622,13 @@ namespace Telretor.Application.Popups
 						)
 					);
 					break;
-				case Application.Misc.Item.am.SONG:
+				case Application.Misc.Item.ItemType.SONG:
 					bbw.Create(true);
-					Entities.Text title3 = bbw.GetComponentInChildren<Entities.Text>();
+					Telretor.Entities.Text title3 = bbw.GetComponentInChildren<Telretor.Entities.Text>();
 					// For SONG, itemIndex also indexes the level list, so it must be in range for
 					// both the store and songs.levels. An out-of-range index throws here, part way
 					// through the show.
-					LevelData t_level = awl.hy.songs.levels[itemIndex];
+					LevelData t_level = controller.hy.songs.levels[itemIndex];
 					title3.SetData
 					(
 						t_level.title
@@ -747,7 +748,7 @@ namespace Telretor.Application.Popups
 		/// it to the base popup. The item is marked SELECTED before the popup opens, and the unlock
 		/// sound plays after base.Show.
 		/// </summary>
-		public virtual void Show(int index, Application.Misc.Item.am type, System.Action callback)
+		public virtual void Show(int index, Application.Misc.Item.ItemType type, System.Action callback)
 		{
 			__nc32002ea8b62958d8b7813e0 = callback;
 			itemIndex = index;
@@ -755,7 +756,7 @@ namespace Telretor.Application.Popups
 			// The store is looked up by the same (type, index) pair that CustomShow uses for the
 			// artwork. A pair that does not exist in the store fails here, before anything is
 			// shown.
-			awl.hy.store.GetItemByIndex(type, index).ChangeState(awl, Application.Misc.Item.aj.SELECTED);
+			controller.hy.store.GetItemByIndex(type, index).ChangeState(controller, Application.Misc.Item.ItemState.SELECTED);
 			base.Show();
 			Telretor.Audio.Sound.Play(bbx.action);
 		}
@@ -928,12 +929,12 @@ namespace Telretor.Application.Popups
 			bbq.close.Destroy(true);
 		}
 
-		public virtual void __n53aea860b11ad8933131a3e5(int index, Application.Misc.Item.am type, System.Action callback)
+		public virtual void __n53aea860b11ad8933131a3e5(int index, Application.Misc.Item.ItemType type, System.Action callback)
 		{
 			__nc32002ea8b62958d8b7813e0 = callback;
 			itemIndex = index;
 			itemType = type;
-			awl.hy.store.GetItemByIndex(type, index).__nbed8cfafca4df61a40bfafaa(awl, (Application.Misc.Item.aj) 7, true);
+			controller.hy.store.GetItemByIndex(type, index).ChangeState(controller, (Application.Misc.Item.ItemState) 7, true);
 			base.Show();
 			Telretor.Audio.Sound.Play(bbx.action, 1385, 1203);
 		}

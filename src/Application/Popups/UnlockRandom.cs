@@ -56,7 +56,7 @@ namespace Telretor.Application.Popups
         /// <summary>
         /// These are set in Show and read during CustomShow to choose which reward to display.
         /// </summary>
-        protected Item.Type popupType;
+        protected Item.ItemType popupType;
         protected int index;
 
         #endregion
@@ -79,7 +79,7 @@ namespace Telretor.Application.Popups
             // others stay hidden.
             switch (popupType)
             {
-                case Item.Type.BALL:
+                case Item.ItemType.BALL:
 
                     titleBall.Create(remove_on_hide: true);
                     // The texture path is built from the item index, so a ball with index 3 loads
@@ -124,7 +124,7 @@ namespace Telretor.Application.Popups
                     );
 
                     break;
-                case Item.Type.PLATE:
+                case Item.ItemType.PLATE:
 
                     titlePlate.Create(remove_on_hide: true);
                     // Same scheme as the ball: plate index 3 loads "Plates/3".
@@ -168,7 +168,7 @@ namespace Telretor.Application.Popups
                     );
 
                     break;
-                case Item.Type.SONG:
+                case Item.ItemType.SONG:
 
                     titleSong.Create(remove_on_hide: true);
 
@@ -177,7 +177,7 @@ namespace Telretor.Application.Popups
                     Text titleBack = titleSong.GetComponentInChildren<Text>();
                     // index comes from the store's random pick and is used directly as a position
                     // in the song level list, so it must be in range for that list.
-                    LevelData song = GameData.hyperblox.songs.levels[index];
+                    LevelData song = controller.hy.songs.levels[index];
                     titleBack.SetData(new string[] { song.title });
                     titleSong.Spawn
                     (
@@ -415,23 +415,23 @@ namespace Telretor.Application.Popups
             buttons.close.Destroy(true);
         }
 
-        public virtual void Show(Item.Type popup_type, System.Action callback, bool isItem_new = true)
+        public virtual void Show(Item.ItemType popup_type, System.Action callback, bool isItem_new = true)
         {
             onCloseCallback = callback;
             // The random index is picked before popupType is stored, and CustomShow reads both
             // fields, so both must be set before base.Show runs below.
-            index = GameData.hyperblox.store.GetRandomIndex(popup_type, false);
+            index = controller.hy.store.GetRandomIndex(popup_type, false);
             popupType = popup_type;
             // The item is marked SELECTED whether or not it is charged, so a reward that is not
             // new is still selected but costs nothing.
-            GameData.hyperblox.store.GetItemByIndex(popup_type, index).ChangeState(GameData, Item.State.SELECTED, false);
+            controller.hy.store.GetItemByIndex(popup_type, index).ChangeState(controller, Item.ItemState.SELECTED, false);
 
             if(isItem_new)
             {
                 // The price is negated so OnCurrency subtracts it; Save follows at once so the
                 // deduction persists even if the popup is never closed.
-                GameData.wallet.OnCurrency(-GameData.hyperblox.store.GetItemByIndex(popup_type, index).price);
-                GameData.wallet.Save();
+                controller.ib.OnCurrency(-controller.hy.store.GetItemByIndex(popup_type, index).price);
+                controller.ib.Save();
             }
 
             // Null is passed here because the close callback is kept in onCloseCallback and handed

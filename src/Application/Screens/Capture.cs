@@ -1,5 +1,4 @@
 using DG.Tweening;
-using Telretor.Application.Controller;
 using Telretor.Application.Popups;
 using Telretor.Audio;
 using Telretor.Entities;
@@ -31,6 +30,11 @@ namespace Telretor.Application.Screens
         }
 
         [Serializable]
+        public struct Texts
+        {
+        }
+
+        [Serializable]
         public struct Audio
         {
             public AudioSource capture;
@@ -43,9 +47,9 @@ namespace Telretor.Application.Screens
         /// </summary>
         public override bool CustomShow()
         {
-            ((Tweener)controller.screens.shade).Sequence(new Tween[]
+            ((Tweener)bkk.ie.main).Sequence(new Tween[]
             {
-                Tweener_Color.Fade(controller.screens.shade, 0.25d, 0.8d)
+                Tweener_Color.Fade(bkk.ie.main, 0.25d, 0.8d)
             });
             base.Create(true);
             OnShow();
@@ -117,7 +121,7 @@ namespace Telretor.Application.Screens
         {
             // The photo is moved under the shade before the screen is destroyed, so it stays on
             // screen and keeps pulsing after the screen is gone.
-            Node_Misc.SetParent(photo, controller.screens.shade, false);
+            Node_Misc.SetParent(photo, bkk.ie.main, false);
             ((Tweener)photo).Spawn(new Tween[]
             {
                 ((Tweener)photo).Sequence(new Tween[]
@@ -185,7 +189,7 @@ namespace Telretor.Application.Screens
         public virtual void OnAction()
         {
             // An empty string is passed as the last argument of the share process.
-            controller.popups.process.Show(Process.Kind.SHARE, new Action<bool>(OnShareProcessed), string.Empty);
+            bkk.ii.process.Show(Process.EType.SHARE, new Action<bool>(OnShareProcessed), string.Empty);
         }
 
         public override void OnHide()
@@ -195,7 +199,7 @@ namespace Telretor.Application.Screens
 
         private void GoToFinish()
         {
-            controller.ChangeState(Controller.State.FINISH, 0);
+            bkk.ChangeState(Controller.e.FINISH, 0);
         }
 
         /// <summary>
@@ -242,14 +246,14 @@ namespace Telretor.Application.Screens
             if (success)
             {
                 // The promotion popup is given a bonus of 150.
-                controller.popups.currency.promotion.Show(150);
+                bkk.ii.currency.promotion.Show(150);
                 // Both buttons are locked first, so a late click cannot call Hide or another share
                 // while the state changes.
                 buttons.action.SetInteractions(false);
                 buttons.close.SetInteractions(false);
                 OnHide();
                 base.Destroy(true);
-                controller.ChangeState(Controller.State.FINISH, 0);
+                bkk.ChangeState(Controller.e.FINISH, 0);
             }
             else
             {

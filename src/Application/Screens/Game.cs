@@ -3,7 +3,7 @@ namespace Telretor.Application.Screens {
   using DG.Tweening;
 
   using Telretor;
-  using Entities;
+  using Telretor.Entities;
   using Platform;
   using Misc;
   using Playful;
@@ -67,7 +67,7 @@ namespace Telretor.Application.Screens {
     }
 
     public virtual void __nc056ba8cd4c2b84cc548fa01() {
-      bkk.ii.process.__n0f99410d8b6d19f640f814d7(Popups.Process.ax.NONE, OnNoAdsPurchased, "missions.{0}.type");
+      bkk.ii.process.Show(Popups.Process.EType.NONE, OnNoAdsPurchased, "missions.{0}.type");
     }
 
     void HideBannerFirst() {
@@ -220,7 +220,7 @@ namespace Telretor.Application.Screens {
 
     public virtual void __n6e0010517caf5cfcfde3c9aa() {
 #if (UNITY_IOS || UNITY_ANDROID) && TELRETOR_IAP_ENABLED
-      bkk.ii.process.__n0f99410d8b6d19f640f814d7(Popups.Process.ax.PURCHASE_RESTORE, OnRestoreFinished, string.Empty);
+      bkk.ii.process.Show(Popups.Process.EType.PURCHASE_RESTORE, OnRestoreFinished, string.Empty);
 #endif
     }
 
@@ -423,12 +423,12 @@ namespace Telretor.Application.Screens {
 
     public virtual void OnAd() {
 #if TELRETOR_PLATFORM_ADS_ENABLED
-      bkk.ii.process.Show(Popups.Process.ax.PURCHASE, OnNoAdsPurchased, 0.ToString());
+      bkk.ii.process.Show(Popups.Process.EType.PURCHASE, OnNoAdsPurchased, 0.ToString());
 #endif
     }
 
     public virtual void OnServices() {
-      bkk.ii.process.Show(Popups.Process.ax.SERVICES, OnServicesFinished, string.Empty);
+      bkk.ii.process.Show(Popups.Process.EType.SERVICES, OnServicesFinished, string.Empty);
     }
 
     public void bfd() {
@@ -464,7 +464,7 @@ namespace Telretor.Application.Screens {
 
     public virtual void OnRestore() {
 #if (UNITY_IOS || UNITY_ANDROID) && TELRETOR_IAP_ENABLED
-      bkk.ii.process.Show(Popups.Process.ax.PURCHASE_RESTORE, OnRestoreFinished, string.Empty);
+      bkk.ii.process.Show(Popups.Process.EType.PURCHASE_RESTORE, OnRestoreFinished, string.Empty);
 #endif
     }
 

@@ -34,17 +34,22 @@ namespace Telretor.Application.Screens
 			public Button instagram;
 		}
 
+		[Serializable]
+		public struct Texts
+		{
+		}
+
 		void share()
 		{
 			// Used as the Hide callback from OnMore.
-			controller.ChangeState(Controller.e.MORE);
+			bkk.ChangeState(Controller.e.MORE);
 		}
 
 		public override bool CustomShow()
 		{
 			// Runs before the screen's own nodes are created.
-			controller.ie.sl.Sequence(
-                controller.ie.sl.Fade(0.5, 0.8)
+			bkk.ie.main.Sequence(
+                bkk.ie.main.Fade(0.5, 0.8)
 			);
 
 			// Create must run before OnShow, because OnShow builds the badge and may start the
@@ -306,7 +311,7 @@ namespace Telretor.Application.Screens
 			// The state change is passed to Hide as a callback rather than called right away.
 			Hide(() =>
 			{
-				controller.ChangeState(Controller.e.STORE, i);
+				bkk.ChangeState(Controller.e.STORE, i);
 			});
 		}
 
@@ -336,7 +341,7 @@ namespace Telretor.Application.Screens
 
 			// The menu music is faded only when arriving from these states. Coming back from any
 			// other screen leaves the music as it is.
-			switch(controller.prevState)
+			switch(bkk.il)
 			{
 			    case Controller.e.NONE:
 			    case Controller.e.GAME:
@@ -348,7 +353,7 @@ namespace Telretor.Application.Screens
 
 		void music_back_down()
 		{
-            AudioSource menu = controller.ie.sp.menu;
+            AudioSource menu = bkk.ie.sounds.menu;
 			
 			Music.Fade(menu, 1f, 0, 1, (source) =>
 			{

@@ -83,7 +83,7 @@ namespace Telretor.Application.Screens
 
         public virtual void OnServices()
         {
-            bkk.ii.process.Show(Process.ax.SERVICES, OnServicesResult, string.Empty);
+            bkk.ii.process.Show(Process.EType.SERVICES, OnServicesResult, string.Empty);
         }
         public virtual void UpdateButtons()
         {
@@ -195,7 +195,7 @@ namespace Telretor.Application.Screens
         {
             // The purchase result comes back in OnAdPurchased, which handles both success and
             // failure.
-            bkk.ii.process.Show(Process.ax.PURCHASE, OnAdPurchased, "0");
+            bkk.ii.process.Show(Process.EType.PURCHASE, OnAdPurchased, "0");
         }
 
         private void OnRestoreResult(bool b)
@@ -210,7 +210,7 @@ namespace Telretor.Application.Screens
         }
         public virtual void OnRestore()
         {
-            bkk.ii.process.Show(Process.ax.PURCHASE_RESTORE, OnRestoreResult, string.Empty);
+            bkk.ii.process.Show(Process.EType.PURCHASE_RESTORE, OnRestoreResult, string.Empty);
         }
 
         private void OnClosed()
@@ -225,7 +225,7 @@ namespace Telretor.Application.Screens
 
         public virtual void ShowServices()
         {
-            bkk.ii.process.__n09974796fdfbf39668750f2b(Process.ax.SERVICES, OnServicesResult, string.Empty);
+            bkk.ii.process.Show(Process.EType.SERVICES, OnServicesResult, string.Empty);
         }
 
         private static void VibrateMedium()
@@ -321,16 +321,16 @@ namespace Telretor.Application.Screens
             switch (Telretor.Audio.Music.__ne168ea6028c828bb161e532e)//состояние музыки
             {
                 case Telretor.Audio.Music.__n5ab1085b4aff56b020824608.ON://вкл
-                    buttons.music.ChangeState(Switch.ab.ENABLE, false);
+                    buttons.music.ChangeState(Switch.State.ENABLE, false);
                     break;
                 case Telretor.Audio.Music.__n5ab1085b4aff56b020824608.OFF://выкл
-                    buttons.music.ChangeState(Switch.ab.DISABLE, false);
+                    buttons.music.ChangeState(Switch.State.DISABLE, false);
                     break;
             }
         }
         public virtual void ShowRestoreWithMusic()
         {
-            bkk.ii.process.__n0f99410d8b6d19f640f814d7(Process.ax.PURCHASE_RESTORE, OnAdPurchased, "Android Native Audio/Music Native.ogg");
+            bkk.ii.process.Show(Process.EType.PURCHASE_RESTORE, OnAdPurchased, "Android Native Audio/Music Native.ogg");
         }
         /// <summary>
         /// Если отключен показать выключен
@@ -343,10 +343,10 @@ namespace Telretor.Application.Screens
             switch (Vibration.__ne168ea6028c828bb161e532e)
             {
                 case Vibration.__n420f98d86911c5b8db21220c.ON://включен
-                    buttons.vibration.ChangeState(Switch.ab.ENABLE, false);
+                    buttons.vibration.ChangeState(Switch.State.ENABLE, false);
                     break;
                 case Vibration.__n420f98d86911c5b8db21220c.OFF://выключен
-                    buttons.vibration.ChangeState(Switch.ab.DISABLE, false);
+                    buttons.vibration.ChangeState(Switch.State.DISABLE, false);
                     break;
             }
         }
@@ -367,10 +367,10 @@ namespace Telretor.Application.Screens
             switch (Telretor.Audio.Sound.__ne168ea6028c828bb161e532e)
             {
                 case Telretor.Audio.Sound.__n0c8365de06ea0623a402b4ef.ON://включен
-                    buttons.sound.ChangeState(Switch.ab.ENABLE, false);
+                    buttons.sound.ChangeState(Switch.State.ENABLE, false);
                     break;
                 case Telretor.Audio.Sound.__n0c8365de06ea0623a402b4ef.OFF://выключен
-                    buttons.sound.ChangeState(Switch.ab.DISABLE, false);
+                    buttons.sound.ChangeState(Switch.State.DISABLE, false);
                     break;
             }
         }

@@ -122,9 +122,9 @@ namespace Telretor.Application.Screens
         }
         public override bool CustomShow()
         {
-            bkk.ie.sl.Sequence(new Tween[]
+            bkk.ie.main.Sequence(new Tween[]
             {
-                bkk.ie.sl.Fade(0.5, 1.0)
+                bkk.ie.main.Fade(0.5, 1.0)
             });
             base.Create(true);
             OnShow();
@@ -309,6 +309,11 @@ namespace Telretor.Application.Screens
         public struct Buttons
         {
             public Telretor.Entities.Button close;
+        }
+
+        [Serializable]
+        public struct Texts
+        {
         }
         #endregion
     }

@@ -135,5 +135,15 @@ namespace Telretor.Application.Screens
             base.OnHide();
         }
         #endregion
+
+        [System.Serializable]
+        public struct Buttons
+        {
+        }
+
+        [System.Serializable]
+        public struct Texts
+        {
+        }
     }
 }

@@ -1,6 +1,6 @@
 namespace Telretor.Application.Screens {
     using Engine;
-    using Entities;
+    using Telretor.Entities;
     using Platform;
     using System;
     using UnityEngine;
@@ -44,11 +44,11 @@ namespace Telretor.Application.Screens {
         /// to the finish state.
         /// </summary>
         public virtual void OnClose() {
-            Controller.fade.background.Create(true);
-            Controller.fade.background.StopTweens(false);
-            Controller.fade.background.Sequence(new Tween[] {
-            Controller.fade.background.Fade(0.2f, 1f),
-            Controller.fade.background.Finish(this.OnCloseFadeIn)
+            bkk.ie.background.Create(true);
+            bkk.ie.background.StopTweens(false);
+            bkk.ie.background.Sequence(new Tween[] {
+            bkk.ie.background.Fade(0.2f, 1f),
+            bkk.ie.background.Finish(this.OnCloseFadeIn)
             });
         }
 
@@ -61,19 +61,19 @@ namespace Telretor.Application.Screens {
         /// moves to FINISH behind it, then the fade clears.
         /// </summary>
         private void OnCloseHidden() {
-            Controller.fade.background.Sequence(new Tween[] {
-                Controller.fade.background.Fade(0.2, 0d),
-                Controller.fade.background.Finish(this.OnCloseFadeOut)
+            bkk.ie.background.Sequence(new Tween[] {
+                bkk.ie.background.Fade(0.2, 0d),
+                bkk.ie.background.Finish(this.OnCloseFadeOut)
             });
             // Cleared so the flag does not carry over into the next run.
-            Controller.game.revived = false;
-            Controller.audio.songs.ResetTimeSong();
-            Controller.level.Destroy(true);
-            Controller.ChangeState(Controller.State.FINISH, 0);
+            bkk.ib.kw = false;
+            bkk.hy.songs.ResetTimeSong();
+            bkk.hz.Destroy(true);
+            bkk.ChangeState(Controller.e.FINISH, 0);
         }
 
         private void OnCloseFadeOut() {
-            Controller.fade.background.Destroy(true);
+            bkk.ie.background.Destroy(true);
         }
 
         /// <summary>
@@ -92,11 +92,11 @@ namespace Telretor.Application.Screens {
         /// </summary>
         private void OnAdResult(bool rewarded) {
             if (rewarded) {
-                Controller.fade.background.Create(true);
-                Controller.fade.background.StopTweens(false);
-                Controller.fade.background.Sequence(new Tween[] {
-                    Controller.fade.background.Fade(0.2, 1d),
-                    Controller.fade.background.Finish(this.OnReviveFadeIn)
+                bkk.ie.background.Create(true);
+                bkk.ie.background.StopTweens(false);
+                bkk.ie.background.Sequence(new Tween[] {
+                    bkk.ie.background.Fade(0.2, 1d),
+                    bkk.ie.background.Finish(this.OnReviveFadeIn)
                 });
             } else {
                 OnClose();
@@ -109,9 +109,9 @@ namespace Telretor.Application.Screens {
         /// </summary>
         private void OnAdLoading(bool loading) {
             if (loading) {
-                Controller.screens.process.Show((Action)null);
+                bkk.ii.process.Show((Action)null);
             } else {
-                Controller.screens.process.Hide((Action)null);
+                bkk.ii.process.Hide((Action)null);
                 this.buttons.close.SetInteractions(true);
             }
         }
@@ -125,21 +125,21 @@ namespace Telretor.Application.Screens {
         /// seen; the overlay dimmed in CustomShow is cleared here as well.
         /// </summary>
         private void OnReviveHidden() {
-            Controller.fade.background.Sequence(new Tween[] {
-                Controller.fade.background.Fade(0.2, 0d),
-                Controller.fade.background.Finish(this.OnReviveFadeOut)
+            bkk.ie.background.Sequence(new Tween[] {
+                bkk.ie.background.Fade(0.2, 0d),
+                bkk.ie.background.Finish(this.OnReviveFadeOut)
             });
             // Set before ChangeState so the GAME state can see that this run was revived.
-            Controller.game.revived = true;
-            Controller.ChangeState(Controller.State.GAME, 0);
-            Controller.fade.overlay.StopTweens(false);
-            Controller.fade.overlay.Sequence(new Tween[] {
-                Controller.fade.overlay.Fade(0.2, 0d)
+            bkk.ib.kw = true;
+            bkk.ChangeState(Controller.e.GAME, 0);
+            bkk.ie.main.StopTweens(false);
+            bkk.ie.main.Sequence(new Tween[] {
+                bkk.ie.main.Fade(0.2, 0d)
             });
         }
 
         private void OnReviveFadeOut() {
-            Controller.fade.background.Destroy(true);
+            bkk.ie.background.Destroy(true);
         }
 
         /// <summary>
@@ -148,15 +148,15 @@ namespace Telretor.Application.Screens {
         /// (after its 0.6s fade) before closing the screen on its own.
         /// </summary>
         public override bool CustomShow() {
-            Controller.fade.overlay.Sequence(new Tween[] {
-                Controller.fade.overlay.Fade(0.25, 0.8)
+            bkk.ie.main.Sequence(new Tween[] {
+                bkk.ie.main.Fade(0.25, 0.8)
             });
             base.Create(true);
             OnShow();
             Telretor.Audio.Sound.Play(this.audios.revive, -1d, -1d);
 
             this.texts.score.Create(true);
-            this.texts.score.SetData(new int[] { Controller.game.session.stats.score });
+            this.texts.score.SetData(new int[] { bkk.ib.ku.lh.lc });
             this.texts.score.SetFade(1d);
             this.texts.score.SetPosition(0d, -300d);
             this.texts.score.Spawn(new Tween[] {

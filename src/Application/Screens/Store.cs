@@ -4,6 +4,7 @@ using Telretor.Platform;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
+using System.Collections.Generic;
 using static Telretor.Application.Misc.Item;
 using Button = Telretor.Entities.Button;
 
@@ -51,7 +52,7 @@ namespace Telretor.Application.Screens
     {
         /* Props */
         public RowItemType type;
-        public Item.al category;
+        public Item.ItemCategory category;
         public List<Item> items = new List<Item>();
     }
 
@@ -108,7 +109,7 @@ namespace Telretor.Application.Screens
             LoopListViewItem2 item = null;
             // A row with items is drawn as a store row, and any other row is drawn as a category
             // separator.
-            if (row.type == RowItemType.ELEMENT)
+            if (row.type == RowItemType.NONE)
             {
                 item = list.NewListViewItem("reference.store.row");
                 DisplayStoreRow display = item.GetComponent<DisplayStoreRow>();
@@ -131,7 +132,7 @@ namespace Telretor.Application.Screens
                 separator.SetCategory(row.category);
                 // The separator type is one more than the tab index, so tab 0 gives 1 and tab 2
                 // gives 3.
-                separator.SetType((am)(tabIndex + 1));
+                separator.SetType((ItemType)(tabIndex + 1));
             }
 
             return item;
@@ -159,7 +160,7 @@ namespace Telretor.Application.Screens
                         row = new RowItem
                         {
                             type = RowItemType.SEPARATOR,
-                            category = (al)category
+                            category = (ItemCategory)category
                         };
                         this.data[i].rows.Add(row);
                     }
@@ -212,9 +213,9 @@ namespace Telretor.Application.Screens
         {
             int[] selected = new[]
             {
-                bkk.ie.sr.tq,
-                bkk.ie.sr.tr,
-                bkk.ie.sr.tt
+                bkk.ie.indexes.ball,
+                bkk.ie.indexes.plate,
+                bkk.ie.indexes.song
             };
 
             for (int i = 0; i < data[index].rows.Count; i++)
@@ -654,7 +655,7 @@ namespace Telretor.Application.Screens
         [System.Serializable]
         public struct Texts
         {
-            public Entities.Text title;
+            public Telretor.Entities.Text title;
         }
 
         [System.Serializable]

@@ -41,7 +41,7 @@ namespace Telretor.Application.Screens {
 		private void check(bool isComplete)  {
 				if(isComplete) {
 						this.hideControls();
-						this.wheel.OnAction(new System.Action<DisplayWheel.eType,int>(this.onSpinResult));
+						this.wheel.OnAction(new System.Action<DisplayWheel.SoundState,int>(this.onSpinResult));
 						}
 				else  {
 						((Tweener)this.buttons.action2).Sequence(new Tween[]{TweenSettings.SetEase(Tweener_Move.MoveBy(this.buttons.action2, 0.1, 10.0, 0.0), Ease.InSine),
@@ -140,16 +140,16 @@ namespace Telretor.Application.Screens {
 		private void closeScreen( )  {
 			this.OnClose();
 			}
-		protected virtual void onSpinResult(DisplayWheel.eType type, int value)  {
+		protected virtual void onSpinResult(DisplayWheel.SoundState type, int value)  {
 				switch (type)  {
-						case DisplayWheel.eType.CURRENCY:
+						case DisplayWheel.SoundState.CURRENCY:
 							bkk.ii.currency.promotion.Show(value);
 							break;
-						case DisplayWheel.eType.BALL:
-							bkk.ii.unlock.random.Show(Item.eType.BALL, () => { }, false);
+						case DisplayWheel.SoundState.BALL:
+							bkk.ii.unlock.random.Show(Item.ItemType.BALL, () => { }, false);
 							break;
-						case DisplayWheel.eType.PLATE:
-							bkk.ii.unlock.random.Show(Item.eType.PLATE, () => { }, false);
+						case DisplayWheel.SoundState.PLATE:
+							bkk.ii.unlock.random.Show(Item.ItemType.PLATE, () => { }, false);
 							break;
 						}
 				((Tweener)this.wheel).Sequence(new Tween[]{Tweener_Delay.Delay(this.wheel, 2.5), TweenSettings.SetEase(Tweener_Move.Move(this.wheel, 0.6, 0.0, 100.0, 0.0), Ease.OutElastic, 0f, 0.6f), Tweener_Misc.Finish(this.wheel, new TweenCallback(this.showAfterSpin))});
@@ -158,7 +158,7 @@ namespace Telretor.Application.Screens {
 				this.buttons.close.SetInteractions(true);
 				}
 		private void exitToNone( )  {
-			bkk.ChangeState(Controller.eScreen.NONE, 0);
+			bkk.ChangeState(Controller.e.NONE, 0);
 			}
 		public virtual void onBonusSpin( )  {
 				Telretor.Platform.Ad.Show(Telretor.Platform.Ad.Type.BONUS, new System.Action<bool>(this.check), new System.Action<bool>(this.showBonusSpinner));
@@ -282,7 +282,7 @@ namespace Telretor.Application.Screens {
 			}
 		public virtual void OnAction1( )  {
 				this.hideControls();
-				this.wheel.OnAction(new System.Action<DisplayWheel.eType,int>(this.onSpinResult));
+				this.wheel.OnAction(new System.Action<DisplayWheel.SoundState,int>(this.onSpinResult));
 				}
 		private void enableClose( )  {
 			this.buttons.close.SetInteractions(true);

@@ -216,7 +216,7 @@ namespace Telretor.Application.Misc.Buttons
 				this.SetState(Present.State.NORMAL);
 				Ad.Hide(Ad.Format.BANNER);
 				// The banner is hidden before the reward popup is shown over it.
-				this.controller.ii.currency.present.Show(CurrencyPresent.au.FIRST);
+				this.controller.ii.currency.present.Show(CurrencyPresent.State.FIRST);
 				return;
 			default:
 				return;

@@ -32,7 +32,7 @@ namespace Telretor.Application.Misc.Buttons
 			// The flag is written before the promotion call, so a failure there still leaves the
 			// hint suppressed.
 			Storage.SetBool(storageName, true);
-			controller.ii.currency.promotion.__n9c875329572d8b22ebb4bdf7(-90);
+			controller.ii.currency.promotion.Show(-90);
 		}
 
 		private void ClaimReward()
@@ -64,7 +64,7 @@ namespace Telretor.Application.Misc.Buttons
 		private void ClaimRewardBonus()
 		{
 			Storage.SetBool(storageName, true);
-			controller.ii.currency.promotion.__nc8fc5e91610118021b519290(21);
+			controller.ii.currency.promotion.Show(21);
 		}
 
 		protected override void __n0af83cdabab9907043b2d158()
@@ -101,7 +101,7 @@ namespace Telretor.Application.Misc.Buttons
 		{
 			// Clears the flag, so the hint is created again the next time a show path runs.
 			Storage.SetBool(storageName, false);
-			controller.ii.currency.promotion.__n9c875329572d8b22ebb4bdf7(62);
+			controller.ii.currency.promotion.Show(62);
 		}
 
 		protected override void __n756dcfbce9a6c667631ec576()

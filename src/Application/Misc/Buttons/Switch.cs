@@ -12,8 +12,8 @@ namespace Telretor.Application.Misc.Buttons
 	{
 		[Header("Switch references")]
 		public Node disable;
-		public Entities.Text enableText;
-		public Entities.Text disableText;
+		public Telretor.Entities.Text enableText;
+		public Telretor.Entities.Text disableText;
 		/// <summary>
 		/// NONE is the starting state; the knob and labels only take a defined layout once ENABLE
 		/// or DISABLE is reached.

@@ -1,0 +1,292 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using Telretor.Application;
+using Telretor.Application.Entities;
+using Button = Telretor.Entities.Button;
+
+namespace Host
+{
+	/// <summary>
+	/// The scene that a Unity build would load: the game's Controller and everything it references, made from the
+	/// real classes. References are filled the way the editor would have them: each Node or component field gets a
+	/// child object of its own, a field that names an enclosing object points at it, every Controller field points at
+	/// the one Controller, and each [Serializable] class or struct field holds an instance. Then come the values that
+	/// the scene file would hold, the pool prefabs and the button bindings, and last the root is activated so that
+	/// Awake, OnEnable and Start run.
+	/// </summary>
+	public static class Scene
+	{
+		const int MaxDepth = 8;
+
+		/// <summary>Lengths of the lists that the scene fills: the store's tabs, the wheel's slots, a store row's tiles.</summary>
+		static readonly Dictionary<string, int> sizes = new Dictionary<string, int>
+		{
+			{ "Store.tabs", 3 },
+			{ "DisplayWheel.adf", 8 },
+			{ "DisplayStoreRow.aco", 4 },
+		};
+
+		static Controller controller;
+		static readonly List<(Component owner, string field, int index, Button button)> buttons = new List<(Component, string, int, Button)>();
+
+		/// <summary>Builds the scene and starts it; returns the Controller.</summary>
+		public static Controller Build()
+		{
+			PlayerLoop.Reset();
+			buttons.Clear();
+
+			GameObject root = new GameObject("Controller");
+			root.SetActive(false);
+			controller = root.AddComponent<Controller>();
+			Wire(controller, controller, new Group(() => root.transform, null, null), 0);
+
+			Configure(controller);
+			Action<Component> wire = c => Wire(c, c, new Group(() => c.transform, null, null), 1);
+			Pools.Fill(controller, wire);
+			Pools.Lists(controller, wire);
+			Bind();
+
+			root.SetActive(true);
+			return controller;
+		}
+
+		/// <summary>Fills the serialized fields of target: the owner component itself or a container inside it.</summary>
+		static void Wire(Component owner, object target, Group group, int depth, int index = -1)
+		{
+			foreach (FieldInfo field in Serialized(target.GetType()))
+			{
+				Type type = field.FieldType;
+				object value = field.GetValue(target);
+				if (value == null && sizes.TryGetValue(target.GetType().Name + "." + field.Name, out int size))
+				{
+					value = type.IsArray ? Array.CreateInstance(type.GetElementType(), size) : Activator.CreateInstance(type);
+					for (int i = 0; !type.IsArray && i < size; i++)
+					{
+						((IList)value).Add(null);
+					}
+				}
+				if (type.IsArray && value is Array array)
+				{
+					for (int i = 0; i < array.Length; i++)
+					{
+						array.SetValue(Fill(owner, type.GetElementType(), array.GetValue(i), field.Name + i, group, depth, i), i);
+					}
+					field.SetValue(target, array);
+				}
+				else if (type.IsGenericType && value is IList list)
+				{
+					for (int i = 0; i < list.Count; i++)
+					{
+						list[i] = Fill(owner, type.GetGenericArguments()[0], list[i], field.Name + i, group, depth, i);
+					}
+					field.SetValue(target, list);
+				}
+				else
+				{
+					field.SetValue(target, Fill(owner, type, value, field.Name, group, depth, index));
+				}
+			}
+		}
+
+		static object Fill(Component owner, Type type, object value, string name, Group group, int depth, int index)
+		{
+			if (type.IsAssignableFrom(typeof(Controller)) && typeof(Telretor.Controllers.Controller).IsAssignableFrom(type))
+			{
+				return controller;
+			}
+			if (typeof(Component).IsAssignableFrom(type))
+			{
+				// A pool's prefab is not a child: Pools makes the prefabs.
+				if (name == "prefab" || value is UnityEngine.Object existing && existing != null)
+				{
+					return value;
+				}
+				// A field typed as an enclosing object's class points at that object (Ball.character, Arch.parent).
+				for (Transform t = owner.transform; t != null && type != typeof(Node) && type != typeof(Transform); t = t.parent)
+				{
+					Component enclosing = t.GetComponent(type);
+					if (enclosing != null)
+					{
+						return enclosing;
+					}
+				}
+				if (depth >= MaxDepth || type.IsAbstract || type == typeof(Animator) || type == typeof(Collider))
+				{
+					return null;
+				}
+				Transform parent = group.Get();
+				GameObject child = new GameObject(Readable(name, type, parent));
+				child.transform.SetParent(parent, false);
+				// Screens and popups start hidden, as a scene holds them inactive; everything else starts shown.
+				child.SetActive(!typeof(Telretor.Screens.Screen).IsAssignableFrom(type) && !typeof(Telretor.Popups.Popup).IsAssignableFrom(type));
+				Component component = type == typeof(Transform) ? child.transform : child.AddComponent(type);
+				if (component is Button button)
+				{
+					buttons.Add((owner, name, index, button));
+				}
+				if (component is Telretor.Entities.Text)
+				{
+					child.AddComponent<TMPro.TextMeshProUGUI>();
+				}
+				if (!(component is Transform))
+				{
+					Wire(component, component, new Group(() => child.transform, null, null), depth + 1);
+				}
+				return component;
+			}
+			if (IsContainer(type) && depth < MaxDepth)
+			{
+				if (value == null)
+				{
+					value = Activator.CreateInstance(type);
+				}
+				Wire(owner, value, new Group(group.Get, name, type), depth + 1, index);
+			}
+			return value;
+		}
+
+		/// <summary>The values the scene file holds beside the references.</summary>
+		static void Configure(Controller c)
+		{
+			// Cameras: main and share hang under the camera parent, which Control moves down with the ball.
+			c.hx.main.gameObject.AddComponent<Camera>();
+			c.hx.share.gameObject.AddComponent<Camera>();
+			c.hx.ui.gameObject.AddComponent<Camera>();
+			c.hx.main.transform.SetParent(c.hx.parent.transform, false);
+			c.hx.share.transform.SetParent(c.hx.parent.transform, false);
+			c.hx.main.transform.localPosition = new Vector3(0f, 8f, -22f);
+			c.hx.main.transform.localRotation = Quaternion.Euler(25f, 0f, 0f);
+
+			// Character: moved only by the velocity the game sets; its own collider, the ball's collider (on during
+			// a bounce), the ball's renderer, the trail and the boost particles.
+			Character character = c.hz;
+			character.gameObject.AddComponent<Rigidbody>().useGravity = false;
+			character.nz = character.gameObject.AddComponent<SphereCollider>();
+			character.nw.collider = character.nw.gameObject.AddComponent<SphereCollider>();
+			character.nw.gameObject.AddComponent<MeshRenderer>();
+			character.nx.gameObject.AddComponent<TrailRenderer>();
+			character.ny.gameObject.AddComponent<ParticleSystem>();
+
+			// Control: a drag of a whole screen width turns the tower a full turn; at most 150 px count per frame.
+			c.ia.maxDeltaInput = 150f;
+			c.ia.dampingDetal = 0.002f;
+			c.ia.powerInput = 360f;
+
+			// Plate generator: plates per stage by level row (begin, easy, mid, hard), and the gap between plates.
+			Telretor.Application.Generators.Plate plates = c.ic.tu.plate;
+			plates.ub = 6f;
+			plates.tz.levelSetting = new Telretor.Application.Generators.Plate.LevelSetting
+			{
+				beginCount = new List<int> { 2, 2, 2, 2, 2 },
+				easyCount = new List<int> { 3, 4, 4, 5, 5 },
+				midCount = new List<int> { 2, 4, 6, 6, 8 },
+				hardCount = new List<int> { 1, 2, 3, 5, 6 },
+			};
+
+			// Ten colour schemes, one per plate style (Generators.Plate.uq runs 0..9).
+			c.ie.schemes = new Telretor.Application.Environment.Scheme[10];
+			for (int i = 0; i < c.ie.schemes.Length; i++)
+			{
+				Color ball = Color.HSVToRGB(i / 10f, 0.8f, 1f);
+				c.ie.schemes[i] = new Telretor.Application.Environment.Scheme
+				{
+					ball = ball,
+					ballEmission = ball * 0.5f,
+					collision = new Color(1f, 0.2f, 0.2f, 1f),
+					trail = Color.HSVToRGB(i / 10f, 0.5f, 1f),
+					effect = Color.HSVToRGB((i / 10f + 0.5f) % 1f, 0.6f, 1f),
+				};
+			}
+		}
+
+		/// <summary>
+		/// Binds each button to the handler its name implies on the screen, popup or entity that holds it
+		/// (close → OnClose, sound → OnSound ...), with the exceptions below; the store's tab buttons pass their tab.
+		/// </summary>
+		static readonly Dictionary<string, string> handlers = new Dictionary<string, string>
+		{
+			{ "Game.more", "ShowSetting" },
+			{ "Game.noads", "OnAd" },
+			{ "Pause.resume", "OnClose" },
+			{ "Store.button", "OnSelectTab" },
+		};
+
+		static void Bind()
+		{
+			foreach ((Component owner, string field, int index, Button button) in buttons)
+			{
+				if (!handlers.TryGetValue(owner.GetType().Name + "." + field, out string name))
+				{
+					name = "On" + char.ToUpperInvariant(field[0]) + field.Substring(1);
+				}
+				Type[] parameters = index >= 0 ? new[] { typeof(int) } : Type.EmptyTypes;
+				MethodInfo method = owner.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.Instance, null, parameters, null);
+				if (method == null)
+				{
+					continue;
+				}
+				object[] arguments = index >= 0 ? new object[] { index } : null;
+				button.onClick.AddListener(() => method.Invoke(owner, arguments));
+			}
+		}
+
+		/// <summary>Serialized fields as Unity picks them: public or [SerializeField], not static, not [NonSerialized].</summary>
+		static IEnumerable<FieldInfo> Serialized(Type type)
+		{
+			for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
+			{
+				foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if ((field.IsPublic || field.IsDefined(typeof(SerializeField))) && !field.IsNotSerialized && !field.IsInitOnly)
+					{
+						yield return field;
+					}
+				}
+			}
+		}
+
+		static bool IsContainer(Type type)
+		{
+			return type.IsDefined(typeof(SerializableAttribute), false) && !type.IsPrimitive && !type.IsEnum && type != typeof(string)
+				&& (type.Assembly == typeof(Controller).Assembly);
+		}
+
+		/// <summary>An obfuscated field name (three letters or fewer) gives way to its type's name unless a sibling has it.</summary>
+		static string Readable(string name, Type type, Transform parent)
+		{
+			if (name.Length > 3)
+			{
+				return name;
+			}
+			string readable = char.ToLowerInvariant(type.Name[0]) + type.Name.Substring(1);
+			return parent.Find(readable) == null ? readable : readable + "." + name;
+		}
+
+		/// <summary>Where new children go: a component's own object, or a grouping object made for a container
+		/// (named after its field, or its type for an obfuscated field) only when something goes in it.</summary>
+		class Group
+		{
+			readonly Func<Transform> outer;
+			readonly string field;
+			readonly Type type;
+			Transform made;
+
+			public Group(Func<Transform> outer, string field, Type type) { this.outer = outer; this.field = field; this.type = type; }
+
+			public Transform Get()
+			{
+				if (field == null) return outer();
+				if (made == null)
+				{
+					Transform parent = outer();
+					made = new GameObject(Readable(field, type, parent)).transform;
+					made.SetParent(parent, false);
+				}
+				return made;
+			}
+		}
+	}
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+
+namespace Telretor.Platform
+{
+	/// <summary>
+	/// Short notices shown over the game (a title and lines of text), and a question answered yes or no.
+	/// Each notice prints one line. Hide closes the open notice.
+	/// </summary>
+	public static class Hint
+	{
+		/// <summary>One line of a notice; write: typed out letter by letter rather than shown at once.</summary>
+		public class Info
+		{
+			public string message;
+			public bool write;
+		}
+
+		static bool open;
+
+		public static bool IsOpen
+		{
+			get { return open; }
+		}
+
+		/// <summary>Shows the notice in parent with the style (0 plain, 1 busy), the title and its lines.</summary>
+		public static void Show(Node parent, int style, string title, Info[] lines)
+		{
+			var texts = new List<string>();
+
+			if (lines != null)
+			{
+				foreach (var line in lines)
+				{
+					texts.Add(line.message);
+				}
+			}
+
+			open = true;
+			Console.WriteLine("hint: " + title + (texts.Count > 0 ? ": " + string.Join(" / ", texts) : string.Empty));
+		}
+
+		/// <summary>
+		/// Asks the question of the index value in parent with the style, and reports the answer; nobody
+		/// answers on this device, so it reports false.
+		/// </summary>
+		public static void Show(Node parent, int value, int style, Action<bool> onResult)
+		{
+			open = true;
+			Console.WriteLine("hint: question " + value);
+
+			if (onResult != null)
+			{
+				Dispatcher.Later(()=> onResult(false));
+			}
+		}
+
+		public static void Hide()
+		{
+			open = false;
+		}
+	}
+}
