@@ -125,7 +125,7 @@ namespace Host
 			return t == null ? null : t.GetComponent<Button>();
 		}
 
-		/// <summary>Prints the visible screens and popups, the texts they show and the buttons that take a tap.</summary>
+		/// <summary>Prints the visible screens and popups, the texts they show (not empty) and the buttons that take a tap.</summary>
 		public void Show()
 		{
 			foreach (Node node in controller.GetComponentsInChildren<Node>())
@@ -135,7 +135,7 @@ namespace Host
 					output.WriteLine((node is Telretor.Screens.Screen ? "screen " : "popup ") + node.name);
 					foreach (Node part in node.GetComponentsInChildren<Node>())
 					{
-						if (part is Text text && Visible(part, node))
+						if (part is Text text && Visible(part, node) && text.text.Length > 0)
 						{
 							output.WriteLine("  text " + Path(part.transform, node.transform) + ": " + text.text);
 						}

@@ -10,7 +10,9 @@ namespace Host
 	/// <summary>
 	/// The prefabs of the game's pools. A plate is eight slots of 45° around the tower's axis; each slot holds an
 	/// arch tagged Normal (N), Fail (F) or Finish (E), or is a gap (-). The ball falls 7 units off the axis, through
-	/// slot 0 of a plate that is not turned. Prefabs sit inactive under an inactive "Prefabs" object.
+	/// slot 0 of a plate that is not turned. An arch's box reaches 1.2 above and below the plate, so the ball
+	/// (radius 1) resting 2 above a plate, where the game puts it after a landing, touches it. Prefabs sit inactive
+	/// under an inactive "Prefabs" object.
 	/// </summary>
 	static class Pools
 	{
@@ -103,7 +105,7 @@ namespace Host
 				segment.transform.localRotation = Quaternion.Euler(0f, i * 45f, 0f);
 				MeshCollider collider = segment.AddComponent<MeshCollider>();
 				collider.center = new Vector3(0f, 0f, -Radius);
-				collider.size = new Vector3(2f * Radius * Mathf.Tan(22.5f * Mathf.Deg2Rad), 0.5f, 4f);
+				collider.size = new Vector3(2f * Radius * Mathf.Tan(22.5f * Mathf.Deg2Rad), 2.4f, 4f);
 				segment.AddComponent<MeshRenderer>();
 				Arch arch = segment.AddComponent<Arch>();
 				arch.index = i;

@@ -29,6 +29,12 @@ namespace Host
 			{ "DisplayStoreRow.aco", 4 },
 		};
 
+		/// <summary>The formats of the labels that show more than one value.</summary>
+		static readonly Dictionary<string, string> formats = new Dictionary<string, string>
+		{
+			{ "DisplayStoreSeparator.count", "{0}/{1}" },
+		};
+
 		static Controller controller;
 		static readonly List<(Component owner, string field, int index, Button button)> buttons = new List<(Component, string, int, Button)>();
 
@@ -120,16 +126,17 @@ namespace Host
 				Transform parent = group.Get();
 				GameObject child = new GameObject(Readable(name, type, parent));
 				child.transform.SetParent(parent, false);
-				// Screens and popups start hidden, as a scene holds them inactive; everything else starts shown.
-				child.SetActive(!typeof(Telretor.Screens.Screen).IsAssignableFrom(type) && !typeof(Telretor.Popups.Popup).IsAssignableFrom(type));
+				// Screens, popups and a store tile's badges start hidden, as the scene holds them inactive; the rest is shown.
+				child.SetActive(!typeof(Telretor.Interface.Window).IsAssignableFrom(type) && type != typeof(Telretor.Application.Misc.DisplayStoreElementState));
 				Component component = type == typeof(Transform) ? child.transform : child.AddComponent(type);
 				if (component is Button button)
 				{
 					buttons.Add((owner, name, index, button));
 				}
-				if (component is Telretor.Entities.Text)
+				if (component is Telretor.Entities.Text text)
 				{
 					child.AddComponent<TMPro.TextMeshProUGUI>();
+					formats.TryGetValue(owner.GetType().Name + "." + name, out text.format);
 				}
 				if (!(component is Transform))
 				{
@@ -185,6 +192,12 @@ namespace Host
 				midCount = new List<int> { 2, 4, 6, 6, 8 },
 				hardCount = new List<int> { 1, 2, 3, 5, 6 },
 			};
+
+			// Each store tab's list sits in the tab's section, which the tab buttons switch.
+			foreach (Telretor.Application.Screens.Store.Tab tab in c.ih.store.tabs)
+			{
+				tab.listview.transform.SetParent(tab.section.transform, false);
+			}
 
 			// Ten colour schemes, one per plate style (Generators.Plate.uq runs 0..9).
 			c.ie.schemes = new Telretor.Application.Environment.Scheme[10];
@@ -254,10 +267,11 @@ namespace Host
 				&& (type.Assembly == typeof(Controller).Assembly);
 		}
 
-		/// <summary>An obfuscated field name (three letters or fewer) gives way to its type's name unless a sibling has it.</summary>
+		/// <summary>An obfuscated field name (three letters or fewer, not a word) gives way to its type's name unless a
+		/// sibling has that name.</summary>
 		static string Readable(string name, Type type, Transform parent)
 		{
-			if (name.Length > 3)
+			if (name.Length > 3 || name == "ad" || name == "bg" || name == "top")
 			{
 				return name;
 			}

@@ -124,11 +124,11 @@ namespace Telretor.Application
             if (songId <= 2)
             {
                 string path = "jar:file://" + UnityEngine.Application.dataPath + "!/assets/" + GetCurrentLevel().filename;
-                // The callback for the packaged case is empty, so OnLoadSongFinish and the stored
-                // action do not run on this branch.
+                // The packaged file is loaded from the jar path once the popup reports it, so
+                // OnLoadSongFinish and the stored action run on this branch too.
                 controller.ii.process.Show(Telretor.Application.Popups.Process.EType.LOADING, (bool state, string loadedPath) =>
                 {
-                   
+                   StartCoroutine(LoadEditorMode(path));
                 }, GetCurrentLevel().id, path);
             }
             else

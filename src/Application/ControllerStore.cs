@@ -81,6 +81,10 @@ namespace Telretor.Application
                 {
                     item.state = Item.ItemState.LOCKED;
                 }
+                else
+                {
+                    item.state = Item.ItemState.NORMAL;
+                }
                 
                 // The first song is always SELECTED, and this replaces LOCKED even when that song
                 // has an unlock type.

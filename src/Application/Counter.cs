@@ -86,6 +86,9 @@ namespace Telretor.Application
 		/// <summary>Play time with its fractions; ku.lo is its whole part.</summary>
 		protected float time;
 
+		/// <summary>The best score when the current round began.</summary>
+		protected int best;
+
 		/// <summary>True from a fresh round's start until its finish has been counted.</summary>
 		protected bool running;
 
@@ -103,22 +106,23 @@ namespace Telretor.Application
 		}
 
 		/// <summary>
-		/// Adds the points to the run's score. The first time in a run that the score passes a best
-		/// held from earlier runs, the new best is announced; the best follows the score from then
-		/// on.
+		/// Adds the points to the run's score, and the best follows it. The first time in a round
+		/// that the score passes the best held when the round began (if there was one), the new
+		/// best is announced.
 		/// </summary>
 		public virtual void OnScore(int points)
 		{
 			ku.lh.lc += points;
 			controller.hy.mission.OnScore(points);
 
+			if (ku.lh.lc > best && best > 0 && !ku.lh.le)
+			{
+				ku.lh.le = true;
+				controller.ie.OnBest();
+			}
+
 			if (ku.lh.lc > ku.lh.ld)
 			{
-				if (ku.lh.ld > 0 && !ku.lh.le)
-				{
-					ku.lh.le = true;
-					controller.ie.OnBest();
-				}
 				ku.lh.ld = ku.lh.lc;
 			}
 
@@ -193,6 +197,7 @@ namespace Telretor.Application
 		{
 			ku.lh.lc = 0;
 			ku.lh.le = false;
+			best = ku.lh.ld;
 			kw = false;
 			Reset();
 			ku.lk++;
@@ -237,10 +242,15 @@ namespace Telretor.Application
 		public virtual void OnStore() { }
 
 		/// <summary>
-		/// Play time runs only while a round is played.
+		/// Play time runs only while a round is played and not paused.
 		/// </summary>
 		public virtual void UpdateGame()
 		{
+			if (controller.IsPause())
+			{
+				return;
+			}
+
 			time += Time.deltaTime;
 			ku.lo = (int)time;
 		}

@@ -16,7 +16,6 @@ namespace Telretor.Application.Popups
 		{
 			base.Create(true);
 			this.OnShow();
-			this.StopTweens(false);
 			this.SetFade(0f);
 			this.SetScale(0.8f);
 			this.Spawn(
@@ -32,6 +31,9 @@ namespace Telretor.Application.Popups
 			base.Hide(null);
 		}
 
+		/// <summary>
+		/// The hide may come before the banner has left by itself; its waiting sequence stops then.
+		/// </summary>
 		public override bool CustomHide()
 		{
 			this.StopTweens(false);
