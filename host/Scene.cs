@@ -33,6 +33,25 @@ namespace Host
 		static readonly Dictionary<string, string> formats = new Dictionary<string, string>
 		{
 			{ "DisplayStoreSeparator.count", "{0}/{1}" },
+			{ "DisplayWheelCounter.aet", "{0}:{1}:{2}" },
+			{ "DisplayPromotionCounter.zx", "{0}:{1}:{2}" },
+			{ "Present.timerLabel", "{0}:{1}" },
+			{ "DisplayMissions.title", "MISSION {0}" },
+			{ "DisplayMissionsProgress.yz", "{0}/{1}" },
+		};
+
+		/// <summary>Node fields that the scene fills with a subclass: the wheel's cooldown image is its counter, the days
+		/// of the daily reward are its day elements.</summary>
+		static readonly Dictionary<string, Type> kinds = new Dictionary<string, Type>
+		{
+			{ "Wheel.image", typeof(Telretor.Application.Misc.DisplayWheelCounter) },
+			{ "Promotion.day1", typeof(Telretor.Application.Misc.DisplayPromotionElement) },
+			{ "Promotion.day2", typeof(Telretor.Application.Misc.DisplayPromotionElement) },
+			{ "Promotion.day3", typeof(Telretor.Application.Misc.DisplayPromotionElement) },
+			{ "Promotion.day4", typeof(Telretor.Application.Misc.DisplayPromotionElement) },
+			{ "Promotion.day5", typeof(Telretor.Application.Misc.DisplayPromotionElement) },
+			{ "Promotion.day6", typeof(Telretor.Application.Misc.DisplayPromotionElement) },
+			{ "Promotion.day7", typeof(Telretor.Application.Misc.DisplayPromotionElement) },
 		};
 
 		static Controller controller;
@@ -50,6 +69,8 @@ namespace Host
 			Wire(controller, controller, new Group(() => root.transform, null, null), 0);
 
 			Configure(controller);
+			Rewards(controller);
+			Settings(controller);
 			Action<Component> wire = c => Wire(c, c, new Group(() => c.transform, null, null), 1);
 			Pools.Fill(controller, wire);
 			Pools.Lists(controller, wire);
@@ -102,6 +123,10 @@ namespace Host
 			if (type.IsAssignableFrom(typeof(Controller)) && typeof(Telretor.Controllers.Controller).IsAssignableFrom(type))
 			{
 				return controller;
+			}
+			if (kinds.TryGetValue(owner.GetType().Name + "." + name, out Type kind))
+			{
+				type = kind;
 			}
 			if (typeof(Component).IsAssignableFrom(type))
 			{
@@ -199,6 +224,21 @@ namespace Host
 				tab.listview.transform.SetParent(tab.section.transform, false);
 			}
 
+			// The unlock popup's song visual holds the song title as a text child.
+			GameObject songTitle = new GameObject("title");
+			songTitle.transform.SetParent(c.ii.unlock.index.bbw.transform, false);
+			songTitle.AddComponent<TMPro.TextMeshProUGUI>();
+			songTitle.AddComponent<Telretor.Entities.Text>();
+
+			// The retry screen holds the mission panel (its skip button hidden until offered) and the mission's
+			// progress bar; the four notifications are named by kind.
+			Part<Telretor.Application.Misc.DisplayMissions>(c.ih.finish.transform, "missions").buttons.skip.gameObject.SetActive(false);
+			Part<Telretor.Application.Misc.DisplayMissionsProgress>(c.ih.finish.transform, "missionsProgress");
+			c.hy.notifications.iu.name = "notification.score";
+			c.hy.notifications.iv.name = "notification.color";
+			c.hy.notifications.iw.name = "notification.mission";
+			c.hy.notifications.ix.name = "notification.endless";
+
 			// Ten colour schemes, one per plate style (Generators.Plate.uq runs 0..9).
 			c.ie.schemes = new Telretor.Application.Environment.Scheme[10];
 			for (int i = 0; i < c.ie.schemes.Length; i++)
@@ -213,6 +253,58 @@ namespace Host
 					effect = Color.HSVToRGB((i / 10f + 0.5f) % 1f, 0.6f, 1f),
 				};
 			}
+		}
+
+		/// <summary>
+		/// The rewards' parts: the day numbers of the daily reward and its counter in the panel; on the game screen's
+		/// main-menu group the wheel button, the daily-reward button, the free gift and the social buttons.
+		/// </summary>
+		static void Rewards(Controller c)
+		{
+			Telretor.Application.Screens.Promotion promotion = c.ih.promotion;
+			Node[] days = { promotion.day1, promotion.day2, promotion.day3, promotion.day4, promotion.day5, promotion.day6, promotion.day7 };
+			for (int i = 0; i < days.Length; i++)
+			{
+				((Telretor.Application.Misc.DisplayPromotionElement)days[i]).index = i + 1;
+			}
+			Part<Telretor.Application.Misc.DisplayPromotionCounter>(promotion.panel.transform, "counter");
+
+			Transform menu = c.ih.game.bei.transform;
+			Part<Telretor.Application.Misc.Buttons.Wheel>(menu, "wheel").onClick.AddListener(() => c.ChangeState(Controller.e.WHEEL));
+			Part<Button>(menu, "promotion").onClick.AddListener(() => c.ChangeState(Controller.e.PROMOTION));
+			Part<Telretor.Application.Misc.Buttons.Present>(menu, "present");
+			foreach (string name in new[] { "facebook", "twitter", "instagram" })
+			{
+				Part<Telretor.Application.Misc.Buttons.Social>(menu, name).storageName = "social." + name;
+			}
+		}
+
+		/// <summary>
+		/// The settings' and the capture's parts: the switches' on/off labels; on the game screen's main-menu group the
+		/// button that opens the settings; on the settings screen the cross-promotion button; on the revive screen (seen
+		/// after a run) the button that opens the capture.
+		/// </summary>
+		static void Settings(Controller c)
+		{
+			Telretor.Application.Screens.More more = c.ih.more;
+			foreach (Telretor.Application.Misc.Buttons.Switch s in new[] { more.buttons.sound, more.buttons.music, more.buttons.vibration })
+			{
+				s.enableText.SetText("on");
+				s.disableText.SetText("off");
+			}
+			Part<Button>(c.ih.game.bei.transform, "settings").onClick.AddListener(() => c.ChangeState(Controller.e.MORE));
+			Part<Telretor.Application.Misc.DisplayApplication>(more.transform, "application");
+			Part<Button>(c.ih.revive.transform, "capture").onClick.AddListener(() => c.ChangeState(Controller.e.CAPTURE));
+		}
+
+		/// <summary>A child object named name under parent holding a T, its references filled.</summary>
+		static T Part<T>(Transform parent, string name) where T : Component
+		{
+			GameObject child = new GameObject(name);
+			child.transform.SetParent(parent, false);
+			T component = child.AddComponent<T>();
+			Wire(component, component, new Group(() => child.transform, null, null), 1);
+			return component;
 		}
 
 		/// <summary>

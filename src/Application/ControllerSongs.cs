@@ -136,9 +136,9 @@ namespace Telretor.Application
                 string url = GetCurrentLevel().url;
                 controller.ii.process.Show(Telretor.Application.Popups.Process.EType.DOWNLOAD, (bool state, string path) =>
                 {
-                    // A null path means no file was produced, so nothing is loaded and the stored
-                    // action is not called.
-                    if(path != null)
+                    // Only the finished download (true) reports the file's path; progress and
+                    // failure report false, so nothing is loaded and the stored action is not called.
+                    if(state)
                     {
                         Debug.Log("url + path" + path);
                         StartCoroutine(LoadEditorMode("file:///" + path));

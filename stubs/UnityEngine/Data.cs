@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine data access: PlayerPrefs (persisted to a JSON file), JsonUtility (System.Text.Json, public
-// fields), Resources (the output's Resources folder), TextAsset, WWW (local files only).
+// fields), Resources (the output's Resources folder), TextAsset, WWW (local files only; an
+// Android package entry jar:file://…!/assets/X reads X from the streaming assets folder, as the player ships it).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -142,7 +143,7 @@ namespace UnityEngine
 		{
 			this.url = url;
 			string path = url;
-			if (url.StartsWith("jar:file://")) { var parts = url.Substring(11).Split('!', 2); path = parts[0] + (parts.Length > 1 ? parts[1] : ""); }
+			if (url.StartsWith("jar:file://")) { var parts = url.Substring(11).Split('!', 2); path = parts.Length > 1 && parts[1].StartsWith("/assets/") ? Path.Combine(Application.streamingAssetsPath, parts[1].Substring(8)) : parts[0] + (parts.Length > 1 ? parts[1] : ""); }
 			else if (url.StartsWith("file://")) path = Uri.UnescapeDataString(url.Substring(7));
 			else if (url.Contains("://")) { error = "Cannot resolve destination host"; return; }
 			if (File.Exists(path)) data = File.ReadAllBytes(path);

@@ -50,7 +50,8 @@ namespace UnityEngine
 		public static SystemLanguage systemLanguage => SystemLanguage.English;
 		public static int targetFrameRate { get; set; } = -1;
 		public static bool runInBackground { get; set; }
-		public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
+		/// <summary>Settable in the stand-in (a test takes the network away).</summary>
+		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static void OpenURL(string url) => Console.WriteLine("open url: " + url);
 		public static void Quit() => Console.WriteLine("application quit");
 		public static void Quit(int exitCode) => Quit();

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine physics: Rigidbody integration, sphere/box colliders (MeshCollider as a box) tested in world
-// space, and the OnCollision*/OnTrigger* messages. No collision response.
+// space, and the OnCollision*/OnTrigger* messages (collisions to the Rigidbody's object, triggers to both). No collision response.
 using System;
 using System.Collections.Generic;
 
@@ -148,8 +148,11 @@ namespace UnityEngine
 				Vector3 vs = self.attachedRigidbody?.velocity ?? Vector3.zero, vo = other.attachedRigidbody?.velocity ?? Vector3.zero;
 				arg = new Collision { collider = other, relativeVelocity = vo - vs, contacts = new[] { new ContactPoint { point = point, normal = normal, thisCollider = self, otherCollider = other } } };
 			}
-			var targets = new List<GameObject> { self.gameObject };
+			// As in Unity, collision messages of a collider under a Rigidbody go to the Rigidbody's object only
+			// (a compound collider); trigger messages go to both.
+			var targets = new List<GameObject>();
 			var rb = self.attachedRigidbody;
+			if (rb is null || arg is Collider || ReferenceEquals(rb.gameObject, self.gameObject)) targets.Add(self.gameObject);
 			if (rb is not null && !ReferenceEquals(rb.gameObject, self.gameObject)) targets.Add(rb.gameObject);
 			foreach (var g in targets)
 				foreach (var c in g.comps.ToArray())

@@ -28,11 +28,12 @@ namespace UnityEngine
 			Input.Advance();
 			foreach (var b in behaviours.ToArray())
 				if (b.live && !b.started && !b.destroyed) { b.started = true; Send(b, "Start"); }
+			// As in Unity, the physics step (with its collision messages) comes before Update.
+			Physics.Step(Time.deltaTime);
 			foreach (var b in behaviours.ToArray())
 				if (b.live && b.started && !b.destroyed) Send(b, "Update");
 			Tick?.Invoke(Time.deltaTime);
 			RunCoroutines(false);
-			Physics.Step(Time.deltaTime);
 			AudioSource.Step(Time.unscaledDeltaTime);
 			foreach (var b in behaviours.ToArray())
 				if (b.live && b.started && !b.destroyed) Send(b, "LateUpdate");

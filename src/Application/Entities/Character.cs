@@ -238,7 +238,7 @@ namespace Telretor.Application.Entities
 
 		public virtual void OnPause()
 		{
-			transform.DOPause();
+			nw.transform.DOPause();
 		}
 
 		public virtual void OnContinual()
@@ -616,7 +616,7 @@ namespace Telretor.Application.Entities
 
 		public virtual void OnResume()
         {
-			transform.DOTogglePause();
+			nw.transform.DOTogglePause();
         }
 
         protected virtual void __naeffd6fe153a7564ee7838bc()

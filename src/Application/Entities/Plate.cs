@@ -148,6 +148,9 @@ namespace Telretor.Application.Entities {
 			}
 		}
 		public virtual void EnableColliders() {
+			foreach(Arch arch in this.arches) {
+				arch.EnableColliders();
+			}
 		}
 		public virtual void UpdateTexture() {
 		}
@@ -521,6 +524,9 @@ namespace Telretor.Application.Entities {
 			}
 		}
 		public virtual void DisableColliders() {
+			foreach(Arch arch in this.arches) {
+				arch.DisableColliders();
+			}
 		}
 
 		protected override void OnDestroy() {

@@ -395,10 +395,10 @@ namespace Telretor.Application.Generators
             position.y = -2;
             position.z = 0f;
             rotationY = -80;
+            us = 0;
             // Must run before plates are created, since CreatePlate reads uh and countDivider.
             UpdateLevelSetting();
             isFirstPlate = true;
-            us = 0;
         }
 
         public override void ResetAlternate()

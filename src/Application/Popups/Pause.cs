@@ -184,12 +184,13 @@ namespace Telretor.Application.Popups
                 controller.ie.background.Finish(() => OnDestroyOverlap())
                 );
 
+            // Resume before changing state so the new round does not start paused; while the state is
+            // still GAME, so that the game screen and the ball resume as well.
+            controller.Resume();
             // Clear play and state first so that ChangeState to GAME starts from NONE.
             controller.ib.kw = false;
             controller.ik = Controller.e.NONE;
             overlap.Destroy(true);
-            // Resume before changing state so the new round does not start paused.
-            controller.Resume();
             controller.ChangeState(Controller.e.GAME, 0);
         }
 

@@ -457,6 +457,7 @@ namespace Telretor.Application.Popups
 									text = error;
 								}
 
+								texts.process.Create(true);
 								texts.process.text = text;
 								texts.process.PlayEffect();
 							}
@@ -479,6 +480,8 @@ namespace Telretor.Application.Popups
 				case EType.SHARE:
 				Show(()=> {
 					Sharer.Share(null, false, (status)=> {
+						Hide((System.Action)null);
+						callback(status == Controller.EShare.SHARED);
 						switch (status)
 						{
 							case Controller.EShare.CHOOSE:
@@ -519,6 +522,7 @@ namespace Telretor.Application.Popups
 
 				Show(()=> {
 					controller.Display((err, owned, sku)=> {
+						callback(owned);
 						switch (err)
 						{
 							case Controller.EPurchase.ERROR:
@@ -574,6 +578,7 @@ namespace Telretor.Application.Popups
 										val.result.text = "";
 									}
 								});
+								Hide((System.Action)null);
 							});
 						});
 					});
@@ -581,11 +586,6 @@ namespace Telretor.Application.Popups
 				break;
 
 				case EType.PURCHASE_RESTORE:
-				Hide(15, ()=> {
-					Destroy(true);
-					Controller.Hide();
-				});
-
 				Show(()=> {
 					controller.Display((err, status)=> {
 						switch (err)
@@ -615,6 +615,7 @@ namespace Telretor.Application.Popups
 							break;
 
 							case Controller.EPurchase.RESTORED:
+							callback(true);
 							Show(()=> {
 								Platform.Hint.Show(Controller.Popup, 0, Controller.ProcessHintMessage(),new Hint.Info[2] {
 									new Hint.Info()
@@ -632,6 +633,12 @@ namespace Telretor.Application.Popups
 							break;
 						}
 					});
+				});
+
+				// Set after Show, whose Create restarts the overlay's tweens.
+				Hide(15, ()=> {
+					Destroy(true);
+					Controller.Hide();
 				});
 				break;
 			}
@@ -725,8 +732,9 @@ namespace Telretor.Application.Popups
 		}
 
 		/// <summary>
-		/// LOADING reports true with the value as text once the overlay is shown. DOWNLOAD reports
-		/// progress strings with false until the download finishes.
+		/// LOADING reports true with the value as text once the overlay is shown. DOWNLOAD fetches the
+		/// url given as message and reports progress strings with false until the download finishes,
+		/// then true with the downloaded file's path.
 		/// </summary>
 		public virtual void Show(EType type, System.Action<bool, string> callback, int value, string message = "")
 		{
@@ -768,15 +776,15 @@ namespace Telretor.Application.Popups
 
 					callback(false, text);
 
-					Bundle.Grab(null, true, (bill)=> {
+					Bundle.Grab(message, true, (bill)=> {
 						Bundle.Download(name, bill.downloadURL, bill.uncachedHash, (progress, uri, bytes)=> {
 							// Progress is scaled to a whole percentage. For example, 0.456 becomes
 							// "46" with the "0" format, which rounds.
 							callback(false, (progress * 100).ToString("0"));
 						}, (progress, uri, bytes)=> {
 							// The completion handler is the only place in DOWNLOAD that reports
-							// true.
-							callback(true, (progress * 100).ToString("0"));
+							// true, and it reports the downloaded file's path.
+							callback(true, uri);
 						});
 					}, ()=> {
 						// When the manifest fetch fails, the caller receives false plus "True" or

@@ -100,7 +100,7 @@ namespace Telretor.Application.Screens
         private LoopListViewItem2 OnGetItem(LoopListView2 list, int index)
         {
             // Any index outside the current tab's rows gives no list item.
-            if (index < 0 || index > data[tabIndex].rows.Count)
+            if (index < 0 || index >= data[tabIndex].rows.Count)
             {
                 return null;
             }

@@ -1,11 +1,11 @@
 using System;
-using System.IO;
+using StandIns.Services;
 
 namespace Telretor.Platform
 {
 	/// <summary>
-	/// Asset bundles, served from the Bundles folder beside the game's Resources: Grab reads where they are
-	/// (the bill), Download reads one file and reports its progress and completion.
+	/// Downloads from the song server (its stand-in serves this machine's folder): Grab reads where a file is
+	/// (the bill), Download fetches it and reports its progress and completion.
 	/// </summary>
 	public static class Bundle
 	{
@@ -22,20 +22,15 @@ namespace Telretor.Platform
 			get { return false; }
 		}
 
-		static string Folder
-		{
-			get { return Path.Combine(AppContext.BaseDirectory, "Resources", "Bundles"); }
-		}
-
 		/// <summary>
-		/// Reads the bill from url (the game's own bundle folder when null); uncached: fetch it again rather
-		/// than use the one read before. Reports it, or calls onFail when there is no bundle folder.
+		/// Reads the bill for url; uncached: fetch it again rather than use the one read before. Reports it,
+		/// or calls onFail when the server does not hold url.
 		/// </summary>
 		public static void Grab(string url, bool uncached, Action<Bill> onReady, Action onFail)
 		{
-			string folder = url ?? Folder;
+			string path = SongServer.Find(url);
 
-			if (!Directory.Exists(folder))
+			if (path == null)
 			{
 				if (onFail != null)
 				{
@@ -45,8 +40,8 @@ namespace Telretor.Platform
 			}
 
 			var bill = new Bill();
-			bill.downloadURL = folder;
-			bill.uncachedHash = Directory.GetLastWriteTimeUtc(folder).Ticks.ToString("x");
+			bill.downloadURL = url;
+			bill.uncachedHash = System.IO.File.GetLastWriteTimeUtc(path).Ticks.ToString("x");
 
 			if (onReady != null)
 			{
@@ -55,13 +50,13 @@ namespace Telretor.Platform
 		}
 
 		/// <summary>
-		/// Reads the file from url and reports progress (0 to 1), the file's uri and its bytes: onProgress as
-		/// it goes, onComplete at the end (progress 0 and no bytes when the file is missing).
+		/// Fetches url and reports progress (0 to 1), the downloaded file's path and its bytes: onProgress as
+		/// it goes, onComplete at the end (progress 0, no path and no bytes when the server does not hold it).
 		/// </summary>
 		public static void Download(Const.File file, string url, string hash, Action<float, string, byte[]> onProgress, Action<float, string, byte[]> onComplete)
 		{
-			string path = Path.Combine(url, file.ToString().ToLowerInvariant());
-			byte[] bytes = System.IO.File.Exists(path) ? System.IO.File.ReadAllBytes(path) : null;
+			string path = SongServer.Find(url);
+			byte[] bytes = path != null ? System.IO.File.ReadAllBytes(path) : null;
 			float progress = bytes != null ? 1f : 0f;
 
 			if (onProgress != null)

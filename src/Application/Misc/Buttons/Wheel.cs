@@ -133,8 +133,8 @@ namespace Telretor.Application.Misc.Buttons{
         /// this every frame without recreating nodes. Both nodes are removed before the matching
         /// one is created.
         /// </summary>
-        protected virtual void SetState(State newState){if(state!=newState){state=newState;DestroyNodesAnimated();switch(state){case State.ENABLE:{OnEnable();break;}case State.DISABLE:{OnDisable();break;}}}}
-        protected virtual void SetAlternateState(State newState){if(state!=newState){state=newState;DestroyNodesMixed();switch(state){case State.NONE:{OnEnable();break;}case State.NONE+6:{OnDisable();break;}}}}
+        protected virtual void SetState(State newState){if(state!=newState){state=newState;DestroyNodesAnimated();switch(state){case State.ENABLE:{OnStateEnable();break;}case State.DISABLE:{OnStateDisable();break;}}}}
+        protected virtual void SetAlternateState(State newState){if(state!=newState){state=newState;DestroyNodesMixed();switch(state){case State.NONE:{OnStateEnable();break;}case State.NONE+6:{OnStateDisable();break;}}}}
         protected virtual void SetDisplayState(State newState){if(state!=newState){state=newState;DestroyNodes();switch(state){case State.NONE:{ShowDisplayNode();break;}case State.ENABLE:{ShowSecondaryNode();break;}}}}
         protected virtual void SetExtendedDisplayState(State newState){if(state!=newState){state=newState;DestroyNodes();switch(state){case State.NONE:{ShowDisplayNode();break;}case State.NONE+5:{ShowSecondaryNode();break;}}}}
 
@@ -152,11 +152,11 @@ namespace Telretor.Application.Misc.Buttons{
         protected virtual void DestroyNodesMixed(){displayNode.Destroy(false);secondaryNode.Destroy(true);}
         protected virtual void DestroyNodesAnimated(){displayNode.Destroy(true);secondaryNode.Destroy(true);}
         /// <summary>
-        /// These hide the MonoBehaviour OnEnable and OnDisable names. Unity may call them when the
-        /// component is toggled, which would create a node outside SetState.
+        /// The node of each state, named apart from the MonoBehaviour OnEnable and OnDisable, so that
+        /// toggling the component neither creates a node outside SetState nor skips the set-up.
         /// </summary>
-        protected virtual void OnEnable(){displayNode.Create(true);}
-        protected virtual void OnDisable(){secondaryNode.Create(true);}
+        protected virtual void OnStateEnable(){displayNode.Create(true);}
+        protected virtual void OnStateDisable(){secondaryNode.Create(true);}
 
     }
 }
