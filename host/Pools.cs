@@ -111,6 +111,11 @@ namespace Host
 				arch.index = i;
 				wire(arch);
 			}
+			// A finish plate is tagged as its arches are: its break scores nothing (Entities/Plate.BreakOut).
+			if (layout.IndexOf('E') >= 0)
+			{
+				plate.gameObject.tag = "Finish";
+			}
 			wire(plate);
 			return plate;
 		}

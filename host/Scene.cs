@@ -40,6 +40,10 @@ namespace Host
 			{ "DisplayMissionsProgress.yz", "{0}/{1}" },
 		};
 
+		/// <summary>Parts that their screen creates by its state: the wheel's free-spin and ad layouts, the daily reward's
+		/// close button (once the day is taken).</summary>
+		static readonly HashSet<string> hidden = new HashSet<string> { "Wheel.action1", "Wheel.action2", "Wheel.image", "Promotion.close" };
+
 		/// <summary>Node fields that the scene fills with a subclass: the wheel's cooldown image is its counter, the days
 		/// of the daily reward are its day elements.</summary>
 		static readonly Dictionary<string, Type> kinds = new Dictionary<string, Type>
@@ -151,8 +155,10 @@ namespace Host
 				Transform parent = group.Get();
 				GameObject child = new GameObject(Readable(name, type, parent));
 				child.transform.SetParent(parent, false);
-				// Screens, popups and a store tile's badges start hidden, as the scene holds them inactive; the rest is shown.
-				child.SetActive(!typeof(Telretor.Interface.Window).IsAssignableFrom(type) && type != typeof(Telretor.Application.Misc.DisplayStoreElementState));
+				// Screens, popups, a store tile's badges and the parts that a screen shows by its state start hidden, as the
+				// scene holds them inactive; the rest is shown.
+				child.SetActive(!typeof(Telretor.Interface.Window).IsAssignableFrom(type) && type != typeof(Telretor.Application.Misc.DisplayStoreElementState)
+					&& !hidden.Contains(owner.GetType().Name + "." + name));
 				Component component = type == typeof(Transform) ? child.transform : child.AddComponent(type);
 				if (component is Button button)
 				{

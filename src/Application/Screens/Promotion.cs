@@ -191,12 +191,12 @@ namespace Telretor.Application.Screens
                     Storage.SetInt("promotion.time", Times.Now());
                     dayIndex = Storage.GetInt("promotion.index") + 1;
                 }
-                // Wrap after day 7. The day becomes 1 but the stored index becomes 0, so the next
-                // advance yields 1 again rather than 2.
+                // Wrap after day 7. The day becomes 1 and is stored as such, so the next advance
+                // yields 2.
                 if (dayIndex >= 8)
                 {
                     dayIndex = 1;
-                    Storage.SetInt("promotion.index", 0);
+                    Storage.SetInt("promotion.index", 1);
                     Storage.Save();
                 }
                 else
