@@ -137,6 +137,8 @@ namespace UnityEngine
 		}
 		static void Dispose(GameObject g)
 		{
+			// Already inactive in the hierarchy; stays so when an OnDestroy below unparents it.
+			g.selfActive = false;
 			foreach (var ch in g.transform.children.ToArray()) Dispose(ch.go);
 			foreach (var c in g.comps.ToArray())
 			{

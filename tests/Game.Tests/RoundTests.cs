@@ -92,7 +92,7 @@ namespace Game.Tests
 			Assert.True(c.hy.songs.audioSource.isPlaying);
 			var scores = new List<int>();
 			Land(p, scores);
-			// The plate landed on first breaks (streak 1), the next is passed (streak 2); level 2 doubles each.
+			// The plate landed on first breaks (streak 1), the next is passed (streak 2); at level 1 (+1) each counts twice.
 			Assert.Equal(new[] { 0, 2, 6 }, scores);
 			Assert.Equal(landing.transform.position.y + 2f, c.hz.transform.position.y, 3);
 			p.commands.Wait(0.4f);
@@ -140,7 +140,8 @@ namespace Game.Tests
 			}
 			Plate finish = Below(c)[0];
 			Land(p);
-			Assert.Contains("popup notification", p.Show());
+			// The ENDLESS notification shows at the first Finish of the run.
+			Assert.Contains("popup notification.endless", p.Show());
 			p.commands.Wait(2f);
 			Assert.Equal(1, c.ib.ku.ln);
 			Assert.Equal(Controller.e.GAME, c.ik);
@@ -149,7 +150,7 @@ namespace Game.Tests
 			Land(p);
 			string show = p.Show();
 			Assert.Contains("text texts/levelFrom: 2", show);
-			Assert.DoesNotContain("popup notification", show);
+			Assert.DoesNotContain("popup notification.endless", show);
 
 			int score = c.ib.ku.lh.lc;
 			p = new Play(12, data);
