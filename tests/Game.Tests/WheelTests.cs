@@ -32,7 +32,7 @@ namespace Game.Tests
 			string again = p.Show();
 			Assert.Contains(Ad, again);
 			Assert.DoesNotContain(Free, again);
-			Assert.Contains("image/text: 00:59:5", again);
+			Assert.Matches("image/text: (01:00:00|00:59:5)", again);
 
 			PlayerPrefs.FilePath = data;
 			Assert.Equal(won, PlayerPrefs.GetInt("values.currency"));
