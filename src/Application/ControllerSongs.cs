@@ -74,7 +74,7 @@ namespace Telretor.Application
 
         public LevelData GetCurrentLevel()
         {
-            // Throws when the selected plate index is outside levels, for example before
+            // Throws when the active song index is outside levels, for example before
             // LoadListSong has run.
             return this.levels[controller.ie.indexes.songActive];
         }
@@ -163,7 +163,7 @@ namespace Telretor.Application
         {
             try
             {
-                // Sequences a fade from volume 1 to 0 over 1 second; any exception is logged
+                // Sequences a fade from volume 0 to 1 over 1 second; any exception is logged
                 // instead of propagated.
                 this.Sequence(new Tween[]{
                     this.Finish(delegate

@@ -149,5 +149,14 @@ namespace Game.Tests
 			p.Run("wait 0.2");
 			Assert.NotEqual(bounce, ball.localPosition.y);
 		}
+
+		[Fact]
+		public void PausingAfterARestartFromPauseDimsTheScreenAgain()
+		{
+			var p = new Play(1);
+			p.Run("wait 2", "pause", "wait 0.2", "click Controller/popups/pause/buttons/restart", "wait 1", "pause", "wait 0.6");
+			Assert.Contains("popup pause", p.Show());
+			Assert.True(p.controller.ii.pause.overlap.gameObject.activeInHierarchy);
+		}
 	}
 }

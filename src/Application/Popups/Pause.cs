@@ -17,6 +17,8 @@ namespace Telretor.Application.Popups
         public override bool CustomShow()
         {
             /* overlap */
+            // Created again here because a restart from this popup destroys it.
+            overlap.Create(true);
             overlap.Sequence(overlap.Fade(0.5f, 0.8f));
 
             // The node must exist before OnShow and the content animations run.
