@@ -89,7 +89,7 @@ namespace Host
 			Vector3 position = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
 			Input.SetMouse(position, true);
 			PlayerLoop.Step(Frame);
-			int steps = System.Math.Max(1, Mathf.CeilToInt(Math.Abs(dx) / 20f));
+			int steps = Mathf.Max(1, Mathf.CeilToInt(Mathf.Abs(dx) / 20f));
 			for (int i = 0; i < steps; i++)
 			{
 				position.x += dx / steps;

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 using Telretor.Application;
 using Telretor.Application.Entities;

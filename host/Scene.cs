@@ -189,14 +189,9 @@ namespace Host
 		/// <summary>The values the scene file holds beside the references.</summary>
 		static void Configure(Controller c)
 		{
-			// Cameras: main and share hang under the camera parent, which Control moves down with the ball.
+			// Camera: main hangs under the camera parent, which Control moves down with the ball.
 			c.hx.main.gameObject.AddComponent<Camera>();
-			c.hx.share.gameObject.AddComponent<Camera>();
-			c.hx.ui.gameObject.AddComponent<Camera>();
 			c.hx.main.transform.SetParent(c.hx.parent.transform, false);
-			c.hx.share.transform.SetParent(c.hx.parent.transform, false);
-			c.hx.main.transform.localPosition = new Vector3(0f, 8f, -22f);
-			c.hx.main.transform.localRotation = Quaternion.Euler(25f, 0f, 0f);
 
 			// Character: moved only by the velocity the game sets; its own collider, the ball's collider (on during
 			// a bounce), the ball's renderer, the trail and the boost particles.
@@ -351,7 +346,7 @@ namespace Host
 			{
 				foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if ((field.IsPublic || field.IsDefined(typeof(SerializeField))) && !field.IsNotSerialized && !field.IsInitOnly)
+					if ((field.IsPublic || field.IsDefined(typeof(SerializeField))) && !field.IsDefined(typeof(NonSerializedAttribute)) && !field.IsInitOnly)
 					{
 						yield return field;
 					}

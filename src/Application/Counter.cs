@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Telretor.Application.Entities;
 
 namespace Telretor.Application
 {
@@ -9,7 +8,7 @@ namespace Telretor.Application
 	/// the level, the currency, the games played and the play time. The lasting ones are kept in
 	/// Storage; the game events it hears go on to the missions.
 	/// </summary>
-	public class Counter : Entity
+	public class Counter : StateEntity
 	{
 		[Serializable]
 		public class Values
@@ -227,20 +226,6 @@ namespace Telretor.Application
 			Save();
 		}
 
-		public virtual void OnRevive() { }
-
-		public virtual void OnWheel() { }
-
-		public virtual void OnPromotion() { }
-
-		public virtual void OnRent() { }
-
-		public virtual void OnCapture() { }
-
-		public virtual void OnMore() { }
-
-		public virtual void OnStore() { }
-
 		/// <summary>
 		/// Play time runs only while a round is played and not paused.
 		/// </summary>
@@ -254,25 +239,5 @@ namespace Telretor.Application
 			time += Time.deltaTime;
 			ku.lo = (int)time;
 		}
-
-		public virtual void UpdateWheel() { }
-
-		public virtual void UpdateCapture() { }
-
-		public virtual void UpdateStore() { }
-
-		public virtual void UpdatePromotion() { }
-
-		public virtual void UpdateRent() { }
-
-		public virtual void UpdateRevive() { }
-
-		public virtual void UpdatePrepare() { }
-
-		public virtual void UpdateMenu() { }
-
-		public virtual void UpdateMore() { }
-
-		public virtual void UpdateFinish() { }
 	}
 }

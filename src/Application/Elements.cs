@@ -13,15 +13,12 @@ namespace Telretor.Application
 	{
 		/// <summary>
 		/// Copies of one prefab. New copies are made under the Elements node; a copy hidden with
-		/// Destroy comes back and is handed out again before a new one is made. With a size above
-		/// zero, at most that many copies are made, and once all are in use they are taken back in
-		/// turn, oldest first.
+		/// Destroy comes back and is handed out again before a new one is made.
 		/// </summary>
 		[Serializable]
 		public class Pool
 		{
 			public Node prefab;
-			public int size;
 
 			[NonSerialized]
 			public Elements owner;
@@ -31,9 +28,6 @@ namespace Telretor.Application
 
 			[NonSerialized]
 			protected Queue<Node> free = new Queue<Node>();
-
-			[NonSerialized]
-			protected int next;
 
 			public virtual Node Create()
 			{
@@ -46,13 +40,6 @@ namespace Telretor.Application
 					{
 						node = null;
 					}
-				}
-
-				if (node == null && size > 0 && nodes.Count >= size)
-				{
-					node = nodes[next];
-					next = (next + 1) % nodes.Count;
-					node.Destroy(true);
 				}
 
 				if (node == null)

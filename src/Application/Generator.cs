@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Telretor.Application.Entities;
 
 namespace Telretor.Application
 {
@@ -8,7 +7,7 @@ namespace Telretor.Application
 	/// Builds the tower: while a round is played the plate generator places plates below the ball,
 	/// as long as its cursor is within tv of the ball.
 	/// </summary>
-	public class Generator : Entity
+	public class Generator : StateEntity
 	{
 		[Serializable]
 		public class Parts
@@ -58,39 +57,5 @@ namespace Telretor.Application
 				tu.plate.Create();
 			}
 		}
-
-		public virtual void OnRevive() { }
-
-		public virtual void OnWheel() { }
-
-		public virtual void OnPromotion() { }
-
-		public virtual void OnRent() { }
-
-		public virtual void OnCapture() { }
-
-		public virtual void OnMore() { }
-
-		public virtual void OnStore() { }
-
-		public virtual void UpdateWheel() { }
-
-		public virtual void UpdateCapture() { }
-
-		public virtual void UpdateStore() { }
-
-		public virtual void UpdatePromotion() { }
-
-		public virtual void UpdateRent() { }
-
-		public virtual void UpdateRevive() { }
-
-		public virtual void UpdatePrepare() { }
-
-		public virtual void UpdateMenu() { }
-
-		public virtual void UpdateMore() { }
-
-		public virtual void UpdateFinish() { }
 	}
 }

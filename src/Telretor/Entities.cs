@@ -1,7 +1,6 @@
 // The maker's framework: the interface entities, Button (a node that takes a press) and Text (a node that shows
 // text, formatting values into its format).
 using System;
-using UnityEngine;
 using UnityEngine.Events;
 
 namespace Telretor.Entities
@@ -113,12 +112,7 @@ namespace Telretor.Entities
 
 		public void SetData(params int[] values)
 		{
-			object[] objects = new object[values == null ? 0 : values.Length];
-			for (int i = 0; i < objects.Length; i++)
-			{
-				objects[i] = values[i];
-			}
-			Show(objects);
+			Show(Array.ConvertAll(values ?? new int[0], v => (object)v));
 		}
 
 		public void SetData(params string[] values)

@@ -112,7 +112,7 @@ public class Tweener : Base
 		}
 		foreach (Tween tween in tweens)
 		{
-			if (tween == null || markers.TryGetValue(tween, out Marker marker))
+			if (tween == null || markers.TryGetValue(tween, out _))
 			{
 				continue;
 			}
@@ -656,7 +656,7 @@ public partial class Node : Tweener
 
 	public void SetPosition(double x, double y, double z)
 	{
-		transform.localPosition = new Vector3((float)x, (float)y, (float)z);
+		SetPosition(new Vector3((float)x, (float)y, (float)z));
 	}
 
 	public void SetPosition(Vector3 position)
@@ -666,23 +666,17 @@ public partial class Node : Tweener
 
 	public void SetPositionX(double x)
 	{
-		Vector3 p = transform.localPosition;
-		p.x = (float)x;
-		transform.localPosition = p;
+		SetPosition(x, GetPositionY(), GetPositionZ());
 	}
 
 	public void SetPositionY(double y)
 	{
-		Vector3 p = transform.localPosition;
-		p.y = (float)y;
-		transform.localPosition = p;
+		SetPosition(GetPositionX(), y, GetPositionZ());
 	}
 
 	public void SetPositionZ(double z)
 	{
-		Vector3 p = transform.localPosition;
-		p.z = (float)z;
-		transform.localPosition = p;
+		SetPosition(GetPositionX(), GetPositionY(), z);
 	}
 
 	public float GetPositionX()
@@ -712,13 +706,13 @@ public partial class Node : Tweener
 
 	public void SetRotation(double angle)
 	{
-		Vector3 e = transform.localEulerAngles;
-		transform.localEulerAngles = new Vector3(e.x, e.y, (float)angle);
+		Vector3 e = GetRotation();
+		SetRotation(e.x, e.y, angle);
 	}
 
 	public void SetRotation(double x, double y, double z)
 	{
-		transform.localEulerAngles = new Vector3((float)x, (float)y, (float)z);
+		SetRotation(new Vector3((float)x, (float)y, (float)z));
 	}
 
 	public void SetRotation(Vector3 rotation)
@@ -728,8 +722,8 @@ public partial class Node : Tweener
 
 	public void SetRotationY(double y)
 	{
-		Vector3 e = transform.localEulerAngles;
-		transform.localEulerAngles = new Vector3(e.x, (float)y, e.z);
+		Vector3 e = GetRotation();
+		SetRotation(e.x, y, e.z);
 	}
 
 	public Vector3 GetRotation()

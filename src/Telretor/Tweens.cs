@@ -179,11 +179,6 @@ public static class Tweener_Misc
 		return node.Loops(type);
 	}
 
-	public static Tween Loops(Node node, int count, LoopType type)
-	{
-		return node.Loops(count, type);
-	}
-
 	public static Tween Name(Node node, string name)
 	{
 		return node.Name(name);

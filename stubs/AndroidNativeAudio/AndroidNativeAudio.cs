@@ -6,16 +6,16 @@ public static class AndroidNativeAudio
 {
 	static int sounds, streams;
 
-	public static void makePool(int maxStreams = 16) { }
+	public static void makePool(int maxStreams) { }
 
-	public static int load(string audioFile, bool usePersistentDataPath = false, Action<int> callback = null)
+	public static int load(string audioFile, bool usePersistentDataPath, Action<int> callback)
 	{
 		int id = ++sounds;
 		callback?.Invoke(id);
 		return id;
 	}
 
-	public static int play(int fileID, float leftVolume = 1, float rightVolume = -1, int priority = 1, int loop = 0, float rate = 1) => ++streams;
+	public static int play(int fileID, float leftVolume, float rightVolume, int priority, int loop, float rate) => ++streams;
 }
 
 public static class ANAMusic

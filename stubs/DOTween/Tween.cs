@@ -1,13 +1,7 @@
 // Stands in for DOTween (Demigiant, namespace DG.Tweening): tweens, tweeners and sequences with real durations,
-// delays, eases, loops and callbacks. DOTween.cs advances them from the engine stand-in's player loop.
+// eases, loops and callbacks. DOTween.cs advances them from the engine stand-in's player loop.
 using System;
 using System.Collections.Generic;
-
-namespace DG.Tweening.Core
-{
-	public delegate T DOGetter<out T>();
-	public delegate void DOSetter<in T>(T value);
-}
 
 namespace DG.Tweening
 {
@@ -25,18 +19,17 @@ namespace DG.Tweening
 	public abstract class Tween
 	{
 		public object id, target;
-		public float timeScale = 1;
-		public TweenCallback onComplete, onStepComplete, onUpdate, onKill, onStart;
-		internal float delay, duration, pos, overshoot = 1.70158f, period;
+		internal TweenCallback onComplete, onStart;
+		internal float duration, pos, overshoot = 1.70158f, period;
 		internal int loops = 1, lastLoop;
 		internal LoopType loopType;
 		internal Ease ease;
-		internal bool active = true, playing = true, started, completed, independent, relative;
+		internal bool active = true, playing = true, started, completed, relative;
 		internal Sequence owner;
 
 		// Loops inside a sequence are never infinite.
 		internal int Loops => loops < 0 && owner != null ? 1 : loops;
-		internal float Full => Loops < 0 ? float.PositiveInfinity : delay + duration * Loops;
+		internal float Full => Loops < 0 ? float.PositiveInfinity : duration * Loops;
 		internal virtual Ease DefaultEase => Ease.OutQuad;
 		internal abstract void Startup();
 		// Shows the tween at time local (0..duration) of loop k.
@@ -55,16 +48,16 @@ namespace DG.Tweening
 
 		internal bool TargetGone => target is UnityEngine.Object o && o == null;
 
-		// Moves the tween to time t (delay included), firing the callbacks passed on the way.
+		// Moves the tween to time t, firing the callbacks passed on the way; before 0 it waits at its start.
 		internal void Goto(float t)
 		{
 			float prev = pos;
 			t = Math.Min(t, Full);
 			try
 			{
-				if (t < delay)
+				if (t < 0)
 				{
-					pos = Math.Max(t, 0);
+					pos = 0;
 					if (started && prev > pos) { completed = false; lastLoop = 0; Position(0, 0); }
 					return;
 				}
@@ -72,25 +65,23 @@ namespace DG.Tweening
 				pos = t;
 				if (!started) { started = true; Startup(); Call(onStart); }
 				int L = Loops, k;
-				float d = t - delay, local;
+				float local;
 				if (duration <= 0) { k = Math.Max(L, 1) - 1; local = 0; }
 				else
 				{
-					k = (int)(d / duration); local = d - k * duration;
+					k = (int)(t / duration); local = t - k * duration;
 					if (L > 0 && k >= L) { k = L - 1; local = duration; }
 				}
 				for (; lastLoop < k && active; lastLoop++)
 				{
 					Position(lastLoop, duration);
-					Call(onStepComplete);
 					NextLoop();
 				}
 				lastLoop = k;
 				if (!active) return;
 				Position(k, local);
 				if (!active) return;
-				Call(onUpdate);
-				if (t >= Full && !completed) { completed = true; Call(onStepComplete); Call(onComplete); }
+				if (t >= Full && !completed) { completed = true; Call(onComplete); }
 				else if (t < Full) completed = false;
 			}
 			catch (Exception e)
@@ -175,26 +166,22 @@ namespace DG.Tweening
 		internal Func<T> getter;
 		internal Action<T> setter;
 		internal Func<T, T, float, T> lerp;    // unclamped
-		internal Func<T, T, T> add;
 		internal Action<TweenerCore<T>> adjust;
-		public T startValue, endValue;
-		T end;
+		internal T startValue, endValue, end;
 
 		internal override void Startup()
 		{
 			startValue = getter();
-			end = relative ? add(startValue, endValue) : endValue;
+			end = endValue;
 			adjust?.Invoke(this);
 		}
-		internal void SetEnd(T value) => end = value;
-		internal T End => end;
 		internal override void Apply(float p) => setter(lerp(startValue, end, p));
 	}
 
 	public sealed class Sequence : Tween
 	{
 		internal readonly List<(float at, Tween t, TweenCallback cb)> items = new List<(float, Tween, TweenCallback)>();
-		internal float lastStart, cur = -1;
+		internal float cur = -1;
 
 		internal override Ease DefaultEase => Ease.Linear;
 		internal override void Startup() { }
@@ -205,12 +192,6 @@ namespace DG.Tweening
 			int i = items.FindIndex(it => it.at > at);
 			items.Insert(i < 0 ? items.Count : i, (at, t, cb));
 			duration = Math.Max(duration, at + (t != null ? t.Full : 0));
-		}
-
-		internal void Shift(float by)
-		{
-			for (int i = 0; i < items.Count; i++) items[i] = (items[i].at + by, items[i].t, items[i].cb);
-			duration += by; lastStart += by;
 		}
 
 		internal override void Position(int k, float local)

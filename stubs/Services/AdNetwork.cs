@@ -10,7 +10,12 @@ namespace StandIns.Services
 	public static class AdNetwork
 	{
 		static readonly List<Action> pending = new List<Action>();
-		static bool hooked;
+
+		static AdNetwork()
+		{
+			PlayerLoop.Tick += Flush;
+			PlayerLoop.Resetting += () => pending.Clear();
+		}
 
 		/// <summary>An ad of every kind is always loaded.</summary>
 		public static bool IsLoaded()
@@ -40,23 +45,11 @@ namespace StandIns.Services
 
 		static void Later(Action action)
 		{
-			if (!hooked)
-			{
-				hooked = true;
-				PlayerLoop.Tick += Flush;
-				PlayerLoop.Resetting += () => pending.Clear();
-			}
-
 			pending.Add(action);
 		}
 
 		static void Flush(float deltaTime)
 		{
-			if (pending.Count == 0)
-			{
-				return;
-			}
-
 			var actions = pending.ToArray();
 			pending.Clear();
 

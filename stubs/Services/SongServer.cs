@@ -8,7 +8,7 @@ namespace StandIns.Services
 {
 	public static class SongServer
 	{
-		public static string Address = "https://cdn.example/Songs/";
+		const string Address = "https://cdn.example/Songs/";
 		public static string Folder = Path.Combine(AppContext.BaseDirectory, "Resources", "Songs");
 
 		/// <summary>The local file that serves url, or null when the server does not hold it.</summary>

@@ -12,8 +12,6 @@ namespace Telretor
 		public GameObject mItemPrefab;
 	}
 
-	public class LoopListViewInitParam { }
-
 	public class LoopListViewItem2 : MonoBehaviour { }
 
 	public class LoopListView2 : MonoBehaviour
@@ -26,7 +24,7 @@ namespace Telretor
 		// The number of shown items.
 		public int bng => items.Count;
 
-		public void InitListView(int itemTotalCount, Func<LoopListView2, int, LoopListViewItem2> onGetItemByIndex, LoopListViewInitParam initParam = null)
+		public void InitListView(int itemTotalCount, Func<LoopListView2, int, LoopListViewItem2> onGetItemByIndex, object initParam)
 		{
 			foreach (var old in items) if (old) Destroy(old.gameObject);
 			items.Clear();

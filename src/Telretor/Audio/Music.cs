@@ -18,16 +18,10 @@ namespace Telretor.Audio
 			OFF = 1
 		}
 
-		class Fading
-		{
-			public AudioSource source;
-			public bool stopped;
-		}
-
 		const string StateKey = "telretor.audio.music.state";
 
 		static readonly List<AudioSource> sources = new List<AudioSource>();
-		static readonly Dictionary<AudioSource, Fading> fades = new Dictionary<AudioSource, Fading>();
+		static readonly Dictionary<AudioSource, object> fades = new Dictionary<AudioSource, object>();
 
 		public static __n5ab1085b4aff56b020824608 __ne168ea6028c828bb161e532e
 		{
@@ -50,29 +44,18 @@ namespace Telretor.Audio
 		}
 
 		/// <summary>
-		/// Plays the source on from where it is (a source already playing carries on). A volume or pitch of 0
-		/// or more is set first; a negative one keeps the source's own.
+		/// Plays the source on from where it is (a source already playing carries on), at the volume and pitch.
 		/// </summary>
-		public static void Play(AudioSource source, double volume = -1, double pitch = -1)
+		public static void Play(AudioSource source, double volume, double pitch)
 		{
 			if (source == null)
 			{
 				return;
 			}
 
-			StopFade(source);
 			Prepare(source);
-
-			if (volume >= 0)
-			{
-				source.volume = (float)volume;
-			}
-
-			if (pitch >= 0)
-			{
-				source.pitch = (float)pitch;
-			}
-
+			source.volume = (float)volume;
+			source.pitch = (float)pitch;
 			Start(source);
 		}
 
@@ -83,7 +66,7 @@ namespace Telretor.Audio
 				return;
 			}
 
-			StopFade(source);
+			fades.Remove(source);
 			source.Stop();
 		}
 
@@ -98,7 +81,6 @@ namespace Telretor.Audio
 				return;
 			}
 
-			StopFade(source);
 			Prepare(source);
 
 			source.volume = (float)from;
@@ -108,14 +90,15 @@ namespace Telretor.Audio
 				Start(source);
 			}
 
-			var fading = new Fading();
-			fading.source = source;
-			fades[source] = fading;
+			var fade = new object();
+			fades[source] = fade;
 
 			double elapsed = 0;
 
 			Telretor.Platform.Dispatcher.Run((deltaTime)=> {
-				if (fading.stopped || source == null)
+				object current;
+
+				if (source == null || !fades.TryGetValue(source, out current) || current != fade)
 				{
 					return false;
 				}
@@ -141,8 +124,11 @@ namespace Telretor.Audio
 			});
 		}
 
+		/// <summary>Ends the fade running on the source and mutes it when music is off.</summary>
 		static void Prepare(AudioSource source)
 		{
+			fades.Remove(source);
+
 			if (!sources.Contains(source))
 			{
 				sources.Add(source);
@@ -158,17 +144,6 @@ namespace Telretor.Audio
 				float time = source.time;
 				source.Play();
 				source.time = time;
-			}
-		}
-
-		static void StopFade(AudioSource source)
-		{
-			Fading fading;
-
-			if (fades.TryGetValue(source, out fading))
-			{
-				fading.stopped = true;
-				fades.Remove(source);
 			}
 		}
 	}

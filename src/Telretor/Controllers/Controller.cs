@@ -16,8 +16,7 @@ namespace Telretor.Controllers
 		public enum EPromotion
 		{
 			NONE,
-			YES,
-			NO
+			YES
 		}
 
 		public enum EPurchase
@@ -34,7 +33,6 @@ namespace Telretor.Controllers
 
 		public enum EShare
 		{
-			NONE,
 			ERROR,
 			FAILED,
 			CHOOSE,
@@ -94,21 +92,15 @@ namespace Telretor.Controllers
 			return "Purchases";
 		}
 
-		/// <summary>Closes the notice that a platform flow left open.</summary>
+		/// <summary>Closes the notice that a platform flow left open: notices are printed lines, so nothing stays open.</summary>
 		public static void Hide()
 		{
-			Hint.Hide();
 		}
 
 		protected override void OnStart()
 		{
 			instance = this;
 			base.OnStart();
-		}
-
-		protected override void Update()
-		{
-			base.Update();
 		}
 
 		/// <summary>Pauses the game once: the pause hook runs, and IsPause is true until Resume.</summary>
@@ -159,10 +151,6 @@ namespace Telretor.Controllers
 		}
 
 		protected virtual void __nc48bcc2a644367fcb7cee865()
-		{
-		}
-
-		protected override void OnApplicationFocus()
 		{
 		}
 

@@ -126,14 +126,15 @@ namespace Telretor.Platform
 		public static void Show(Enum placement, Action<bool> onResult, Action<bool> onProcess)
 		{
 			string name = placement.ToString();
+			bool interstitial = name == "INTERSTITIAL" || name == "APP";
 
-			if (IsBanner(placement))
+			if (name == "BANNER")
 			{
 				Display(placement);
 				return;
 			}
 
-			if (IsInterstitial(placement) && __ne168ea6028c828bb161e532e == __n6979c6480466e908796bb26e.OFF)
+			if (interstitial && __ne168ea6028c828bb161e532e == __n6979c6480466e908796bb26e.OFF)
 			{
 				if (onResult != null)
 				{
@@ -163,7 +164,7 @@ namespace Telretor.Platform
 				}
 			};
 
-			if (IsInterstitial(placement))
+			if (interstitial)
 			{
 				AdNetwork.ShowInterstitial(name, closed);
 			}
@@ -201,17 +202,6 @@ namespace Telretor.Platform
 		public static void OnFinish(Action<bool> onResult, Action<bool> onProcess)
 		{
 			Show(__n00b8267c50cdb963ba430e6b.INTERSTITIAL, onResult, onProcess);
-		}
-
-		static bool IsBanner(Enum placement)
-		{
-			return placement.ToString() == "BANNER";
-		}
-
-		static bool IsInterstitial(Enum placement)
-		{
-			string name = placement.ToString();
-			return name == "INTERSTITIAL" || name == "APP";
 		}
 	}
 

@@ -1,11 +1,10 @@
 using System;
-using System.Collections.Generic;
 
 namespace Telretor.Platform
 {
 	/// <summary>
 	/// Short notices shown over the game (a title and lines of text), and a question answered yes or no.
-	/// Each notice prints one line. Hide closes the open notice.
+	/// Each notice prints one line.
 	/// </summary>
 	public static class Hint
 	{
@@ -16,28 +15,11 @@ namespace Telretor.Platform
 			public bool write;
 		}
 
-		static bool open;
-
-		public static bool IsOpen
-		{
-			get { return open; }
-		}
-
 		/// <summary>Shows the notice in parent with the style (0 plain, 1 busy), the title and its lines.</summary>
 		public static void Show(Node parent, int style, string title, Info[] lines)
 		{
-			var texts = new List<string>();
-
-			if (lines != null)
-			{
-				foreach (var line in lines)
-				{
-					texts.Add(line.message);
-				}
-			}
-
-			open = true;
-			Console.WriteLine("hint: " + title + (texts.Count > 0 ? ": " + string.Join(" / ", texts) : string.Empty));
+			string text = lines != null && lines.Length > 0 ? ": " + string.Join(" / ", Array.ConvertAll(lines, line => line.message)) : string.Empty;
+			Console.WriteLine("hint: " + title + text);
 		}
 
 		/// <summary>
@@ -46,18 +28,12 @@ namespace Telretor.Platform
 		/// </summary>
 		public static void Show(Node parent, int value, int style, Action<bool> onResult)
 		{
-			open = true;
 			Console.WriteLine("hint: question " + value);
 
 			if (onResult != null)
 			{
 				Dispatcher.Later(()=> onResult(false));
 			}
-		}
-
-		public static void Hide()
-		{
-			open = false;
 		}
 	}
 }

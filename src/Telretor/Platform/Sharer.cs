@@ -1,5 +1,6 @@
 using System;
 using StandIns.Services;
+using EShare = Telretor.Controllers.Controller.EShare;
 
 namespace Telretor.Platform
 {
@@ -10,7 +11,7 @@ namespace Telretor.Platform
 		/// Shares the text (the game's capture when null), with the store link when link is true, and
 		/// reports SHARED, or FAILED when the share sheet refuses.
 		/// </summary>
-		public static void Share(string text, bool link, Action<Telretor.Controllers.Controller.EShare> onResult)
+		public static void Share(string text, bool link, Action<EShare> onResult)
 		{
 			string content = string.IsNullOrEmpty(text) ? "capture" : text;
 
@@ -22,7 +23,7 @@ namespace Telretor.Platform
 			ShareSheet.Share(content, (shared)=> {
 				if (onResult != null)
 				{
-					onResult(shared ? Telretor.Controllers.Controller.EShare.SHARED : Telretor.Controllers.Controller.EShare.FAILED);
+					onResult(shared ? EShare.SHARED : EShare.FAILED);
 				}
 			});
 		}

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 
 namespace Telretor.Platform
 {
@@ -40,16 +39,10 @@ namespace Telretor.Platform
 
 		public class Events
 		{
-			readonly Dictionary<FireEvent, int> counts = new Dictionary<FireEvent, int>();
-
 			/// <summary>Reports the event (with its parameter, when not empty) on the current screen.</summary>
 			public void Send(FireEvent value, string parameter)
 			{
-				int count;
-				counts.TryGetValue(value, out count);
-				counts[value] = ++count;
-
-				string line = "event " + value + " #" + count + " on " + ScreenName();
+				string line = "event " + value + " on " + ScreenName();
 
 				if (!string.IsNullOrEmpty(parameter))
 				{
