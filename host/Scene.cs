@@ -41,8 +41,8 @@ namespace Host
 		};
 
 		/// <summary>Parts that their screen creates by its state: the wheel's free-spin and ad layouts, the daily reward's
-		/// close button (once the day is taken).</summary>
-		static readonly HashSet<string> hidden = new HashSet<string> { "Wheel.action1", "Wheel.action2", "Wheel.image", "Promotion.close" };
+		/// close button (once the day is taken), a social button's hint (while its reward is unclaimed).</summary>
+		static readonly HashSet<string> hidden = new HashSet<string> { "Wheel.action1", "Wheel.action2", "Wheel.image", "Promotion.close", "Social.social" };
 
 		/// <summary>Node fields that the scene fills with a subclass: the wheel's cooldown image is its counter, the days
 		/// of the daily reward are its day elements.</summary>
@@ -258,7 +258,8 @@ namespace Host
 
 		/// <summary>
 		/// The rewards' parts: the day numbers of the daily reward and its counter in the panel; on the game screen's
-		/// main-menu group the wheel button, the daily-reward button, the free gift and the social buttons.
+		/// main-menu group the wheel button, the daily-reward button (while a day is due), the free gift and the social
+		/// buttons, each opening its network's page.
 		/// </summary>
 		static void Rewards(Controller c)
 		{
@@ -272,11 +273,17 @@ namespace Host
 
 			Transform menu = c.ih.game.bei.transform;
 			Part<Telretor.Application.Misc.Buttons.Wheel>(menu, "wheel").onClick.AddListener(() => c.ChangeState(Controller.e.WHEEL));
-			Part<Button>(menu, "promotion").onClick.AddListener(() => c.ChangeState(Controller.e.PROMOTION));
-			Part<Telretor.Application.Misc.Buttons.Present>(menu, "present");
-			foreach (string name in new[] { "facebook", "twitter", "instagram" })
+			Part<Button>(menu, "promotion").onClick.AddListener(() =>
 			{
-				Part<Telretor.Application.Misc.Buttons.Social>(menu, name).storageName = "social." + name;
+				if (promotion.State()) c.ChangeState(Controller.e.PROMOTION);
+			});
+			Part<Telretor.Application.Misc.Buttons.Present>(menu, "present");
+			Telretor.Application.Screens.More more = c.ih.more;
+			foreach ((string name, Action open) in new (string, Action)[] { ("facebook", more.OpenFacebookPage), ("twitter", more.OnTwitter), ("instagram", more.OpenInstagramPage) })
+			{
+				Telretor.Application.Misc.Buttons.Social social = Part<Telretor.Application.Misc.Buttons.Social>(menu, name);
+				social.storageName = "social." + name;
+				social.onClick.AddListener(() => open());
 			}
 		}
 

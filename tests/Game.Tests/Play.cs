@@ -34,6 +34,17 @@ namespace Game.Tests
 			foreach (string line in lines) commands.Execute(line);
 		}
 
+		/// <summary>What the stand-ins print while the lines run.</summary>
+		public string Printed(params string[] lines)
+		{
+			TextWriter console = Console.Out;
+			var printed = new StringWriter();
+			Console.SetOut(printed);
+			try { Run(lines); }
+			finally { Console.SetOut(console); }
+			return printed.ToString();
+		}
+
 		/// <summary>What `show` prints now.</summary>
 		public string Show()
 		{

@@ -39,6 +39,14 @@ namespace Game.Tests
 			Assert.DoesNotContain("button Controller/screens/promotion/day1", taken);
 			p.Run("click Controller/screens/promotion/buttons/close", "wait 1.5");
 			Assert.Equal(Controller.e.FINISH, p.controller.ik);
+
+			// The same day a second tap opens nothing; 25 hours later day 2 pays 100.
+			p.Run("click " + Menu + "promotion", "wait 1.5");
+			Assert.Equal(Controller.e.FINISH, p.controller.ik);
+			Storage.SetInt("promotion.time", Times.Now() - 25 * 3600);
+			p.Run("click " + Menu + "promotion", "wait 1.5", "click Controller/screens/promotion/day2", "wait 1");
+			Assert.Equal(150, Storage.GetInt("values.currency"));
+			Assert.Equal(2, Storage.GetInt("promotion.index"));
 		}
 
 		[Fact]
@@ -99,16 +107,21 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ASocialButtonRewardsOncePerName()
+		public void ASocialButtonOpensItsPageEveryTapAndRewardsOnceAcrossRuns()
 		{
 			Play p = Start();
-			// The second press of facebook comes once its hint has gone, with twitter's first.
-			p.Run("wait 0.5", "click " + Menu + "facebook", "wait 0.7");
+			Assert.Contains("web link: facebook", p.Printed("wait 0.5", "click " + Menu + "facebook", "wait 0.7"));
 			Assert.Contains("amountText: 50", p.Show());
-			p.Run("click " + Menu + "facebook", "click " + Menu + "twitter", "wait 1.2");
-			Assert.Equal(100, p.controller.ib.ku.ll);
+			Assert.Contains("web link: instagram", p.Printed("click " + Menu + "instagram", "wait 1.2"));
 			Assert.Equal(100, Storage.GetInt("values.currency"));
-			Assert.True(Storage.GetBool("social.facebook"));
+
+			// The next run on the same data shows no hint, so the taps open the pages and pay nothing.
+			p = new Play(1, PlayerPrefs.FilePath);
+			string printed = p.Printed("wait 0.5", "click " + Menu + "facebook", "click " + Menu + "instagram", "click " + Menu + "twitter", "wait 1.2");
+			Assert.Contains("web link: facebook", printed);
+			Assert.Contains("web link: twitter", printed);
+			Assert.Equal(150, p.controller.ib.ku.ll);
+			Assert.Equal(150, Storage.GetInt("values.currency"));
 			Assert.True(Storage.GetBool("social.twitter"));
 		}
 	}

@@ -21,17 +21,6 @@ namespace Game.Tests
 			return p;
 		}
 
-		/// <summary>What the stand-ins print while the lines run.</summary>
-		static string Printed(Play p, params string[] lines)
-		{
-			TextWriter console = Console.Out;
-			var printed = new StringWriter();
-			Console.SetOut(printed);
-			try { p.Run(lines); }
-			finally { Console.SetOut(console); }
-			return printed.ToString();
-		}
-
 		[Fact]
 		public void SwitchesTurnSoundMusicAndVibrationOffAndAreKept()
 		{
@@ -95,7 +84,7 @@ namespace Game.Tests
 			PlayerPrefs(data, "values.games", 4);
 			p = OpenSettings(data);
 			Assert.Contains("button " + More + "rate", p.Show());
-			Assert.Contains("store page: " + UnityEngine.Application.identifier, Printed(p, "click " + More + "rate"));
+			Assert.Contains("store page: " + UnityEngine.Application.identifier, p.Printed("click " + More + "rate"));
 		}
 
 		[Fact]
@@ -103,7 +92,7 @@ namespace Game.Tests
 		{
 			var p = OpenSettings();
 			string name = p.controller.ih.more.GetComponentInChildren<Telretor.Application.Misc.DisplayApplication>().nameText.text;
-			string printed = Printed(p, "click Controller/screens/more/application");
+			string printed = p.Printed("click Controller/screens/more/application");
 			var applications = System.Text.Json.JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "structure.applications")));
 			foreach (var application in applications.RootElement.GetProperty("applications").EnumerateArray())
 			{
