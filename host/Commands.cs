@@ -10,7 +10,7 @@ namespace Host
 {
 	/// <summary>
 	/// Drives the running scene: the player loop in fixed frames of 1/60 s of game time, and the commands that stand
-	/// for the player's touches and the device (wait, drag, click, pause, resume, show, quit).
+	/// for the player's touches and the device (wait, drag, click, pause, resume, offline, online, show, quit).
 	/// </summary>
 	public class Commands
 	{
@@ -61,6 +61,12 @@ namespace Host
 			case "resume":
 				PlayerLoop.SendApplicationPause(false);
 				PlayerLoop.SendApplicationFocus(true);
+				break;
+			case "offline":
+				UnityEngine.Application.internetReachability = NetworkReachability.NotReachable;
+				break;
+			case "online":
+				UnityEngine.Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 				break;
 			case "show":
 				Show();

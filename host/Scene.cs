@@ -289,8 +289,8 @@ namespace Host
 
 		/// <summary>
 		/// The settings' and the capture's parts: the switches' on/off labels; on the game screen's main-menu group the
-		/// button that opens the settings; on the settings screen the cross-promotion button; on the revive screen (seen
-		/// after a run) the button that opens the capture.
+		/// button that opens the settings; on the settings screen the cross-promotion button; on the retry screen (seen
+		/// after a run) the button that hides it and opens the capture.
 		/// </summary>
 		static void Settings(Controller c)
 		{
@@ -302,7 +302,11 @@ namespace Host
 			}
 			Part<Button>(c.ih.game.bei.transform, "settings").onClick.AddListener(() => c.ChangeState(Controller.e.MORE));
 			Part<Telretor.Application.Misc.DisplayApplication>(more.transform, "application");
-			Part<Button>(c.ih.revive.transform, "capture").onClick.AddListener(() => c.ChangeState(Controller.e.CAPTURE));
+			Part<Button>(c.ih.finish.transform, "capture").onClick.AddListener(() =>
+			{
+				c.ih.finish.Hide();
+				c.ChangeState(Controller.e.CAPTURE);
+			});
 		}
 
 		/// <summary>A child object named name under parent holding a T, its references filled.</summary>

@@ -17,7 +17,7 @@ namespace UnityEngine
 		public static string dataPath => AppContext.BaseDirectory;
 		public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
 		public static string identifier => "com.telretor.game";
-		/// <summary>Settable in the stand-in (a test takes the network away).</summary>
+		/// <summary>Settable in the stand-in: the host's `offline` and `online` commands.</summary>
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 	}
 

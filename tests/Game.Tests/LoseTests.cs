@@ -11,12 +11,20 @@ namespace Game.Tests
 		const string Close = "click Controller/screens/revive/buttons/close";
 		const string Retry = "click Controller/screens/finish/buttons/close";
 
-		/// <summary>Plays as a player would, turning the tower 45° at a time, until the ball meets a red segment;
-		/// returns half a second after the loss.</summary>
-		static Play Lose()
+		/// <summary>Starts the game, runs the first lines and plays until the loss.</summary>
+		static Play Lose(params string[] first)
 		{
 			var p = new Play(1);
+			p.Run(first);
 			p.Run("wait 2");
+			PlayToLoss(p);
+			return p;
+		}
+
+		/// <summary>Plays as a player would, turning the tower 45° at a time, until the ball meets a red segment;
+		/// returns half a second after the loss.</summary>
+		static void PlayToLoss(Play p)
+		{
 			for (int i = 0; i < 40 && p.controller.ik == Controller.e.GAME; i++)
 			{
 				p.Run("drag 135");
@@ -27,7 +35,6 @@ namespace Game.Tests
 			}
 			Assert.Equal(Controller.e.LOSE, p.controller.ik);
 			p.Run("wait 0.5");
-			return p;
 		}
 
 		[Fact]
@@ -84,30 +91,27 @@ namespace Game.Tests
 		[Theory]
 		[InlineData(Retry)]
 		[InlineData("wait 3")]
-		public void WithoutNetworkTheRetryScreenRestarts(string line)
+		public void WithoutNetworkTheRetryScreenRestartsAndOnlineALossOffersRevive(string line)
 		{
-			UnityEngine.Application.internetReachability = NetworkReachability.NotReachable;
-			try
-			{
-				var p = Lose();
-				var c = p.controller;
-				int score = c.ib.ku.lh.lc;
-				string show = p.Show();
-				Assert.Equal(Controller.e.FINISH, c.ik);
-				Assert.DoesNotContain("screen revive", show);
-				Assert.Contains("screen finish", show);
-				Assert.Contains("text texts/score: " + score, show);
-				p.Run("wait 1.5", line, "wait 1");
-				show = p.Show();
-				Assert.Equal(Controller.e.GAME, c.ik);
-				Assert.DoesNotContain("screen finish", show);
-				Assert.Contains("text texts/score: 0", show);
-				Assert.Contains("text texts/best: " + score, show);
-			}
-			finally
-			{
-				UnityEngine.Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-			}
+			Play p;
+			try { p = Lose("offline"); }
+			finally { UnityEngine.Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork; }
+			var c = p.controller;
+			int score = c.ib.ku.lh.lc;
+			string show = p.Show();
+			Assert.Equal(Controller.e.FINISH, c.ik);
+			Assert.DoesNotContain("screen revive", show);
+			Assert.Contains("screen finish", show);
+			Assert.Contains("text texts/score: " + score, show);
+			p.Run("wait 1.5", line, "wait 1");
+			show = p.Show();
+			Assert.Equal(Controller.e.GAME, c.ik);
+			Assert.DoesNotContain("screen finish", show);
+			Assert.Contains("text texts/score: 0", show);
+			Assert.Contains("text texts/best: " + score, show);
+			p.Run("online");
+			PlayToLoss(p);
+			Assert.Equal(Controller.e.REVIVE, c.ik);
 		}
 
 		[Fact]
