@@ -231,10 +231,11 @@ namespace Host
 			songTitle.AddComponent<TMPro.TextMeshProUGUI>();
 			songTitle.AddComponent<Telretor.Entities.Text>();
 
-			// The retry screen holds the mission panel (its skip button hidden until offered) and the mission's
-			// progress bar; the four notifications are named by kind.
-			Part<Telretor.Application.Misc.DisplayMissions>(c.ih.finish.transform, "missions").buttons.skip.gameObject.SetActive(false);
-			Part<Telretor.Application.Misc.DisplayMissionsProgress>(c.ih.finish.transform, "missionsProgress");
+			// The retry screen holds the mission panel (its skip button hidden until offered) with the mission's
+			// progress bar in it, so that a rebuilt panel shows the progress anew; the four notifications are named by kind.
+			Telretor.Application.Misc.DisplayMissions missions = Part<Telretor.Application.Misc.DisplayMissions>(c.ih.finish.transform, "missions");
+			missions.buttons.skip.gameObject.SetActive(false);
+			Part<Telretor.Application.Misc.DisplayMissionsProgress>(missions.panel.transform, "missionsProgress");
 			c.hy.notifications.iu.name = "notification.score";
 			c.hy.notifications.iv.name = "notification.color";
 			c.hy.notifications.iw.name = "notification.mission";

@@ -433,9 +433,14 @@ namespace Telretor.Application
 
         private void OnLoseHidden()
         {
-            // Revive is offered only when Internet.Status() is not 0; otherwise ql.ib.kw is
+            // A completed mission pays its reward first, and its popup's close goes to FINISH.
+            // Otherwise revive is offered only when Internet.Status() is not 0; else ql.ib.kw is
             // cleared and the round goes straight to FINISH.
-            if (Internet.Status() != 0)
+            if (controller.hy.mission.GetCurrentMission().status == Mission.Status.COMPLETE)
+            {
+                controller.ii.currency.mission.Show();
+            }
+            else if (Internet.Status() != 0)
             {
                 controller.ChangeState(Controller.e.REVIVE, 0);
             }

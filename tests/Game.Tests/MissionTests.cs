@@ -9,6 +9,8 @@ namespace Game.Tests
 	/// <summary>Missions (ControllerMissions, Mission, DisplayMissions, DisplayMissionsProgress) and notifications.</summary>
 	public class MissionTests : IDisposable
 	{
+		const string Reward = "Controller/popups/currency/mission/buttons/close";
+
 		/// <summary>Without a network a lost round goes straight to the retry screen.</summary>
 		static void Offline()
 		{
@@ -34,13 +36,14 @@ namespace Game.Tests
 			return false;
 		}
 
-		/// <summary>The round is lost and left to run out: revive's countdown, then FINISH and a new round.</summary>
+		/// <summary>The round is lost and left to run out: revive's countdown (or a completed mission's reward, closed),
+		/// then FINISH and a new round.</summary>
 		static void EndRound(Play p)
 		{
 			p.controller.ChangeState(Controller.e.LOSE);
 			for (int i = 0; i < 200 && p.controller.ik != Controller.e.GAME; i++)
 			{
-				p.Run("wait 0.1");
+				p.Run("wait 0.1", "click " + Reward);
 			}
 			p.Run("wait 0.2");
 		}
@@ -75,16 +78,24 @@ namespace Game.Tests
 			p.Run("wait 1.5");
 			Assert.Equal(0.5f, p.controller.ih.finish.GetComponentInChildren<DisplayMissionsProgress>().zb.GetProgress(), 3);
 
-			// The second round completes it: the MISSION notification shows; after that round the next mission follows.
+			// The second round completes it: the MISSION notification shows; at the end of that round its reward is
+			// paid, then the retry screen shows the next mission.
 			Assert.True(PlayUntil(p, s => s.Contains("popup notification.mission")));
 			Assert.Equal(Mission.Status.COMPLETE, first.status);
-			Assert.True(PlayUntil(p, s => s.Contains("missions/texts/title: MISSION 2")));
+			Assert.True(PlayUntil(p, s => s.Contains("popup mission")));
+			int currency = p.controller.GetCurrency();
+			p.Run("wait 2");
+			Assert.Contains("amountText: " + first.values.currency, p.Show());
+			Assert.Equal(currency + first.values.currency, Storage.GetInt("values.currency"));
+			p.Run("click " + Reward, "wait 1");
 			Mission second = p.controller.hy.mission.GetCurrentMission();
 			show = p.Show();
 			Assert.Contains("missions/texts/description: " + second.GetDescription(), show);
 			Assert.Contains("missionsProgress/text: 0/" + second.values.complete, show);
 			Assert.Equal(1, Storage.GetInt("missions.index"));
 			Assert.Equal((int)Mission.Status.COMPLETE, Storage.GetInt("missions.1.state"));
+			p.Run("wait 5");
+			Assert.Equal(Controller.e.GAME, p.controller.ik);
 		}
 
 		[Fact]
@@ -245,7 +256,9 @@ namespace Game.Tests
 			p.Run("wait 2");
 			Assert.Contains("button Controller/screens/finish/missions/buttons/skip", p.Show());
 			p.Run("click Controller/screens/finish/missions/buttons/skip", "wait 2");
-			Assert.Contains("missions/texts/title: MISSION 2", p.Show());
+			string show = p.Show();
+			Assert.Contains("missions/texts/title: MISSION 2", show);
+			Assert.Contains("missionsProgress/text: 0/" + p.controller.hy.mission.GetCurrentMission().values.complete, show);
 			Assert.Equal((1, 1), (Storage.GetInt("missions.index"), Storage.GetInt("missions.skipped")));
 			Assert.Equal(0, p.controller.hy.mission.GetCompleteMissions());
 		}
