@@ -11,12 +11,8 @@ namespace Game.Tests
 	{
 		const string Reward = "Controller/popups/currency/mission/buttons/close";
 
-		/// <summary>Without a network a lost round goes straight to the retry screen.</summary>
-		static void Offline()
-		{
-			UnityEngine.Application.internetReachability = NetworkReachability.NotReachable;
-		}
-
+		/// <summary>A test that took the network away (`offline`: a lost round goes straight to the retry screen) gives
+		/// it back.</summary>
 		public void Dispose()
 		{
 			UnityEngine.Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
@@ -64,8 +60,7 @@ namespace Game.Tests
 		{
 			// Seed 2 makes mission 1 "PLAY 2 GAMES"; the first round counts one.
 			var p = new Play(2);
-			Offline();
-			p.Run("wait 1");
+			p.Run("offline", "wait 1");
 			Mission first = p.controller.hy.mission.GetCurrentMission();
 			Assert.Equal((1, Mission.Kind.GAMES, 2, 1), (first.index, first.kind, first.values.complete, first.values.progress));
 			Assert.Equal(1, Storage.GetInt("missions.1"));
@@ -248,8 +243,7 @@ namespace Game.Tests
 		public void SkipAfterFiveAttemptsMovesOnWithoutCountingItComplete()
 		{
 			var p = new Play(1);
-			Offline();
-			p.Run("wait 1");
+			p.Run("offline", "wait 1");
 			p.controller.hy.mission.GetCurrentMission().values.attempts = 4;
 			// The lost round is the fifth attempt: the retry screen offers the skip, a rewarded ad.
 			p.controller.ChangeState(Controller.e.LOSE);
