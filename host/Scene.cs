@@ -42,7 +42,7 @@ namespace Host
 
 		/// <summary>Parts that their screen creates by its state: the wheel's free-spin and ad layouts, the daily reward's
 		/// close button (once the day is taken), a social button's hint (while its reward is unclaimed).</summary>
-		static readonly HashSet<string> hidden = new HashSet<string> { "Wheel.action1", "Wheel.action2", "Wheel.image", "Promotion.close", "Social.social" };
+		static readonly HashSet<string> hidden = new HashSet<string> { "Wheel.action1", "Wheel.action2", "Wheel.image", "Promotion.close", "CurrencyMission.close", "Social.social" };
 
 		/// <summary>Node fields that the scene fills with a subclass: the wheel's cooldown image is its counter, the days
 		/// of the daily reward are its day elements.</summary>

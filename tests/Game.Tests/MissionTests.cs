@@ -79,7 +79,9 @@ namespace Game.Tests
 			Assert.Equal(Mission.Status.COMPLETE, first.status);
 			Assert.True(PlayUntil(p, s => s.Contains("popup mission")));
 			int currency = p.controller.GetCurrency();
-			p.Run("wait 2");
+			// Its close takes no tap until the reward is paid.
+			Assert.DoesNotContain(Reward, p.Show());
+			p.Run("click " + Reward, "wait 3");
 			Assert.Contains("amountText: " + first.values.currency, p.Show());
 			Assert.Equal(currency + first.values.currency, Storage.GetInt("values.currency"));
 			p.Run("click " + Reward, "wait 1");
