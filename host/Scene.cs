@@ -41,7 +41,8 @@ namespace Host
 		};
 
 		/// <summary>Parts that their screen creates by its state: the wheel's free-spin and ad layouts, the daily reward's
-		/// close button (once the day is taken), a social button's hint (while its reward is unclaimed).</summary>
+		/// close button (once the day is taken), the mission reward's close (once the reward is paid), a social button's
+		/// hint (while its reward is unclaimed).</summary>
 		static readonly HashSet<string> hidden = new HashSet<string> { "Wheel.action1", "Wheel.action2", "Wheel.image", "Promotion.close", "CurrencyMission.close", "Social.social" };
 
 		/// <summary>Node fields that the scene fills with a subclass: the wheel's cooldown image is its counter, the days
