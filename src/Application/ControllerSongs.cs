@@ -91,6 +91,7 @@ namespace Telretor.Application
             WWW www = new WWW(path);
             yield return www;
             audioSource.clip = www.GetAudioClip();
+            www.Dispose();
             OnLoadSongFinish();
         }
         private void OnLoadSongFinish()

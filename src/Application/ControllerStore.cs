@@ -430,19 +430,19 @@ namespace Telretor.Application
             }
             if (state)
             {
-                // A single entry is returned directly. Otherwise the draw starts at position 1, so
-                // entry 0 is never chosen when there are several. An empty list throws.
+                // A single entry is returned directly. Otherwise any position may be drawn. An
+                // empty list throws.
                 if (list.Count == 1)
                 {
                     return list[0];
                 }
-                return list[global::Math.Random(1, list.Count - 1)];
+                return list[global::Math.Random(0, list.Count - 1)];
             }
             if (list2.Count == 1)
             {
                 return list2[0];
             }
-            return list2[global::Math.Random(1, list2.Count - 1)];
+            return list2[global::Math.Random(0, list2.Count - 1)];
         }
         public virtual int GetRandomIndex(Item.ItemCategory category, bool state)
         {

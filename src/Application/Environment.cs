@@ -79,7 +79,7 @@ namespace Telretor.Application
         public virtual Color GetColor(float b)
         {
             ColorHSL color = ColorHSL.FromColor(GetColor());
-            color.l = 1f;
+            color.l = b;
             return ColorHSL.ToColor(color);
         }
 

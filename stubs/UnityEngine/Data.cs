@@ -84,10 +84,10 @@ namespace UnityEngine
 
 	/// <summary>Reads local files only: a path, a file:// URL, or an Android package entry jar:file://…!/assets/X.
 	/// Other URLs read nothing. A coroutine that yields it goes on in the next frame.</summary>
-	public class WWW
+	public class WWW : IDisposable
 	{
 		readonly string url;
-		readonly byte[] data;
+		byte[] data;
 		public WWW(string url)
 		{
 			this.url = url;
@@ -104,5 +104,7 @@ namespace UnityEngine
 			var name = Path.GetFileNameWithoutExtension(url);
 			return AudioClip.FromWav(name, data) ?? AudioClip.Create(name, 0, 44100);
 		}
+		// releases the read bytes; a clip taken before keeps its own samples
+		public void Dispose() { data = null; }
 	}
 }

@@ -79,6 +79,7 @@ namespace UnityEngine
 		{
 			public Color color, colorMin, colorMax;
 			public MinMaxGradient(Color color) : this() { this.color = colorMin = colorMax = color; }
+			public MinMaxGradient(Color min, Color max) : this() { colorMin = min; colorMax = max; }
 			public static implicit operator MinMaxGradient(Color color) => new MinMaxGradient(color);
 		}
 		[Serializable]

@@ -20,7 +20,7 @@ namespace Telretor.Application.Entities
             Node_Misc.SetParent (this, controller.ie.content, false);
         }
         protected override void OnPoolSpawn() {
-            base.OnDropStart ();
+            base.OnPoolSpawn ();
             // Spawning reparents with true, the opposite flag to despawn, so spawn and despawn
             // position the branch differently under the pool.
             Node_Misc.SetParent (this, controller.ie.content, true);

@@ -21,8 +21,8 @@ namespace Telretor.Application.Entities
 
         /// <summary>
         /// Each hook repeats the same steps. It reads the node colour, keeps only its hue, and puts
-        /// that hue on copies of the configured start colours. Saturation and lightness stay as the
-        /// particle systems were authored.
+        /// that hue on the configured start colours of both systems. Saturation and lightness stay
+        /// as the particle systems were authored.
         /// </summary>
         protected override void __n8b5c01d88f76311e4eed8b1e()
         {
@@ -38,6 +38,7 @@ namespace Telretor.Application.Entities
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
             maxColor.h = tint.h;
+            main.startColor = new ParticleSystem.MinMaxGradient(ColorHSL.ToColor(minColor), ColorHSL.ToColor(maxColor));
             // The same local is reused for the second system. MainModule is a handle onto the
             // system, so reassigning it does not affect si.
             main = sj.main;
@@ -45,6 +46,7 @@ namespace Telretor.Application.Entities
             // a range.
             ColorHSL secondaryColor = ColorHSL.FromColor(main.startColor.color);
             secondaryColor.h = tint.h;
+            main.startColor = ColorHSL.ToColor(secondaryColor);
         }
 
         protected override void __nb1d3e727f0d32b09c067e124()
@@ -57,9 +59,11 @@ namespace Telretor.Application.Entities
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
             maxColor.h = tint.h;
+            main.startColor = new ParticleSystem.MinMaxGradient(ColorHSL.ToColor(minColor), ColorHSL.ToColor(maxColor));
             main = sj.main;
             ColorHSL secondaryColor = ColorHSL.FromColor(main.startColor.color);
             secondaryColor.h = tint.h;
+            main.startColor = ColorHSL.ToColor(secondaryColor);
         }
 
         protected override void __n1cab7d565baff169fb8aff84()
@@ -72,9 +76,11 @@ namespace Telretor.Application.Entities
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
             maxColor.h = tint.h;
+            main.startColor = new ParticleSystem.MinMaxGradient(ColorHSL.ToColor(minColor), ColorHSL.ToColor(maxColor));
             main = sj.main;
             ColorHSL secondaryColor = ColorHSL.FromColor(main.startColor.color);
             secondaryColor.h = tint.h;
+            main.startColor = ColorHSL.ToColor(secondaryColor);
         }
 
         public PlateDecoration4() { }
@@ -89,9 +95,11 @@ namespace Telretor.Application.Entities
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
             maxColor.h = tint.h;
+            main.startColor = new ParticleSystem.MinMaxGradient(ColorHSL.ToColor(minColor), ColorHSL.ToColor(maxColor));
             main = sj.main;
             ColorHSL secondaryColor = ColorHSL.FromColor(main.startColor.color);
             secondaryColor.h = tint.h;
+            main.startColor = ColorHSL.ToColor(secondaryColor);
         }
 
         protected override void __nedf8b2f81ec2019226546e95()
@@ -104,9 +112,11 @@ namespace Telretor.Application.Entities
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
             maxColor.h = tint.h;
+            main.startColor = new ParticleSystem.MinMaxGradient(ColorHSL.ToColor(minColor), ColorHSL.ToColor(maxColor));
             main = sj.main;
             ColorHSL secondaryColor = ColorHSL.FromColor(main.startColor.color);
             secondaryColor.h = tint.h;
+            main.startColor = ColorHSL.ToColor(secondaryColor);
         }
 
         protected override void __nc7f2594a0d923ba0d83b7add()
@@ -119,9 +129,11 @@ namespace Telretor.Application.Entities
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
             maxColor.h = tint.h;
+            main.startColor = new ParticleSystem.MinMaxGradient(ColorHSL.ToColor(minColor), ColorHSL.ToColor(maxColor));
             main = sj.main;
             ColorHSL secondaryColor = ColorHSL.FromColor(main.startColor.color);
             secondaryColor.h = tint.h;
+            main.startColor = ColorHSL.ToColor(secondaryColor);
         }
 
         protected override void __nb4443d7c981b49fbd8de27f1()
@@ -134,9 +146,11 @@ namespace Telretor.Application.Entities
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
             maxColor.h = tint.h;
+            main.startColor = new ParticleSystem.MinMaxGradient(ColorHSL.ToColor(minColor), ColorHSL.ToColor(maxColor));
             main = sj.main;
             ColorHSL secondaryColor = ColorHSL.FromColor(main.startColor.color);
             secondaryColor.h = tint.h;
+            main.startColor = ColorHSL.ToColor(secondaryColor);
         }
 
         protected override void __n0bd049d605dc1d0d2befc852()
@@ -149,9 +163,11 @@ namespace Telretor.Application.Entities
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
             maxColor.h = tint.h;
+            main.startColor = new ParticleSystem.MinMaxGradient(ColorHSL.ToColor(minColor), ColorHSL.ToColor(maxColor));
             main = sj.main;
             ColorHSL secondaryColor = ColorHSL.FromColor(main.startColor.color);
             secondaryColor.h = tint.h;
+            main.startColor = ColorHSL.ToColor(secondaryColor);
         }
 
         protected override void __n08ddad3cff7a13614f516b0b()
@@ -164,9 +180,11 @@ namespace Telretor.Application.Entities
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
             maxColor.h = tint.h;
+            main.startColor = new ParticleSystem.MinMaxGradient(ColorHSL.ToColor(minColor), ColorHSL.ToColor(maxColor));
             main = sj.main;
             ColorHSL secondaryColor = ColorHSL.FromColor(main.startColor.color);
             secondaryColor.h = tint.h;
+            main.startColor = ColorHSL.ToColor(secondaryColor);
         }
 
         protected override void __ne707bc90a0b6680c4a6f750b()
@@ -179,9 +197,11 @@ namespace Telretor.Application.Entities
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
             maxColor.h = tint.h;
+            main.startColor = new ParticleSystem.MinMaxGradient(ColorHSL.ToColor(minColor), ColorHSL.ToColor(maxColor));
             main = sj.main;
             ColorHSL secondaryColor = ColorHSL.FromColor(main.startColor.color);
             secondaryColor.h = tint.h;
+            main.startColor = ColorHSL.ToColor(secondaryColor);
         }
 
         protected override void __n2a6c16136e8b6029034b066d()
@@ -194,9 +214,11 @@ namespace Telretor.Application.Entities
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
             maxColor.h = tint.h;
+            main.startColor = new ParticleSystem.MinMaxGradient(ColorHSL.ToColor(minColor), ColorHSL.ToColor(maxColor));
             main = sj.main;
             ColorHSL secondaryColor = ColorHSL.FromColor(main.startColor.color);
             secondaryColor.h = tint.h;
+            main.startColor = ColorHSL.ToColor(secondaryColor);
         }
 
         protected override void __nff733172ded15b1b341926f0()
@@ -209,9 +231,11 @@ namespace Telretor.Application.Entities
             maxColor = ColorHSL.FromColor(main.startColor.colorMax);
             minColor.h = tint.h;
             maxColor.h = tint.h;
+            main.startColor = new ParticleSystem.MinMaxGradient(ColorHSL.ToColor(minColor), ColorHSL.ToColor(maxColor));
             main = sj.main;
             ColorHSL secondaryColor = ColorHSL.FromColor(main.startColor.color);
             secondaryColor.h = tint.h;
+            main.startColor = ColorHSL.ToColor(secondaryColor);
         }
     }
 }
