@@ -515,10 +515,9 @@ namespace Telretor.Application.Misc
                             }
                             else
                             {
-                                // A strict less-than is used here, while the badge test uses
-                                // greater-than, so a games count exactly equal to the requirement
-                                // skips this popup and goes on to the price check.
-                                if (this.item.games < this.controller.ib.ku.lk)
+                                // The same test as the badge: a games count that has reached the
+                                // requirement unlocks the item free, with no price check.
+                                if (this.item.games <= this.controller.ib.ku.lk)
                                 {
                                     this.controller.ii.unlock.index.Show(this.item.index, this.item.type, () => { OnChange(Item.ItemState.SELECTED); });
                                     OnUpdateData();
@@ -526,7 +525,7 @@ namespace Telretor.Application.Misc
 
                                 // The price is deducted and the data saved in the same step as the
                                 // popup. A balance exactly equal to the price is enough.
-                                if (this.controller.GetCurrency() >= this.item.price)
+                                else if (this.controller.GetCurrency() >= this.item.price)
                                 {
                                     this.controller.ib.OnCurrency(-this.item.price);
                                     this.controller.ii.unlock.index.Show(this.item.index, this.item.type, () => { OnChange(Item.ItemState.SELECTED); });
@@ -557,7 +556,7 @@ namespace Telretor.Application.Misc
 
         protected override void __Release()
         {
-            base.__Press();
+            base.__Release();
         }
 
         protected override void __Hover()
@@ -571,12 +570,12 @@ namespace Telretor.Application.Misc
 
         protected override void __Enable()
         {
-            base.OnDestroy();
+            base.__Enable();
         }
 
         protected override void __Disable()
         {
-            base.OnDestroy();
+            base.__Disable();
         }
 
         /// <summary>
