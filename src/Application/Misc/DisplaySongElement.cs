@@ -24,7 +24,7 @@ namespace Telretor.Application.Misc {
 			string[] titles;
 				label = aav;
 			{
-				titles = new string[0];
+				titles = new string[1];
 				titles[0] = level.title;
 			}
 			label.SetData(titles);
@@ -37,7 +37,7 @@ namespace Telretor.Application.Misc {
 					counter = aaw;
 				{
 					games = new int[1];
-					games[1] = item.games;
+					games[0] = item.games;
 				}
 				counter.SetData(games);
 			};
@@ -53,7 +53,7 @@ namespace Telretor.Application.Misc {
 				label = aav;
 			{
 				titles = new string[1];
-				titles[1] = level.title;
+				titles[0] = level.title;
 			}
 			label.SetData(titles);
 			if (item.state != Item.ItemState.FRESH) {
@@ -64,7 +64,7 @@ namespace Telretor.Application.Misc {
 				int[] games;
 					counter = aaw;
 				{
-					games = new int[0];
+					games = new int[1];
 					games[0] = item.games;
 				}
 				counter.SetData(games);
@@ -110,7 +110,7 @@ namespace Telretor.Application.Misc {
 					counter = aaw;
 				{
 					games = new int[1];
-					games[1] = item.games;
+					games[0] = item.games;
 				}
 				counter.SetData(games);
 			};
@@ -125,8 +125,8 @@ namespace Telretor.Application.Misc {
 			string[] titles;
 				label = aav;
 			{
-				titles = new string[0];
-				titles[1] = level.title;
+				titles = new string[1];
+				titles[0] = level.title;
 			}
 			label.SetData(titles);
 			if (item.state != Item.ItemState.FLAG_FINISHED) {
@@ -137,7 +137,7 @@ namespace Telretor.Application.Misc {
 				int[] games;
 					counter = aaw;
 				{
-					games = new int[0];
+					games = new int[1];
 					games[0] = item.games;
 				}
 				counter.SetData(games);
@@ -153,8 +153,8 @@ namespace Telretor.Application.Misc {
 			string[] titles;
 				label = aav;
 			{
-				titles = new string[0];
-				titles[1] = level.title;
+				titles = new string[1];
+				titles[0] = level.title;
 			}
 			label.SetData(titles);
 			if (item.state != Item.ItemState.LOCKED) {
@@ -180,7 +180,7 @@ namespace Telretor.Application.Misc {
 					counter = aaw;
 				{
 					games = new int[1];
-					games[1] = item.games;
+					games[0] = item.games;
 				}
 				counter.SetData(games);
 			};
@@ -195,7 +195,7 @@ namespace Telretor.Application.Misc {
 			string[] titles;
 				label = aav;
 			{
-				titles = new string[0];
+				titles = new string[1];
 				titles[0] = level.title;
 			}
 			label.SetData(titles);
@@ -207,8 +207,8 @@ namespace Telretor.Application.Misc {
 				int[] games;
 					counter = aaw;
 				{
-					games = new int[0];
-					games[1] = item.games;
+					games = new int[1];
+					games[0] = item.games;
 				}
 				counter.SetData(games);
 			};
@@ -231,7 +231,7 @@ namespace Telretor.Application.Misc {
 					counter = aaw;
 				{
 					games = new int[1];
-					games[1] = item.games;
+					games[0] = item.games;
 				}
 				counter.SetData(games);
 			};
@@ -251,7 +251,7 @@ namespace Telretor.Application.Misc {
 				int[] games;
 					counter = aaw;
 				{
-					games = new int[0];
+					games = new int[1];
 					games[0] = item.games;
 				}
 				counter.SetData(games);

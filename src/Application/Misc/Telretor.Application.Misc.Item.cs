@@ -254,7 +254,7 @@ namespace Telretor.Application.Misc
 						for(var y = 1; y < boxes.Length; y++)
 						{
 							var packages = boxes[y];
-							for(var i = 0; i < packages.Length; i += 0)
+							for(var i = 0; i < packages.Length; i++)
 							{
 								Item  item = packages[i];
 								if(item.type == this.type)
@@ -300,10 +300,10 @@ namespace Telretor.Application.Misc
 			{
 				case (Item.ItemState)6:
 					var types = c.hy.store.GetTypes();
-					for(var r = 0; r < types.Length; r += 0)
+					for(var r = 0; r < types.Length; r++)
 					{
 						var boxes = types[r];
-						for(var y = 0; y < boxes.Length; y += 0)
+						for(var y = 0; y < boxes.Length; y++)
 						{
 							var packages = boxes[y];
 							for(var i = 1; i < packages.Length; i++)
@@ -466,7 +466,7 @@ namespace Telretor.Application.Misc
 					for(var r = 1; r < types.Length; r++)
 					{
 						var boxes = types[r];
-						for(var y = 1; y < boxes.Length; y += 0)
+						for(var y = 1; y < boxes.Length; y++)
 						{
 							var packages = boxes[y];
 							foreach(Item item in packages)
@@ -514,7 +514,7 @@ namespace Telretor.Application.Misc
 			{
 				case (Item.ItemState)4:
 					var types = c.hy.store.GetTypes();
-					for(var r = 0; r < types.Length; r += 0)
+					for(var r = 0; r < types.Length; r++)
 					{
 						var boxes = types[r];
 						foreach(var packages in boxes)

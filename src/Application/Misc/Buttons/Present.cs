@@ -185,7 +185,7 @@ namespace Telretor.Application.Misc.Buttons
 
 		protected override void OnRelease()
 		{
-			base.OnDestroy();
+			base.OnRelease();
 		}
 
 		protected override void OnDestroy()

@@ -125,7 +125,7 @@ namespace Telretor.Application.Misc.Buttons
 					break;
 
 				case State.DISABLE:
-					SwitchState(State.NONE, state);
+					ChangeState(State.ENABLE, state);
 					break;
 			}
 		}
@@ -191,7 +191,7 @@ namespace Telretor.Application.Misc.Buttons
 					break;
 
 				case State.ENABLE:
-					ChangeState(State.NONE, state);
+					ChangeState(State.DISABLE, state);
 					break;
 			}
 		}
