@@ -54,6 +54,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void OpeningTheStoreStartsNoRound()
+		{
+			Play p = new Play();
+			p.Run("wait 2");
+			int games = p.controller.ib.ku.lk;
+			string printed = p.Printed("click " + Store, "wait 2");
+			Assert.Contains("screen store", p.Show());
+			Assert.DoesNotContain("action_phase", printed);
+			Assert.Equal(games, p.controller.ib.ku.lk);
+		}
+
+		[Fact]
 		public void CurrencyUnlocksASongAndBothOutliveTheProgram()
 		{
 			Play p = Start(10);
@@ -114,7 +126,7 @@ namespace Game.Tests
 		public void TooLittleCurrencyShakesTheTileAndGamesPlayedUnlockItFree()
 		{
 			Play p = Start(2);
-			Assert.Contains("reference.store.row#3/aco0/states/game/text: 1", p.Show());
+			Assert.Contains("reference.store.row#3/aco0/states/game/text: 2", p.Show());
 			Transform tile = p.commands.Find(Tile(3)).transform;
 			float x = tile.localPosition.x;
 			p.Run("click " + Tile(3), "wait 0.05");
@@ -124,6 +136,8 @@ namespace Game.Tests
 			Assert.DoesNotContain("popup index", p.Show());
 			Assert.Equal(Item.ItemState.LOCKED, Song(p, 3).state);
 
+			p.Run("click Controller/screens/store/buttons/close", "wait 2", "click " + Store, "wait 2");
+			Assert.Contains("reference.store.row#3/aco0/states/game/text: 1", p.Show());
 			p.Run("click Controller/screens/store/buttons/close", "wait 2", "click " + Store, "wait 2");
 			Assert.Contains("node.bbw/title: Paper Moon", p.Show());
 			Assert.Equal(Item.ItemState.SELECTED, Song(p, 3).state);

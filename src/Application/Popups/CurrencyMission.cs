@@ -72,7 +72,7 @@ namespace Telretor.Application.Popups
 
     protected override void OnRecycle()
     {
-      base.OnDestroy();
+      base.OnRecycle();
       panel.Destroy(false);
       reward.Destroy(false);
       rays.Destroy(false);
@@ -190,12 +190,12 @@ namespace Telretor.Application.Popups
 
     public override void OnShown()
     {
-      base.OnShow();
+      base.OnShown();
     }
 
     public override void OnHidden()
     {
-      base.OnHide();
+      base.OnHidden();
     }
 
     // called when finish 'showing' the widget

@@ -115,7 +115,7 @@ namespace Telretor.Application.Popups
                     (
                         texts.title1.Sequence
                         (
-                            texts.title1.MoveBy(0.6f, 0f, -200f).SetEase(Ease.OutElastic, 0f, 0.6f)
+                            texts.title1.MoveBy(0.6f, 0f, 200f).SetEase(Ease.OutElastic, 0f, 0.6f)
                         ),
                         texts.title1.Sequence
                         (
@@ -159,7 +159,7 @@ namespace Telretor.Application.Popups
                     (
                         texts.title2.Sequence
                         (
-                            texts.title2.MoveBy(0.6f, 0f, -200f).SetEase(Ease.OutElastic, 0f, 0.6f)
+                            texts.title2.MoveBy(0.6f, 0f, 200f).SetEase(Ease.OutElastic, 0f, 0.6f)
                         ),
                         texts.title2.Sequence
                         (
@@ -200,7 +200,7 @@ namespace Telretor.Application.Popups
                     (
                         texts.title3.Sequence
                         (
-                            texts.title3.MoveBy(0.6f, 0f, -200f).SetEase(Ease.OutElastic, 0f, 0.6f)
+                            texts.title3.MoveBy(0.6f, 0f, 200f).SetEase(Ease.OutElastic, 0f, 0.6f)
                         ),
                         texts.title3.Sequence
                         (

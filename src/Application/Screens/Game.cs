@@ -267,7 +267,6 @@ namespace Telretor.Application.Screens {
     }
 
     public virtual void OnStore() {
-      base.Hide(RestartGame);
       base.Hide(OpenStore);
     }
 
@@ -287,6 +286,9 @@ namespace Telretor.Application.Screens {
       if(b) bkk.Pause();
       ((Node) beh.score).Sequence(
         Tweener_Color.Fade(beh.score, 0.2, 0)
+      );
+      ((Node) beh.best).Sequence(
+        Tweener_Color.Fade(beh.best, 0.2, 0)
       );
       bkk.hz.OnPause();
     }

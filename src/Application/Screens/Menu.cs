@@ -71,7 +71,7 @@ namespace Telretor.Application.Screens
 			img_more.SetFade(0);
 
 			// Slides from 90 down by 100, ending at -10.
-			img_more.SetPosition(90, 0);
+			img_more.SetPosition(0, 90);
 			img_more.Spawn(
 				img_more.Sequence(img_more.Delay(), img_more.MoveBy(0.6f, 0f, -100).SetEase(Ease.OutElastic, 0f, 0.6f)),
 				img_more.Sequence(img_more.Delay(), img_more.Fade(0.6f, 1f).SetEase(Ease.OutElastic, 0f, 0.6f))

@@ -306,7 +306,7 @@ namespace Telretor.Application.Screens
         public override bool __n9c32a3fae6f1c589db92b27c()
         {
             var tweens = new Tween[] { null, this.shade.Fade(1852, 804), null, null, null, null };
-            tweens[1] = this.shade.Finish(OnHidden);
+            tweens[2] = this.shade.Finish(OnHidden);
             this.shade.Sequence(tweens);
             return true;
         }

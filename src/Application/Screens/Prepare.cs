@@ -84,11 +84,11 @@ namespace Telretor.Application.Screens
         public override bool __na19cc42b988262329f5aa8f0()
         {
             Prepare prepare = this;
-            // The array has eight slots but only index 1 is ever assigned. The second assignment
-            // overwrites the delay, so slot 1 ends up holding only the finish callback.
+            // The array has eight slots; only 1 and 2 are assigned, and Sequence skips the empty
+            // ones, so the finish callback runs after the delay.
             DG.Tweening.Tween[] tweens = new DG.Tweening.Tween[8];
             tweens[1] = base.Delay(1268.0);
-            tweens[1] = base.Finish(new TweenCallback(prepare.FinishDelayedHide));
+            tweens[2] = base.Finish(new TweenCallback(prepare.FinishDelayedHide));
             prepare.Sequence(tweens);
             return false;
         }
@@ -201,11 +201,11 @@ namespace Telretor.Application.Screens
         public override bool __n5c62bad353337780298d5117()
         {
             Prepare prepare = this;
-            // The initializer makes a one-element array, so writing tweens[1] throws
-            // IndexOutOfRangeException before Sequence runs.
+            // The initializer leaves slot 1 empty for the finish callback, which runs after the
+            // delay.
             DG.Tweening.Tween[] tweens = new DG.Tweening.Tween[]
             {
-                base.Delay(1324.0)
+                base.Delay(1324.0), null
             };
             tweens[1] = base.Finish(new TweenCallback(prepare.FinishDelayedRemove));
             prepare.Sequence(tweens);
