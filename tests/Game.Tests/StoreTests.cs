@@ -34,7 +34,12 @@ namespace Game.Tests
 		[Fact]
 		public void StoreOpensSwitchesTabsAndClosesToANewRound()
 		{
-			Play p = Start(0);
+			Play p = new Play();
+			p.Run("wait 2");
+			int games = p.controller.ib.ku.lk;
+			string printed = p.Printed("click " + Store, "wait 2");
+			Assert.DoesNotContain("action_phase", printed);
+			Assert.Equal(games, p.controller.ib.ku.lk);
 			string songs = p.Show();
 			Assert.Contains("screen store", songs);
 			Assert.Contains("reference.store.row#4/aco0/elements/song/text: Night Bus", songs);
@@ -45,24 +50,11 @@ namespace Game.Tests
 			Assert.Contains("separator#0/texts/name: CURRENCY BALLS", balls);
 			Assert.DoesNotContain("Night Bus", balls);
 
-			int games = p.controller.ib.ku.lk;
 			p.Run("click Controller/screens/store/buttons/close", "wait 2");
 			string game = p.Show();
 			Assert.DoesNotContain("screen store", game);
 			Assert.Contains("screen game", game);
 			Assert.Equal(games + 1, p.controller.ib.ku.lk);
-		}
-
-		[Fact]
-		public void OpeningTheStoreStartsNoRound()
-		{
-			Play p = new Play();
-			p.Run("wait 2");
-			int games = p.controller.ib.ku.lk;
-			string printed = p.Printed("click " + Store, "wait 2");
-			Assert.Contains("screen store", p.Show());
-			Assert.DoesNotContain("action_phase", printed);
-			Assert.Equal(games, p.controller.ib.ku.lk);
 		}
 
 		[Fact]
